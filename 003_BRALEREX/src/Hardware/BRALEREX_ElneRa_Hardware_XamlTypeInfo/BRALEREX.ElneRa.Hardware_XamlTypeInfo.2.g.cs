@@ -1,0 +1,354 @@
+namespace Hardware.BRALEREX_ElneRa_Hardware_XamlTypeInfo {
+    /// <summary>
+    /// XamlTypeInfoProvider
+    /// </summary>
+    internal partial class XamlTypeInfoProvider {
+        
+        private void InitTypeTables() {
+            this._typeNameTable = new string[155];
+            this._typeNameTable[0] = "BRALEREX.ElneRa.Hardware.ViewModels.MultiMaxHardwareViewModel";
+            this._typeNameTable[1] = "CommunityToolkit.Mvvm.ComponentModel.ObservableObject";
+            this._typeNameTable[2] = "Object";
+            this._typeNameTable[3] = "Double";
+            this._typeNameTable[4] = "String";
+            this._typeNameTable[5] = "Int32";
+            this._typeNameTable[6] = "BRALEREX.ElneRa.Maths.ElneRaMath.Vector2Point[]";
+            this._typeNameTable[7] = "System.Array";
+            this._typeNameTable[8] = "BRALEREX.ElneRa.Maths.ElneRaMath.Vector2Point";
+            this._typeNameTable[9] = "System.ValueType";
+            this._typeNameTable[10] = "Boolean";
+            this._typeNameTable[11] = "Byte[]";
+            this._typeNameTable[12] = "Byte";
+            this._typeNameTable[13] = "BRALEREX.ElneRa.Components.Converters.StringToTypeConverter";
+            this._typeNameTable[14] = "BRALEREX.ElneRa.Components.Converters.DoubleFormatter";
+            this._typeNameTable[15] = "BRALEREX.ElneRa.Components.Converters.InvertedBoolToVisibilityConverter";
+            this._typeNameTable[16] = "BRALEREX.ElneRa.Components.Converters.BoolToVisibilityConverter";
+            this._typeNameTable[17] = "BRALEREX.ElneRa.Components.Converters.HasContentToEnabledConverter";
+            this._typeNameTable[18] = "BRALEREX.ElneRa.Components.Converters.ObjectNullToVisibilityConverter";
+            this._typeNameTable[19] = "BRALEREX.ElneRa.Components.Converters.ObjectNullToBooleanConverter";
+            this._typeNameTable[20] = "BRALEREX.ElneRa.Components.Converters.MultiMaxModeTitleConverter";
+            this._typeNameTable[21] = "BRALEREX.ElneRa.Components.Converters.MatchToVisibilityConverter";
+            this._typeNameTable[22] = "BRALEREX.ElneRa.Components.Converters.MatchToBooleanConverter";
+            this._typeNameTable[23] = "BRALEREX.ElneRa.Components.Converters.ListToVisibilityConverter";
+            this._typeNameTable[24] = "BRALEREX.ElneRa.Components.Converters.ListToBoolConverter";
+            this._typeNameTable[25] = "BRALEREX.ElneRa.Components.Converters.InvertSignConverter";
+            this._typeNameTable[26] = "BRALEREX.ElneRa.Components.Converters.UpperCaseConverter";
+            this._typeNameTable[27] = "BRALEREX.ElneRa.Components.Controls.OverlayControl";
+            this._typeNameTable[28] = "Microsoft.UI.Xaml.Controls.ContentControl";
+            this._typeNameTable[29] = "BRALEREX.ElneRa.Components.Controls.OverlayPanePlacement";
+            this._typeNameTable[30] = "System.Enum";
+            this._typeNameTable[31] = "BRALEREX.ElneRa.Components.Controls.ContentDialogControl";
+            this._typeNameTable[32] = "Microsoft.UI.Xaml.Controls.UserControl";
+            this._typeNameTable[33] = "System.Windows.Input.ICommand";
+            this._typeNameTable[34] = "BRALEREX.ElneRa.Components.Controls.TextAreaValueControl";
+            this._typeNameTable[35] = "Microsoft.UI.Xaml.GridLength";
+            this._typeNameTable[36] = "Microsoft.UI.Xaml.Controls.Orientation";
+            this._typeNameTable[37] = "BRALEREX.ElneRa.Components.Controls.BoltDisplay";
+            this._typeNameTable[38] = "BRALEREX.ElneRa.Http.TaggedHardware.BoltReadDto";
+            this._typeNameTable[39] = "BRALEREX.ElneRa.Components.Controls.TileDisplayTheme";
+            this._typeNameTable[40] = "System.Nullable`1<Int32>";
+            this._typeNameTable[41] = "Microsoft.UI.Xaml.Thickness";
+            this._typeNameTable[42] = "BRALEREX.ElneRa.Components.Controls.TileDisplayControl";
+            this._typeNameTable[43] = "System.Collections.ObjectModel.ObservableCollection`1<BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem>";
+            this._typeNameTable[44] = "System.Collections.ObjectModel.Collection`1<BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem>";
+            this._typeNameTable[45] = "BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem";
+            this._typeNameTable[46] = "Microsoft.UI.Xaml.DependencyObject";
+            this._typeNameTable[47] = "BRALEREX.ElneRa.Components.Controls.LinearGradientControl";
+            this._typeNameTable[48] = "Microsoft.UI.Xaml.Media.GradientStopCollection";
+            this._typeNameTable[49] = "BRALEREX.ElneRa.Components.Controls.GraphHistoryDisplay";
+            this._typeNameTable[50] = "Int64";
+            this._typeNameTable[51] = "Double[]";
+            this._typeNameTable[52] = "BRALEREX.ElneRa.Hardware.Controls.QualityRulesControl";
+            this._typeNameTable[53] = "BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode";
+            this._typeNameTable[54] = "BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel";
+            this._typeNameTable[55] = "System.Collections.ObjectModel.ObservableCollection`1<BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel>";
+            this._typeNameTable[56] = "System.Collections.ObjectModel.Collection`1<BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel>";
+            this._typeNameTable[57] = "Microsoft.UI.Xaml.Visibility";
+            this._typeNameTable[58] = "BRALEREX.ElneRa.Components.Controls.ScrollViewWithMoreIndicators";
+            this._typeNameTable[59] = "Microsoft.UI.Xaml.Controls.ScrollView";
+            this._typeNameTable[60] = "Microsoft.UI.Xaml.Controls.Control";
+            this._typeNameTable[61] = "Microsoft.UI.Xaml.UIElement";
+            this._typeNameTable[62] = "Microsoft.UI.Xaml.Controls.ScrollingScrollBarVisibility";
+            this._typeNameTable[63] = "Microsoft.UI.Xaml.Controls.ScrollingScrollMode";
+            this._typeNameTable[64] = "Microsoft.UI.Xaml.Controls.ScrollingContentOrientation";
+            this._typeNameTable[65] = "Microsoft.UI.Composition.CompositionPropertySet";
+            this._typeNameTable[66] = "Microsoft.UI.Composition.CompositionObject";
+            this._typeNameTable[67] = "Microsoft.UI.Xaml.Controls.ScrollingChainMode";
+            this._typeNameTable[68] = "Microsoft.UI.Xaml.Controls.ScrollingRailMode";
+            this._typeNameTable[69] = "Microsoft.UI.Xaml.Controls.ScrollingInputKinds";
+            this._typeNameTable[70] = "Microsoft.UI.Xaml.Controls.Primitives.ScrollPresenter";
+            this._typeNameTable[71] = "Microsoft.UI.Xaml.FrameworkElement";
+            this._typeNameTable[72] = "Microsoft.UI.Xaml.Controls.ScrollingInteractionState";
+            this._typeNameTable[73] = "Single";
+            this._typeNameTable[74] = "Microsoft.UI.Xaml.Controls.ScrollingZoomMode";
+            this._typeNameTable[75] = "BRALEREX.ElneRa.Components.Controls.TitleControl";
+            this._typeNameTable[76] = "BRALEREX.ElneRa.Components.Controls.MultiMaxAdvancedViewControl";
+            this._typeNameTable[77] = "Microsoft.UI.Xaml.Controls.UIElementCollection";
+            this._typeNameTable[78] = "BRALEREX.ElneRa.Components.Controls.ValueDisplay";
+            this._typeNameTable[79] = "Microsoft.UI.Xaml.Media.Brush";
+            this._typeNameTable[80] = "Microsoft.UI.Xaml.TextAlignment";
+            this._typeNameTable[81] = "BRALEREX.ElneRa.Components.Controls.AdvViewState";
+            this._typeNameTable[82] = "BRALEREX.ElneRa.Components.Controls.MultiMaxInputViewMode";
+            this._typeNameTable[83] = "BRALEREX.ElneRa.Components.Controls.EnumValueControl";
+            this._typeNameTable[84] = "System.Type";
+            this._typeNameTable[85] = "System.Reflection.MemberInfo";
+            this._typeNameTable[86] = "System.Collections.IEnumerable";
+            this._typeNameTable[87] = "BRALEREX.ElneRa.Components.Controls.NumberValueControl";
+            this._typeNameTable[88] = "BRALEREX.ElneRa.Components.Controls.ButtonDisplay";
+            this._typeNameTable[89] = "BRALEREX.ElneRa.Components.Controls.RangeGauge";
+            this._typeNameTable[90] = "BRALEREX.ElneRa.Components.Controls.GraphControl";
+            this._typeNameTable[91] = "System.Collections.ObjectModel.ObservableCollection`1<LiveChartsCore.Kernel.Sketches.ICartesianAxis>";
+            this._typeNameTable[92] = "System.Collections.ObjectModel.Collection`1<LiveChartsCore.Kernel.Sketches.ICartesianAxis>";
+            this._typeNameTable[93] = "LiveChartsCore.Kernel.Sketches.ICartesianAxis";
+            this._typeNameTable[94] = "LiveChartsCore.Measure.AxisOrientation";
+            this._typeNameTable[95] = "LiveChartsCore.Drawing.Padding";
+            this._typeNameTable[96] = "LiveChartsCore.Drawing.LvcSize";
+            this._typeNameTable[97] = "System.Nullable`1<Double>";
+            this._typeNameTable[98] = "LiveChartsCore.Drawing.LvcRectangle";
+            this._typeNameTable[99] = "System.Nullable`1<LiveChartsCore.Drawing.Align>";
+            this._typeNameTable[100] = "LiveChartsCore.Drawing.Align";
+            this._typeNameTable[101] = "LiveChartsCore.Measure.AxisPosition";
+            this._typeNameTable[102] = "System.Collections.Generic.IEnumerable`1<LiveChartsCore.Kernel.Sketches.ICartesianAxis>";
+            this._typeNameTable[103] = "LiveChartsCore.Painting.Paint";
+            this._typeNameTable[104] = "LiveChartsCore.Drawing.Animatable";
+            this._typeNameTable[105] = "System.Nullable`1<LiveChartsCore.Drawing.LvcColor>";
+            this._typeNameTable[106] = "LiveChartsCore.Drawing.LvcColor";
+            this._typeNameTable[107] = "LiveChartsCore.ISeries[]";
+            this._typeNameTable[108] = "LiveChartsCore.ISeries";
+            this._typeNameTable[109] = "LiveChartsCore.Kernel.SeriesProperties";
+            this._typeNameTable[110] = "LiveChartsCore.Drawing.LvcPoint";
+            this._typeNameTable[111] = "System.Nullable`1<TimeSpan>";
+            this._typeNameTable[112] = "TimeSpan";
+            this._typeNameTable[113] = "System.Func`2<Single, Single>";
+            this._typeNameTable[114] = "System.MulticastDelegate";
+            this._typeNameTable[115] = "System.Delegate";
+            this._typeNameTable[116] = "LiveChartsCore.VisualStates.VisualStatesDictionary";
+            this._typeNameTable[117] = "System.Collections.Generic.Dictionary`2<String, LiveChartsCore.VisualStates.VisualStatesDictionary.DrawnPropertiesDictionary>";
+            this._typeNameTable[118] = "LiveChartsCore.VisualStates.VisualStatesDictionary.DrawnPropertiesDictionary";
+            this._typeNameTable[119] = "System.Collections.Generic.Dictionary`2<String, LiveChartsCore.VisualStates.DrawnPropertySetter>";
+            this._typeNameTable[120] = "LiveChartsCore.VisualStates.DrawnPropertySetter";
+            this._typeNameTable[121] = "System.Collections.Generic.IEqualityComparer`1<String>";
+            this._typeNameTable[122] = "System.Collections.Generic.Dictionary`2<String, LiveChartsCore.VisualStates.DrawnPropertySetter>.KeyCollection";
+            this._typeNameTable[123] = "System.Collections.Generic.Dictionary`2<String, LiveChartsCore.VisualStates.DrawnPropertySetter>.ValueCollection";
+            this._typeNameTable[124] = "System.Func`2<LiveChartsCore.Kernel.ChartPoint, String>";
+            this._typeNameTable[125] = "BRALEREX.ElneRa.Components.Controls.MeasurementsCompareModeControl";
+            this._typeNameTable[126] = "BRALEREX.ElneRa.Shared.ViewModels.MultiMaxReferenceViewModel";
+            this._typeNameTable[127] = "System.Collections.Generic.IEnumerable`1<BRALEREX.ElneRa.Shared.ViewModels.MultiMaxReferenceViewModel>";
+            this._typeNameTable[128] = "BRALEREX.ElneRa.Hardware.Controls.MultiMaxControl";
+            this._typeNameTable[129] = "BRALEREX.ElneRa.Shared.ViewModels.MultiMaxSettingsViewModel";
+            this._typeNameTable[130] = "BRALEREX.ElneRa.Http.Structure.BoltConstraintsDto";
+            this._typeNameTable[131] = "BRALEREX.ElneRa.Components.Controls.QualityScoreDetailsControl";
+            this._typeNameTable[132] = "BRALEREX.ElneRa.Components.Controls.QualityRangeSelector";
+            this._typeNameTable[133] = "BRALEREX.ElneRa.Components.Controls.PercentageDisplayControl";
+            this._typeNameTable[134] = "BRALEREX.ElneRa.Components.Controls.MasonryItemsControl";
+            this._typeNameTable[135] = "Microsoft.UI.Xaml.DataTemplate";
+            this._typeNameTable[136] = "BRALEREX.ElneRa.Components.Converters.InvertedBoolConverter";
+            this._typeNameTable[137] = "BRALEREX.ElneRa.Components.Converters.InvertedPercentageOfConverter";
+            this._typeNameTable[138] = "Microsoft.UI.Xaml.Controls.ProgressBar";
+            this._typeNameTable[139] = "Microsoft.UI.Xaml.Controls.Primitives.RangeBase";
+            this._typeNameTable[140] = "Microsoft.UI.Xaml.Controls.ProgressBarTemplateSettings";
+            this._typeNameTable[141] = "BRALEREX.ElneRa.Hardware.Controls.LanbeTraControl";
+            this._typeNameTable[142] = "Microsoft.UI.Xaml.Controls.Grid";
+            this._typeNameTable[143] = "BRALEREX.ElneRa.Components.Converters.StringToVisibilityConverter";
+            this._typeNameTable[144] = "BRALEREX.ElneRa.Components.Converters.StringNullOrEmptyToInvertedBooleanConverter";
+            this._typeNameTable[145] = "BRALEREX.ElneRa.Components.Converters.InvertedStringToVisibilityConverter";
+            this._typeNameTable[146] = "BRALEREX.ElneRa.Components.Converters.StringNullOrEmptyToBooleanConverter";
+            this._typeNameTable[147] = "BRALEREX.ElneRa.Components.Converters.DateTimeDisplayConverter";
+            this._typeNameTable[148] = "BRALEREX.ElneRa.Components.Converters.FormatSensorFrequencyConverter";
+            this._typeNameTable[149] = "BRALEREX.ElneRa.Components.Converters.FormatSensorSizeConverter";
+            this._typeNameTable[150] = "BRALEREX.ElneRa.Components.Controls.InfoLabel";
+            this._typeNameTable[151] = "Microsoft.UI.Xaml.TextWrapping";
+            this._typeNameTable[152] = "BRALEREX.ElneRa.Hardware.Controls.SensorScanControl";
+            this._typeNameTable[153] = "Microsoft.UI.Xaml.Controls.TreeViewNode";
+            this._typeNameTable[154] = "System.Collections.Generic.IList`1<Microsoft.UI.Xaml.Controls.TreeViewNode>";
+
+            this._typeTable = new global::System.Type[155];
+            this._typeTable[0] = typeof(global::BRALEREX.ElneRa.Hardware.ViewModels.MultiMaxHardwareViewModel);
+            this._typeTable[1] = typeof(global::CommunityToolkit.Mvvm.ComponentModel.ObservableObject);
+            this._typeTable[2] = typeof(object);
+            this._typeTable[3] = typeof(double);
+            this._typeTable[4] = typeof(string);
+            this._typeTable[5] = typeof(int);
+            this._typeTable[6] = typeof(global::BRALEREX.ElneRa.Maths.ElneRaMath.Vector2Point[]);
+            this._typeTable[7] = typeof(global::System.Array);
+            this._typeTable[8] = typeof(global::BRALEREX.ElneRa.Maths.ElneRaMath.Vector2Point);
+            this._typeTable[9] = typeof(global::System.ValueType);
+            this._typeTable[10] = typeof(bool);
+            this._typeTable[11] = typeof(byte[]);
+            this._typeTable[12] = typeof(byte);
+            this._typeTable[13] = typeof(global::BRALEREX.ElneRa.Components.Converters.StringToTypeConverter);
+            this._typeTable[14] = typeof(global::BRALEREX.ElneRa.Components.Converters.DoubleFormatter);
+            this._typeTable[15] = typeof(global::BRALEREX.ElneRa.Components.Converters.InvertedBoolToVisibilityConverter);
+            this._typeTable[16] = typeof(global::BRALEREX.ElneRa.Components.Converters.BoolToVisibilityConverter);
+            this._typeTable[17] = typeof(global::BRALEREX.ElneRa.Components.Converters.HasContentToEnabledConverter);
+            this._typeTable[18] = typeof(global::BRALEREX.ElneRa.Components.Converters.ObjectNullToVisibilityConverter);
+            this._typeTable[19] = typeof(global::BRALEREX.ElneRa.Components.Converters.ObjectNullToBooleanConverter);
+            this._typeTable[20] = typeof(global::BRALEREX.ElneRa.Components.Converters.MultiMaxModeTitleConverter);
+            this._typeTable[21] = typeof(global::BRALEREX.ElneRa.Components.Converters.MatchToVisibilityConverter);
+            this._typeTable[22] = typeof(global::BRALEREX.ElneRa.Components.Converters.MatchToBooleanConverter);
+            this._typeTable[23] = typeof(global::BRALEREX.ElneRa.Components.Converters.ListToVisibilityConverter);
+            this._typeTable[24] = typeof(global::BRALEREX.ElneRa.Components.Converters.ListToBoolConverter);
+            this._typeTable[25] = typeof(global::BRALEREX.ElneRa.Components.Converters.InvertSignConverter);
+            this._typeTable[26] = typeof(global::BRALEREX.ElneRa.Components.Converters.UpperCaseConverter);
+            this._typeTable[27] = typeof(global::BRALEREX.ElneRa.Components.Controls.OverlayControl);
+            this._typeTable[28] = typeof(global::Microsoft.UI.Xaml.Controls.ContentControl);
+            this._typeTable[29] = typeof(global::BRALEREX.ElneRa.Components.Controls.OverlayPanePlacement);
+            this._typeTable[30] = typeof(global::System.Enum);
+            this._typeTable[31] = typeof(global::BRALEREX.ElneRa.Components.Controls.ContentDialogControl);
+            this._typeTable[32] = typeof(global::Microsoft.UI.Xaml.Controls.UserControl);
+            this._typeTable[33] = typeof(global::System.Windows.Input.ICommand);
+            this._typeTable[34] = typeof(global::BRALEREX.ElneRa.Components.Controls.TextAreaValueControl);
+            this._typeTable[35] = typeof(global::Microsoft.UI.Xaml.GridLength);
+            this._typeTable[36] = typeof(global::Microsoft.UI.Xaml.Controls.Orientation);
+            this._typeTable[37] = typeof(global::BRALEREX.ElneRa.Components.Controls.BoltDisplay);
+            this._typeTable[38] = typeof(global::BRALEREX.ElneRa.Http.TaggedHardware.BoltReadDto);
+            this._typeTable[39] = typeof(global::BRALEREX.ElneRa.Components.Controls.TileDisplayTheme);
+            this._typeTable[40] = typeof(global::System.Nullable<int>);
+            this._typeTable[41] = typeof(global::Microsoft.UI.Xaml.Thickness);
+            this._typeTable[42] = typeof(global::BRALEREX.ElneRa.Components.Controls.TileDisplayControl);
+            this._typeTable[43] = typeof(global::System.Collections.ObjectModel.ObservableCollection<global::BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem>);
+            this._typeTable[44] = typeof(global::System.Collections.ObjectModel.Collection<global::BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem>);
+            this._typeTable[45] = typeof(global::BRALEREX.ElneRa.Components.Controls.TileDisplayMenuItem);
+            this._typeTable[46] = typeof(global::Microsoft.UI.Xaml.DependencyObject);
+            this._typeTable[47] = typeof(global::BRALEREX.ElneRa.Components.Controls.LinearGradientControl);
+            this._typeTable[48] = typeof(global::Microsoft.UI.Xaml.Media.GradientStopCollection);
+            this._typeTable[49] = typeof(global::BRALEREX.ElneRa.Components.Controls.GraphHistoryDisplay);
+            this._typeTable[50] = typeof(long);
+            this._typeTable[51] = typeof(double[]);
+            this._typeTable[52] = typeof(global::BRALEREX.ElneRa.Hardware.Controls.QualityRulesControl);
+            this._typeTable[53] = typeof(global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode);
+            this._typeTable[54] = typeof(global::BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel);
+            this._typeTable[55] = typeof(global::System.Collections.ObjectModel.ObservableCollection<global::BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel>);
+            this._typeTable[56] = typeof(global::System.Collections.ObjectModel.Collection<global::BRALEREX.ElneRa.Hardware.Controls.QualityScoreTileViewModel>);
+            this._typeTable[57] = typeof(global::Microsoft.UI.Xaml.Visibility);
+            this._typeTable[58] = typeof(global::BRALEREX.ElneRa.Components.Controls.ScrollViewWithMoreIndicators);
+            this._typeTable[59] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollView);
+            this._typeTable[60] = typeof(global::Microsoft.UI.Xaml.Controls.Control);
+            this._typeTable[61] = typeof(global::Microsoft.UI.Xaml.UIElement);
+            this._typeTable[62] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingScrollBarVisibility);
+            this._typeTable[63] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingScrollMode);
+            this._typeTable[64] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingContentOrientation);
+            this._typeTable[65] = typeof(global::Microsoft.UI.Composition.CompositionPropertySet);
+            this._typeTable[66] = typeof(global::Microsoft.UI.Composition.CompositionObject);
+            this._typeTable[67] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingChainMode);
+            this._typeTable[68] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingRailMode);
+            this._typeTable[69] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingInputKinds);
+            this._typeTable[70] = typeof(global::Microsoft.UI.Xaml.Controls.Primitives.ScrollPresenter);
+            this._typeTable[71] = typeof(global::Microsoft.UI.Xaml.FrameworkElement);
+            this._typeTable[72] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingInteractionState);
+            this._typeTable[73] = typeof(float);
+            this._typeTable[74] = typeof(global::Microsoft.UI.Xaml.Controls.ScrollingZoomMode);
+            this._typeTable[75] = typeof(global::BRALEREX.ElneRa.Components.Controls.TitleControl);
+            this._typeTable[76] = typeof(global::BRALEREX.ElneRa.Components.Controls.MultiMaxAdvancedViewControl);
+            this._typeTable[77] = typeof(global::Microsoft.UI.Xaml.Controls.UIElementCollection);
+            this._typeTable[78] = typeof(global::BRALEREX.ElneRa.Components.Controls.ValueDisplay);
+            this._typeTable[79] = typeof(global::Microsoft.UI.Xaml.Media.Brush);
+            this._typeTable[80] = typeof(global::Microsoft.UI.Xaml.TextAlignment);
+            this._typeTable[81] = typeof(global::BRALEREX.ElneRa.Components.Controls.AdvViewState);
+            this._typeTable[82] = typeof(global::BRALEREX.ElneRa.Components.Controls.MultiMaxInputViewMode);
+            this._typeTable[83] = typeof(global::BRALEREX.ElneRa.Components.Controls.EnumValueControl);
+            this._typeTable[84] = typeof(global::System.Type);
+            this._typeTable[85] = typeof(global::System.Reflection.MemberInfo);
+            this._typeTable[86] = typeof(global::System.Collections.IEnumerable);
+            this._typeTable[87] = typeof(global::BRALEREX.ElneRa.Components.Controls.NumberValueControl);
+            this._typeTable[88] = typeof(global::BRALEREX.ElneRa.Components.Controls.ButtonDisplay);
+            this._typeTable[89] = typeof(global::BRALEREX.ElneRa.Components.Controls.RangeGauge);
+            this._typeTable[90] = typeof(global::BRALEREX.ElneRa.Components.Controls.GraphControl);
+            this._typeTable[91] = typeof(global::System.Collections.ObjectModel.ObservableCollection<global::LiveChartsCore.Kernel.Sketches.ICartesianAxis>);
+            this._typeTable[92] = typeof(global::System.Collections.ObjectModel.Collection<global::LiveChartsCore.Kernel.Sketches.ICartesianAxis>);
+            this._typeTable[93] = typeof(global::LiveChartsCore.Kernel.Sketches.ICartesianAxis);
+            this._typeTable[94] = typeof(global::LiveChartsCore.Measure.AxisOrientation);
+            this._typeTable[95] = typeof(global::LiveChartsCore.Drawing.Padding);
+            this._typeTable[96] = typeof(global::LiveChartsCore.Drawing.LvcSize);
+            this._typeTable[97] = typeof(global::System.Nullable<double>);
+            this._typeTable[98] = typeof(global::LiveChartsCore.Drawing.LvcRectangle);
+            this._typeTable[99] = typeof(global::System.Nullable<global::LiveChartsCore.Drawing.Align>);
+            this._typeTable[100] = typeof(global::LiveChartsCore.Drawing.Align);
+            this._typeTable[101] = typeof(global::LiveChartsCore.Measure.AxisPosition);
+            this._typeTable[102] = typeof(global::System.Collections.Generic.IEnumerable<global::LiveChartsCore.Kernel.Sketches.ICartesianAxis>);
+            this._typeTable[103] = typeof(global::LiveChartsCore.Painting.Paint);
+            this._typeTable[104] = typeof(global::LiveChartsCore.Drawing.Animatable);
+            this._typeTable[105] = typeof(global::System.Nullable<global::LiveChartsCore.Drawing.LvcColor>);
+            this._typeTable[106] = typeof(global::LiveChartsCore.Drawing.LvcColor);
+            this._typeTable[107] = typeof(global::LiveChartsCore.ISeries[]);
+            this._typeTable[108] = typeof(global::LiveChartsCore.ISeries);
+            this._typeTable[109] = typeof(global::LiveChartsCore.Kernel.SeriesProperties);
+            this._typeTable[110] = typeof(global::LiveChartsCore.Drawing.LvcPoint);
+            this._typeTable[111] = typeof(global::System.Nullable<global::System.TimeSpan>);
+            this._typeTable[112] = typeof(global::System.TimeSpan);
+            this._typeTable[113] = typeof(global::System.Func<float, float>);
+            this._typeTable[114] = typeof(global::System.MulticastDelegate);
+            this._typeTable[115] = typeof(global::System.Delegate);
+            this._typeTable[116] = typeof(global::LiveChartsCore.VisualStates.VisualStatesDictionary);
+            this._typeTable[117] = typeof(global::System.Collections.Generic.Dictionary<string, global::LiveChartsCore.VisualStates.VisualStatesDictionary.DrawnPropertiesDictionary>);
+            this._typeTable[118] = typeof(global::LiveChartsCore.VisualStates.VisualStatesDictionary.DrawnPropertiesDictionary);
+            this._typeTable[119] = typeof(global::System.Collections.Generic.Dictionary<string, global::LiveChartsCore.VisualStates.DrawnPropertySetter>);
+            this._typeTable[120] = typeof(global::LiveChartsCore.VisualStates.DrawnPropertySetter);
+            this._typeTable[121] = typeof(global::System.Collections.Generic.IEqualityComparer<string>);
+            this._typeTable[122] = typeof(global::System.Collections.Generic.Dictionary<string, global::LiveChartsCore.VisualStates.DrawnPropertySetter>.KeyCollection);
+            this._typeTable[123] = typeof(global::System.Collections.Generic.Dictionary<string, global::LiveChartsCore.VisualStates.DrawnPropertySetter>.ValueCollection);
+            this._typeTable[124] = typeof(global::System.Func<global::LiveChartsCore.Kernel.ChartPoint, string>);
+            this._typeTable[125] = typeof(global::BRALEREX.ElneRa.Components.Controls.MeasurementsCompareModeControl);
+            this._typeTable[126] = typeof(global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxReferenceViewModel);
+            this._typeTable[127] = typeof(global::System.Collections.Generic.IEnumerable<global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxReferenceViewModel>);
+            this._typeTable[128] = typeof(global::BRALEREX.ElneRa.Hardware.Controls.MultiMaxControl);
+            this._typeTable[129] = typeof(global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxSettingsViewModel);
+            this._typeTable[130] = typeof(global::BRALEREX.ElneRa.Http.Structure.BoltConstraintsDto);
+            this._typeTable[131] = typeof(global::BRALEREX.ElneRa.Components.Controls.QualityScoreDetailsControl);
+            this._typeTable[132] = typeof(global::BRALEREX.ElneRa.Components.Controls.QualityRangeSelector);
+            this._typeTable[133] = typeof(global::BRALEREX.ElneRa.Components.Controls.PercentageDisplayControl);
+            this._typeTable[134] = typeof(global::BRALEREX.ElneRa.Components.Controls.MasonryItemsControl);
+            this._typeTable[135] = typeof(global::Microsoft.UI.Xaml.DataTemplate);
+            this._typeTable[136] = typeof(global::BRALEREX.ElneRa.Components.Converters.InvertedBoolConverter);
+            this._typeTable[137] = typeof(global::BRALEREX.ElneRa.Components.Converters.InvertedPercentageOfConverter);
+            this._typeTable[138] = typeof(global::Microsoft.UI.Xaml.Controls.ProgressBar);
+            this._typeTable[139] = typeof(global::Microsoft.UI.Xaml.Controls.Primitives.RangeBase);
+            this._typeTable[140] = typeof(global::Microsoft.UI.Xaml.Controls.ProgressBarTemplateSettings);
+            this._typeTable[141] = typeof(global::BRALEREX.ElneRa.Hardware.Controls.LanbeTraControl);
+            this._typeTable[142] = typeof(global::Microsoft.UI.Xaml.Controls.Grid);
+            this._typeTable[143] = typeof(global::BRALEREX.ElneRa.Components.Converters.StringToVisibilityConverter);
+            this._typeTable[144] = typeof(global::BRALEREX.ElneRa.Components.Converters.StringNullOrEmptyToInvertedBooleanConverter);
+            this._typeTable[145] = typeof(global::BRALEREX.ElneRa.Components.Converters.InvertedStringToVisibilityConverter);
+            this._typeTable[146] = typeof(global::BRALEREX.ElneRa.Components.Converters.StringNullOrEmptyToBooleanConverter);
+            this._typeTable[147] = typeof(global::BRALEREX.ElneRa.Components.Converters.DateTimeDisplayConverter);
+            this._typeTable[148] = typeof(global::BRALEREX.ElneRa.Components.Converters.FormatSensorFrequencyConverter);
+            this._typeTable[149] = typeof(global::BRALEREX.ElneRa.Components.Converters.FormatSensorSizeConverter);
+            this._typeTable[150] = typeof(global::BRALEREX.ElneRa.Components.Controls.InfoLabel);
+            this._typeTable[151] = typeof(global::Microsoft.UI.Xaml.TextWrapping);
+            this._typeTable[152] = typeof(global::BRALEREX.ElneRa.Hardware.Controls.SensorScanControl);
+            this._typeTable[153] = typeof(global::Microsoft.UI.Xaml.Controls.TreeViewNode);
+            this._typeTable[154] = typeof(global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.Controls.TreeViewNode>);
+
+        }
+        private int LookupTypeIndexByName(string typeName) {
+            if (_typeNameTable == null) {
+                InitTypeTables();
+            }
+            for (int i=0; i<_typeNameTable.Length; i++) {
+                if (0 == global::System.String.CompareOrdinal(_typeNameTable[i], typeName))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+        private int LookupTypeIndexByType(global::System.Type type) {
+            if (_typeTable == null) {
+                InitTypeTables();
+            }
+            for (int i=0; i<_typeTable.Length; i++) {
+                if (type == _typeTable[i])
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+        private object Activate_0_MultiMaxHardwareViewModel() { 
+            return new global::BRALEREX.ElneRa.Hardware.ViewModels.MultiMaxHardwareViewModel();
+        }
+        private object Activate_13_StringToTypeConverter() { 
+            return new global::BRALEREX.ElneRa.Components.Converters.StringToTypeConverter();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace BRALEREX.ElneRa.OfflineResolver.Services;
+
+using GlobalSettings;
+
+/// <summary>
+/// Creates the OfflineActionQueuer instances used by the offline clients.
+/// </summary>
+public interface IOfflineActionFactory
+{
+    public OfflineActionQueuer Create();
+}

@@ -1,0 +1,5 @@
+namespace BRALEREX.ElneRa.Components.Controls {
+  public sealed partial class FavorateTreeNode {
+
+  }
+}

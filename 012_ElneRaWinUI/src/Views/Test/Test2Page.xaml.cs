@@ -1,0 +1,14 @@
+using ElneRa.WinUI.ViewModels;
+
+namespace ElneRa.WinUI.Views.Test;
+
+public sealed partial class Test2Page : BasePageClass
+{
+    /// <summary>
+    /// The view model is set as DataContext in the XAML, not here.
+    /// </summary>
+    public Test2Page()
+    {
+        InitializeComponent();
+    }
+}
