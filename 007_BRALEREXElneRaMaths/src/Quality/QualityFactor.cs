@@ -370,14 +370,14 @@ namespace BRALEREX.ElneRa.Maths.Quality {
             var cycleSkipScore = CalculateElongationCycleSkip(analysis, referenceAnalysis, postTriggerExtrema);
 
             return new ElongationQualityResult(
-                Weights: w,
-                PreTriggerWaveHeight: waveLengthConsistencyScore,
-                PreTriggerWaveHeightDelta: preTriggerWaveHeightDeltaScore,
-                TriggerSpaceCentering: triggerSpaceCenteringScore,
-                TriggerWaveHeight: triggerWaveHeightScore,
-                PeakFlattening: overGainingScore,
-                Visibility: visibilityScore,
-                CycleSkip: cycleSkipScore
+                w: w,
+                preTriggerWaveHeightScore: waveLengthConsistencyScore,
+                preTriggerWaveHeightDeltaScore: preTriggerWaveHeightDeltaScore,
+                triggerSpaceCenteringScore: triggerSpaceCenteringScore,
+                triggerWaveHeightScore: triggerWaveHeightScore,
+                peakFlatteningScore: overGainingScore,
+                visibilityScore: visibilityScore,
+                cycleSkipScore: cycleSkipScore
             );
         }
 
