@@ -1,0 +1,36 @@
+using Microsoft.Win32;
+using Windows.Security.ExchangeActiveSyncProvisioning;
+
+namespace ElneRa.Shared.Helpers;
+
+/// <summary>
+/// Identifies this PC when it registers as a device.
+/// </summary>
+public static class HardwareInfo
+{
+    private const string CryptographyKey = @"SOFTWARE\Microsoft\Cryptography";
+
+    /// <summary>
+    /// Windows' own machine GUID, fixed for the lifetime of the Windows installation; falls back to
+    /// the device id Windows gives this app when the registry value cannot be read.
+    /// </summary>
+    public static string GetMachineId()
+    {
+        using var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(CryptographyKey);
+        if (key?.GetValue("MachineGuid") is string machineGuid && !string.IsNullOrWhiteSpace(machineGuid))
+        {
+            return machineGuid;
+        }
+
+        return new EasClientDeviceInformation().Id.ToString();
+    }
+
+    /// <summary>
+    /// For example "LENOVO 20XW004AMX".
+    /// </summary>
+    public static string GetManufacturerAndModel()
+    {
+        var device = new EasClientDeviceInformation();
+        return $"{device.SystemManufacturer} {device.SystemProductName}".Trim();
+    }
+}
