@@ -20,9 +20,9 @@ public class MeasureBoltLoopFlow : PageFlow<MeasureBoltFlowModel>
             new FlowStep<MultiMaxPage, MultiMaxViewModel>(
                 configureModel: model =>
                 {
-                    // Utility mode is used here, unlike batch mode in registration or live mode in
+                    // Elongation mode is used here, unlike reference mode in registration or detached mode in
                     // detached measuring.
-                    model.Mode = MultiMaxMode.Utility;
+                    model.Mode = MultiMaxMode.Elongation;
                 },
                 getConfigureCanGoNext: () => FlowModel,
                 getConfigureCheckInstances: () => FlowModel),
