@@ -12,7 +12,7 @@ public sealed class WinRtUpdateRestartManager : IUpdateRestartManager
     /// Null arguments and no flags register a plain restart with the same command line.
     /// </summary>
     public void RegisterForRestart() =>
-        RelaunchHelper.RegisterApplicationRestart(null, RelaunchHelper.RestartFlags.None);
+        RelaunchHelper.RegisterApplicationRestart(null, RelaunchHelper.RestartFlags.NONE);
 
     public void RestartApplication()
     {
