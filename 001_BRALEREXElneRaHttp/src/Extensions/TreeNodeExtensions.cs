@@ -64,7 +64,7 @@ public static class TreeNodeExtensions
     /// Yields lazily in pre-order, with each parent before its children. Each node comes with the
     /// path from the root down to and including itself.
     /// </summary>
-    public static IEnumerable<ValueTuple<TreeNodeReadDto, string[]>> GetAlNodesAndPathSegments(
+    public static IEnumerable<(TreeNodeReadDto node, string[] pathSegments)> GetAlNodesAndPathSegments(
         this ICollection<TreeNodeReadDto>? list,
         string[]? parentPathSegments = null)
     {

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
-using System = global::System;
 
 namespace BRALEREX.ElneRa.Http.HardwareMeasurement
 {

@@ -1,4 +1,3 @@
-using System = global::System;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Text.Json;

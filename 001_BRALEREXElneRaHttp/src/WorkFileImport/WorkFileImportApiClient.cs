@@ -1,4 +1,3 @@
-using BRALEREX.ElneRa.Maths.DTO;
 using System;
 using System.Buffers;
 using System.Collections;
