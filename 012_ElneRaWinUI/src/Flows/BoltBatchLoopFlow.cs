@@ -24,9 +24,9 @@ public class BoltBatchLoopFlow : PageFlow<BoltBatchFlowModel>
                     // measurement page.
                     model.Settings.ApxLength = FlowModel.CalculatedApxTotalLength;
                     model.Settings.Material = FlowModel.SteelGrade;
-                    model.Mode = MultiMaxMode.Reference;
+                    model.Mode = MultiMaxMode.Batch;
                     // Measurement, bolt and constraints are cleared so nothing left from the
-                    // previous bolt is reused in the next reference measurement.
+                    // previous bolt is reused in batch mode.
                     model.Measurement = null;
                     model.BoltObject = null;
                     model.HardwareCollectionConstraints = null;

@@ -57,10 +57,10 @@ public class DetachedMultiMaxFlow : PageFlow<DetachedMultiMaxFlowModel>
             new FlowStep<MultiMaxPage, MultiMaxViewModel>(
                 configureModel: model =>
                 {
-                    // The measurement context is reset before detached mode so readings from an
+                    // The measurement context is reset before live mode so readings from an
                     // earlier run are not mixed in.
                     model.ResetMeasurementContext();
-                    model.Mode = MultiMaxMode.Detached;
+                    model.Mode = MultiMaxMode.Live;
                 },
                 getConfigureCanGoNext:()=> FlowModel),
         ];

@@ -20,9 +20,9 @@ public class MeasureBoltLoopFlow : PageFlow<MeasureBoltFlowModel>
             new FlowStep<MultiMaxPage, MultiMaxViewModel>(
                 configureModel: model =>
                 {
-                    // Elongation mode is used here, unlike reference mode in registration or detached mode in
+                    // Utility mode is used here, unlike batch mode in registration or live mode in
                     // detached measuring.
-                    model.Mode = MultiMaxMode.Elongation;
+                    model.Mode = MultiMaxMode.Utility;
                 },
                 getConfigureCanGoNext: () => FlowModel,
                 getConfigureCheckInstances: () => FlowModel),

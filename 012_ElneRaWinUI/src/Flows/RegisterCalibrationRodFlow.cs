@@ -32,7 +32,7 @@ public class RegisterCalibrationRodFlow : PageFlow<RegisterCalbrationRodFlowMode
                 {
                     // The measurement page serves several flows; mode and cleared constraints and
                     // bolt keep state from other flows out of rod registration.
-                    x.Mode = MultiMaxMode.Reference;
+                    x.Mode = MultiMaxMode.RegisterCalbrationRod;
                     x.HardwareCollectionConstraints = null;
                     x.BoltObject = null;
                 }),

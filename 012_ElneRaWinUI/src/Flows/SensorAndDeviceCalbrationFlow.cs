@@ -60,7 +60,7 @@ public class SensorAndDeviceCalbrationFlow : PageFlow<SensorAndDeviceCalbrationF
                     // Sets the shared measurement page to calibration mode and clears bolt and
                     // collection limits, because the sensor is being calibrated rather than a bolt
                     // measured.
-                    model.Mode = MultiMaxMode.Calibration;
+                    model.Mode = MultiMaxMode.CalibrateSensorAndDevice;
                     model.HardwareCollectionConstraints = null;
                     model.BoltObject = null;
                 }),

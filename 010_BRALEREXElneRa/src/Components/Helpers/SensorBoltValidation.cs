@@ -18,12 +18,12 @@ public static class SensorBoltValidation
 {
     switch (frequency)
     {
-        case SensorFrequency.Mhz5:
+        case SensorFrequency.MHz5:
             if (!mHz5Sizes.Contains(size))
                 return false;
             break;
 
-        case SensorFrequency.Mhz2_25:
+        case SensorFrequency.MHz2_25:
             if (!mHz2_25Sizes.Contains(size))
                 return false;
             break;

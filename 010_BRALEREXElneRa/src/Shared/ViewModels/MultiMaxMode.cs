@@ -8,5 +8,12 @@ public enum MultiMaxMode
     Detached,
     Reference,
     Elongation,
-    Calibration
+    Calibration,
+
+    // The names the flows set: each is the operating mode it runs in.
+    Live = Detached,
+    Batch = Reference,
+    RegisterCalbrationRod = Reference,
+    Utility = Elongation,
+    CalibrateSensorAndDevice = Calibration
 }
