@@ -4,6 +4,7 @@ using BRALEREX.ElneRa.Http.TaggedHardware;
 using BRALEREX.ElneRa.Offline.Abstractions;
 using BRALEREX.ElneRa.Offline.Converter;
 using BRALEREX.ElneRa.Offline.Exceptions;
+using BRALEREX.ElneRa.Offline.Helpers;
 using BRALEREX.ElneRa.Offline.Http;
 using BRALEREX.ElneRa.Offline.LocalId;
 using BRALEREX.ElneRa.Offline.Queue;
@@ -55,7 +56,7 @@ public class OfflineActionQueuer
         string org = await _offlineResourceRepository.GetCurrentOrgAsync(cancellationToken).ConfigureAwait(false);
         BoltReadDto boltReadDto = writeDto.ToBoltReadDto(org, info.User, localGuid);
 
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltRegister, null, localGuid);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltRegistration, null, localGuid);
 
         // Queueing comes before the local save: if queueing fails nothing is written locally and
         // the caller gets FailedToPutInQueue.
@@ -89,9 +90,9 @@ public class OfflineActionQueuer
         // The organisation is fetched but its result is not used in this method.
         await _offlineResourceRepository.GetCurrentOrgAsync(cancellationToken).ConfigureAwait(false);
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithUnassigned();
-        // An empty BoltUnassignDto is the write payload; the bolt id travels as the entity id and
+        // An empty BoltUnassignmentPayload is the write payload; the bolt id travels as the entity id and
         // there is no local id because nothing new is created.
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, new BoltUnassignDto(), boltReadDto, ActionEnum.BoltUnassign, boltId, null);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, new BoltUnassignmentPayload(), boltReadDto, ActionEnum.BoltUnassignment, boltId, null);
 
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
@@ -122,7 +123,7 @@ public class OfflineActionQueuer
         // The stored bolt is looked up by id first; the replacement DTO is derived from it rather
         // than from the caller's data.
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithTagReplacement(writeDto);
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltReplaceTag, boltId, null);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltTagReplacement, boltId, null);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -174,7 +175,7 @@ public class OfflineActionQueuer
         CancellationToken cancellationToken)
     {
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithTagReplacement(writeDto);
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltReplaceTag, boltReadDto.Id, null);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltTagReplacement, boltReadDto.Id, null);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -199,7 +200,7 @@ public class OfflineActionQueuer
         CancellationToken cancellationToken)
     {
         CalibrationRodReadDto rodReadDto = existingRod.ToCalibrationRodReadDtoWithTagReplacement(writeDto);
-        OfflineRequestQueueItem queueItem = BuildCalibrationRodQueueItem(info, writeDto, rodReadDto, ActionEnum.CalibrationRodReplaceTag, rodReadDto.Id, null);
+        OfflineRequestQueueItem queueItem = BuildCalibrationRodQueueItem(info, writeDto, rodReadDto, ActionEnum.CalibrationRodTagReplacement, rodReadDto.Id, null);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -229,7 +230,7 @@ public class OfflineActionQueuer
             info,
             writeDto,
             sensorReadDto,
-            ActionEnum.SensorReplaceTag,
+            ActionEnum.SensorTagReplacement,
             sensorReadDto.Id,
             null);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
@@ -272,7 +273,7 @@ public class OfflineActionQueuer
         // The bolt's original creator, not the current user, is passed through as the creator.
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithReferenceMeasurement(writeDto, sensorCalibration, existingBolt.CreatedBy, localGuid);
 
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltSensorRecordReferenceMeasurement, boltId, localGuid);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltReferenceMeasurement, boltId, localGuid);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -303,7 +304,7 @@ public class OfflineActionQueuer
         BoltReadDto existingBolt = await _offlineResourceRepository.GetBoltReadDtoAsync(boltId, cancellationToken).ConfigureAwait(false);
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithElongationMeasurement(writeDto, sensorCalibration, existingBolt.CreatedBy, localGuid);
 
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltRecordElongationMeasurement, boltId, localGuid);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltElongationMeasurement, boltId, localGuid);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -330,7 +331,7 @@ public class OfflineActionQueuer
         // The current organisation is passed in so the local assignment reflects the tenant active
         // at the time of the change.
         BoltReadDto boltReadDto = existingBolt.ToBoltReadDtoWithAssignment(writeDto, org);
-        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltAssign, boltId, null);
+        OfflineRequestQueueItem queueItem = BuildBoltQueueItem(info, writeDto, boltReadDto, ActionEnum.BoltAssignment, boltId, null);
 
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
@@ -359,7 +360,7 @@ public class OfflineActionQueuer
         CalibrationReadDto sensorCalibration = await _offlineResourceRepository.GetCalibrationAsync(writeDto.CalibrationId, cancellationToken).ConfigureAwait(false);
         CalibrationRodReadDto rodReadDto = existingRod.ToCalibrationRodReadDtoWithReferenceMeasurement(writeDto, sensorCalibration, existingRod.CreatedBy, localGuid);
 
-        OfflineRequestQueueItem queueItem = BuildCalibrationRodQueueItem(info, writeDto, rodReadDto, ActionEnum.CalibrationRodRecordReferenceMeasurement, rodId, localGuid);
+        OfflineRequestQueueItem queueItem = BuildCalibrationRodQueueItem(info, writeDto, rodReadDto, ActionEnum.CalibrationRodReferenceMeasurement, rodId, localGuid);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -395,7 +396,7 @@ public class OfflineActionQueuer
 
         // Calibrations have no measurement history to trim, so the generic builder is used; the
         // entity id is null because the calibration is new.
-        OfflineRequestQueueItem queueItem = BuildQueueItem(info, writeDto, calibrationReadDto, ActionEnum.CalibrationRecordCalibration, null, localGuid);
+        OfflineRequestQueueItem queueItem = BuildQueueItem(info, writeDto, calibrationReadDto, ActionEnum.SensorCalibration, null, localGuid);
         if (!await _queue.AddToQueueAsync(queueItem, cancellationToken).ConfigureAwait(false))
         {
             throw new FailedToPutInQueue();
@@ -502,7 +503,7 @@ public class OfflineActionQueuer
             User = info.User,
             Url = info.Url,
             Method = info.Method,
-            RequestId = Guid.CreateVersion7().ToString(),
+            RequestId = GuidVersion7.Create().ToString(),
             WriteDto = JsonSerializer.Serialize(writeDto),
             ReadDto = JsonSerializer.Serialize(readDto),
             Resolved = false,

@@ -21,7 +21,7 @@ public static class DtoConverter
     /// The id is the caller's local id, and AggregateId is the fixed marker "local". Measurement
     /// fields start null or empty until readings are recorded.
     /// </summary>
-    public static BoltReadDto ToBoltReadDto(BoltRegisterDto writeDto, string organization, string user, string localId)
+    public static BoltReadDto ToBoltReadDto(this BoltRegisterDto writeDto, string organization, string user, string localId)
     {
         BoltReadDto readDto = new()
         {
@@ -59,7 +59,7 @@ public static class DtoConverter
     /// <summary>
     /// Mutates and returns the same instance; the caller must still persist it.
     /// </summary>
-    public static BoltReadDto ToBoltReadDtoWithUnassigned(BoltReadDto readDto)
+    public static BoltReadDto ToBoltReadDtoWithUnassigned(this BoltReadDto readDto)
     {
         readDto.Assignment = null;
 
@@ -71,7 +71,7 @@ public static class DtoConverter
     /// simply not recorded. Calling this twice with the same tag leaves that tag in the history as
     /// well.
     /// </summary>
-    public static BoltReadDto ToBoltReadDtoWithTagReplacement(BoltReadDto readDto, ReplaceTagDto writeDto)
+    public static BoltReadDto ToBoltReadDtoWithTagReplacement(this BoltReadDto readDto, ReplaceTagDto writeDto)
     {
         ArgumentNullException.ThrowIfNull(readDto, nameof(readDto));
         // Resolved before any mutation, so a missing NextTag throws with readDto unchanged.
@@ -89,7 +89,7 @@ public static class DtoConverter
         return readDto;
     }
 
-    public static CalibrationRodReadDto ToCalibrationRodReadDtoWithTagReplacement(CalibrationRodReadDto readDto, ReplaceTagDto writeDto)
+    public static CalibrationRodReadDto ToCalibrationRodReadDtoWithTagReplacement(this CalibrationRodReadDto readDto, ReplaceTagDto writeDto)
     {
         ArgumentNullException.ThrowIfNull(readDto, nameof(readDto));
         TraceabilityTagDto singleTag = GetNextTag(writeDto);
@@ -105,7 +105,7 @@ public static class DtoConverter
         return readDto;
     }
 
-    public static SensorReadDto ToSensorReadDtoWithTagReplacement(SensorReadDto readDto, ReplaceTagDto writeDto)
+    public static SensorReadDto ToSensorReadDtoWithTagReplacement(this SensorReadDto readDto, ReplaceTagDto writeDto)
     {
         ArgumentNullException.ThrowIfNull(readDto, nameof(readDto));
         TraceabilityTagDto singleTag = GetNextTag(writeDto);
@@ -135,7 +135,7 @@ public static class DtoConverter
     /// <summary>
     /// Replaces any existing assignment outright; nothing checks that the bolt was free.
     /// </summary>
-    public static BoltReadDto ToBoltReadDtoWithAssignment(BoltReadDto readDto, AssignDto writeDto, string tenant)
+    public static BoltReadDto ToBoltReadDtoWithAssignment(this BoltReadDto readDto, AssignDto writeDto, string tenant)
     {
         readDto.Assignment = new AssignmentDto
         {
@@ -152,7 +152,7 @@ public static class DtoConverter
     /// The new reading becomes the active reference and is also appended to the history. Later
     /// elongation readings are computed against it.
     /// </summary>
-    public static BoltReadDto ToBoltReadDtoWithReferenceMeasurement(BoltReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
+    public static BoltReadDto ToBoltReadDtoWithReferenceMeasurement(this BoltReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
     {
         var newMeasurement = ToReferenceMeasurementRecord(readDto.MaterialFactors, writeDto, sensorCalibration, userId, localId);
         
@@ -168,7 +168,7 @@ public static class DtoConverter
     /// Needs an active reference measurement, otherwise ArgumentNullException is thrown from
     /// ToElongationMeasurementRecord. The reference stays unchanged.
     /// </summary>
-    public static BoltReadDto ToBoltReadDtoWithElongationMeasurement(BoltReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
+    public static BoltReadDto ToBoltReadDtoWithElongationMeasurement(this BoltReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
     {
         var newMeasurement = ToElongationMeasurementRecord(readDto.ActiveReferenceMeasurement, readDto.MaterialFactors, writeDto, sensorCalibration, userId, localId);
         
@@ -178,7 +178,7 @@ public static class DtoConverter
         return readDto;
     }
 
-    public static CalibrationRodReadDto ToCalibrationRodReadDtoWithReferenceMeasurement(CalibrationRodReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
+    public static CalibrationRodReadDto ToCalibrationRodReadDtoWithReferenceMeasurement(this CalibrationRodReadDto readDto, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
     {
         var newMeasurement = ToReferenceMeasurementRecord(readDto.MaterialFactors, writeDto, sensorCalibration, userId, localId);
 
@@ -193,7 +193,7 @@ public static class DtoConverter
     /// temperature, give the sensor offset in ns, normalized to NormalizeTemp. That stored offset
     /// is what measurements later subtract.
     /// </summary>
-    public static CalibrationReadDto ToCalibrationReadDto(RecordCalibrationDto writeDto, MaterialFactors materialFactors, MeasurementRecordReadDto rodMeasurement, string tenantId, string userId, string localId)
+    public static CalibrationReadDto ToCalibrationReadDto(this RecordCalibrationDto writeDto, MaterialFactors materialFactors, MeasurementRecordReadDto rodMeasurement, string tenantId, string userId, string localId)
     {
         CalibrationReadDto readDto = new()
         {
@@ -244,7 +244,7 @@ public static class DtoConverter
     }
 
     /// <summary>
-    /// Links to the reference through BasedOnMeasurement, and is typed Mechanical even though its
+    /// Links to the reference through BasedOnMeasurement, and is typed Elongation even though its
     /// input is an ultrasonic reading.
     /// </summary>
     private static MeasurementRecordReadDto ToElongationMeasurementRecord(MeasurementRecordReadDto? referenceMeasurement, MaterialFactors materialFactors, RecordMeasurementDto writeDto, CalibrationReadDto sensorCalibration, string userId, string localId)
@@ -261,11 +261,11 @@ public static class DtoConverter
             Location = null,
             MeasuredAt = writeDto.MeasuredAt,
             MeasuredBy = userId,
-            Normalized = GetNormalizedReading(MeasurementType.Mechanical, referenceMeasurement, materialFactors, sensorCalibration, writeDto),
+            Normalized = GetNormalizedReading(MeasurementType.Elongation, referenceMeasurement, materialFactors, sensorCalibration, writeDto),
             ReadingData = GetReadingData(writeDto),
             SensorId = writeDto.SensorId,
             Source = MeasurementSource.Manual,
-            Type = MeasurementType.Mechanical
+            Type = MeasurementType.Elongation
         };
 
         return newMeasurement;
@@ -283,23 +283,23 @@ public static class DtoConverter
             Location = null,
             MeasuredAt = writeDto.MeasuredAt,
             MeasuredBy = userId,
-            Normalized = GetNormalizedReading(MeasurementType.Ultrasonic, null, materialFactors, sensorCalibration, writeDto),
+            Normalized = GetNormalizedReading(MeasurementType.Reference, null, materialFactors, sensorCalibration, writeDto),
             ReadingData = GetReadingData(writeDto),
             SensorId = writeDto.SensorId,
             Source = MeasurementSource.Manual,
-            Type = MeasurementType.Ultrasonic
+            Type = MeasurementType.Reference
         };
 
         return newMeasurement;
     }
 
     /// <summary>
-    /// Ultrasonic gives a length; any other type gives a mechanical elongation against the
+    /// Reference gives a length; any other type gives a mechanical elongation against the
     /// reference. In both cases the calibration's normalized time-of-flight offset is applied.
     /// </summary>
     private static NormalizedReadingDto GetNormalizedReading(MeasurementType type, MeasurementRecordReadDto? referenceMeasurment, MaterialFactors materialFactors, CalibrationReadDto sensorCalibration, RecordMeasurementDto writeDto)
     {
-        double resultMm = type == MeasurementType.Ultrasonic
+        double resultMm = type == MeasurementType.Reference
             ? CalculateUltrasonicLengthMmLocalResult(writeDto, materialFactors, sensorCalibration.Normalized.ResultTofNs)
             : CalculateMechanicalElongationLocalResult(referenceMeasurment, writeDto, materialFactors, sensorCalibration.Normalized.ResultTofNs);
 
@@ -395,7 +395,7 @@ public static class DtoConverter
     {
         // All three materials currently return identical factors; each branch can be changed on
         // its own.
-        if (material == Material.GWP)
+        if (material == Material.Gr8_8)
         {
             return new MaterialFactors
             {
@@ -405,7 +405,7 @@ public static class DtoConverter
             };
         }
         
-        if (material == Material.LMP)
+        if (material == Material.Gr10_9)
         {
             return new MaterialFactors
             {
@@ -415,7 +415,7 @@ public static class DtoConverter
             };
         }
         
-        if (material == Material.Steel)
+        if (material == Material.Gr12_9)
         {
             return new MaterialFactors
             {

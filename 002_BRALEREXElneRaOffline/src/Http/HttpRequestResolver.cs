@@ -1,5 +1,6 @@
 using System.Net.Http.Json;
 using BRALEREX.ElneRa.Http;
+using ClientFactory = BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Offline.Abstractions;
 using BRALEREX.ElneRa.Offline.Exceptions;
 using BRALEREX.ElneRa.Offline.Queue;

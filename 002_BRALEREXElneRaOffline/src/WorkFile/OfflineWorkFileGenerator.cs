@@ -108,9 +108,9 @@ public sealed class OfflineWorkFileGenerator
         return WorkFileContentFactory.CreateWorkFileActionLine(
             action: metadata.Action,
             payload: CreatePayload(queueItem.WriteDto, metadata.Action),
-            user: FirstNotEmpty(queueItem.User, context.User),
+            userId: FirstNotEmpty(queueItem.User, context.User),
             entityId: metadata.EntityId,
-            timeOfAction: queueItem.QueueTime.ToUniversalTime(),
+            occurredAtUtc: queueItem.QueueTime.ToUniversalTime(),
             actionId: queueItem.RequestId,
             localId: queueItem.LocalId);
     }
@@ -118,26 +118,26 @@ public sealed class OfflineWorkFileGenerator
     private static bool IsSupportedOfflineAction(ActionEnum action)
     {
         return action is
-            ActionEnum.createCalibration or
-            ActionEnum.createElongationCalibration or
-            ActionEnum.unassignSensor or
-            ActionEnum.replaceSensor or
-            ActionEnum.replaceCalibrationRod or
-            ActionEnum.setPrimaryCalibrationRod or
-            ActionEnum.setReferenceCalibrationRod or
-            ActionEnum.updateReferenceMeasurement or
-            ActionEnum.updateElongationMeasurement or
-            ActionEnum.assignTagToHardware;
+            ActionEnum.BoltRegistration or
+            ActionEnum.SensorCalibration or
+            ActionEnum.BoltUnassignment or
+            ActionEnum.BoltTagReplacement or
+            ActionEnum.CalibrationRodTagReplacement or
+            ActionEnum.SensorTagReplacement or
+            ActionEnum.CalibrationRodReferenceMeasurement or
+            ActionEnum.BoltReferenceMeasurement or
+            ActionEnum.BoltElongationMeasurement or
+            ActionEnum.BoltAssignment;
     }
 
     private static bool RequiresLocalEntityId(ActionEnum action)
     {
         return action is
-            ActionEnum.createCalibration or
-            ActionEnum.updateReferenceMeasurement or
-            ActionEnum.setReferenceCalibrationRod or
-            ActionEnum.createElongationCalibration or
-            ActionEnum.updateElongationMeasurement;
+            ActionEnum.BoltRegistration or
+            ActionEnum.BoltReferenceMeasurement or
+            ActionEnum.CalibrationRodReferenceMeasurement or
+            ActionEnum.SensorCalibration or
+            ActionEnum.BoltElongationMeasurement;
     }
 
     /// <summary>
@@ -160,12 +160,12 @@ public sealed class OfflineWorkFileGenerator
     /// </summary>
     private static JsonObject CreatePayload(string? json, ActionEnum action)
     {
-        // A missing, blank or literal "null" body is only allowed for unassignSensor, which gets
+        // A missing, blank or literal "null" body is only allowed for BoltUnassignment, which gets
         // an empty object.
         if (string.IsNullOrWhiteSpace(json) ||
             string.Equals(json, "null", StringComparison.OrdinalIgnoreCase))
         {
-            if (action != ActionEnum.unassignSensor)
+            if (action != ActionEnum.BoltUnassignment)
             {
                 throw new InvalidOperationException(
                     "Work file action payload must be a JSON object.");

@@ -53,26 +53,26 @@ internal readonly record struct OfflineWorkFileQueueItemMetadata(
         {
             int boltIndex = Array.IndexOf(segments, "bolt");
 
-            // A path ending at "bolt" with no id creates a calibration, e.g.
+            // A path ending at "bolt" with no id registers a bolt, e.g.
             // ".../tagged-hardware/v2/bolt".
             if (boltIndex >= 0 && boltIndex == segments.Length - 1)
             {
-                return new OfflineWorkFileQueueItemMetadata(ActionEnum.createCalibration, null);
+                return new OfflineWorkFileQueueItemMetadata(ActionEnum.BoltRegistration, null);
             }
 
             string boltId = GetSegmentAfter(segments, boltIndex, queueItem);
             // The operation is always the last segment, e.g. ".../bolt/42/unassign" gives
-            // unassignSensor for bolt "42"; a path ending at the id itself is also treated as an
+            // BoltUnassignment for bolt "42"; a path ending at the id itself is also treated as an
             // operation and throws.
             string operation = segments[segments.Length - 1];
 
             return operation switch
             {
-                "unassign" => new(ActionEnum.unassignSensor, boltId),
-                "replace-tag" => new(ActionEnum.replaceSensor, boltId),
-                "reference-measurement" => new(ActionEnum.updateReferenceMeasurement, boltId),
-                "elongation-measurement" => new(ActionEnum.updateElongationMeasurement, boltId),
-                "assign" => new(ActionEnum.assignTagToHardware, boltId),
+                "unassign" => new(ActionEnum.BoltUnassignment, boltId),
+                "replace-tag" => new(ActionEnum.BoltTagReplacement, boltId),
+                "reference-measurement" => new(ActionEnum.BoltReferenceMeasurement, boltId),
+                "elongation-measurement" => new(ActionEnum.BoltElongationMeasurement, boltId),
+                "assign" => new(ActionEnum.BoltAssignment, boltId),
                 _ => throw Unsupported(queueItem),
             };
         }
@@ -85,7 +85,7 @@ internal readonly record struct OfflineWorkFileQueueItemMetadata(
 
             if (calibrationIndex >= 0 && calibrationIndex == segments.Length - 1)
             {
-                return new OfflineWorkFileQueueItemMetadata(ActionEnum.createElongationCalibration, null);
+                return new OfflineWorkFileQueueItemMetadata(ActionEnum.SensorCalibration, null);
             }
         }
 
@@ -100,14 +100,14 @@ internal readonly record struct OfflineWorkFileQueueItemMetadata(
             if (operation == "replace-tag")
             {
                 return new OfflineWorkFileQueueItemMetadata(
-                    ActionEnum.replaceCalibrationRod,
+                    ActionEnum.CalibrationRodTagReplacement,
                     rodId);
             }
 
             if (operation == "reference-measurement")
             {
                 return new OfflineWorkFileQueueItemMetadata(
-                    ActionEnum.setReferenceCalibrationRod,
+                    ActionEnum.CalibrationRodReferenceMeasurement,
                     rodId);
             }
         }
@@ -121,7 +121,7 @@ internal readonly record struct OfflineWorkFileQueueItemMetadata(
             if (operation == "current-tag")
             {
                 return new OfflineWorkFileQueueItemMetadata(
-                    ActionEnum.setPrimaryCalibrationRod,
+                    ActionEnum.SensorTagReplacement,
                     sensorId);
             }
         }

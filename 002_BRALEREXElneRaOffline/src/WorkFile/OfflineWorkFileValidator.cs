@@ -83,7 +83,7 @@ public static class OfflineWorkFileValidator
         RequireString(action, "user", lineNumber);
         RequireTimestamp(action, "timeOfAction", lineNumber);
 
-        // The payload must be an object; an empty object, as made for unassignSensor, passes.
+        // The payload must be an object; an empty object, as made for BoltUnassignment, passes.
         if (!action.TryGetProperty("payload", out JsonElement payload) ||
             payload.ValueKind != JsonValueKind.Object)
         {
