@@ -35,4 +35,9 @@ internal class OfflineMsixUpdateServerApi : IMsixUpdateServerApi
     {
         throw new NotSupportedOfflineException();
     }
+
+    public Task<string?> GetPromptExcludesAsync()
+    {
+        throw new NotSupportedOfflineException();
+    }
 }

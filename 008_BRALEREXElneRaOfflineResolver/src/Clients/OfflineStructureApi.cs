@@ -11,7 +11,6 @@ using System.Net.Http;
 using System.Text.Json;
 using BRALEREX.ElneRa.Offline;
 using BRALEREX.ElneRa.OfflineResolver.Helpers;
-using BRALEREX.ElneRa.Shared.Query;
 using System.Linq.Expressions;
 using BRALEREX.ElneRa.Http;
 

@@ -359,7 +359,7 @@ public class OfflineTaggedHardwareApi : ITaggedHardwareApi
     public Task<SensorReadDto> RestoreSensorV2Async(string sensorId, string tenantId, CancellationToken cancellationToken = default)
         => throw Response.CreateNotSupportedOfflineException();
 
-    public Task<SensorReadDto> SensorReplaceTagV2Async(string sensorId, string tenantId, TraceabilityTagDto body = null!, CancellationToken cancellationToken = default)
+    public Task<SensorReadDto> SensorReplaceTagV2Async(string sensorId, string tenantId, ReplaceTagDto body = null!, CancellationToken cancellationToken = default)
         => throw Response.CreateNotSupportedOfflineException();
 
     /// <summary>

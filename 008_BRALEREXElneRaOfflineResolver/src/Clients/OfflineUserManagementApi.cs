@@ -225,6 +225,11 @@ public class OfflineUserManagementApi : IUserManagementApi
         throw new NotSupportedOfflineException(nameof(TenantUserUserNameResolveV2Async));
     }
 
+    public Task<ICollection<TenantUserDictionaryItemDto>> UserNameResolveV2Async(string tenantId, CancellationToken cancellationToken = default)
+    {
+        throw new NotSupportedOfflineException(nameof(UserNameResolveV2Async));
+    }
+
     public Task TenantUserArchiveV2Async(string userIdpId, string tenantId, CancellationToken cancellationToken = default)
     {
         throw new NotSupportedOfflineException(nameof(TenantUserArchiveV2Async));

@@ -22,19 +22,19 @@ public static class DataContextExtensions
         var result = await context.GetTaggedHardwareByTagAsync(tag, includeArchived, showNotFoundToast).ConfigureAwait(false);
         if (result == null) return null;
 
-        if (result.Kind == TaggedHardwareKind.CALIBRATIONROD)
+        if (result.Kind == TaggedHardwareKind.CalibrationRod)
         {
             var item = result.GetItem<CalibrationRodReadDto>();
             return item == null ? null : (typeof(CalibrationRodReadDto), item.Id, item);
         }
 
-        if (result.Kind == TaggedHardwareKind.SENSOR)
+        if (result.Kind == TaggedHardwareKind.Sensor)
         {
             var item = result.GetItem<SensorReadDto>();
             return item == null ? null : (typeof(SensorReadDto), item.Id, item);
         }
 
-        if (result.Kind == TaggedHardwareKind.BOLT)
+        if (result.Kind == TaggedHardwareKind.Bolt)
         {
             var item = result.GetItem<BoltReadDto>();
             return item == null ? null : (typeof(BoltReadDto), item.Id, item);

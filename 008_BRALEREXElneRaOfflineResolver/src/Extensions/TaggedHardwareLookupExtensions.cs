@@ -45,15 +45,15 @@ public static class TaggedHardwareLookupExtensions
     public static Type GetHardwareType(this TaggedHardwareKind kind)
         => kind switch
         {
-            TaggedHardwareKind.SENSOR => typeof(SensorReadDto),
-            TaggedHardwareKind.CALIBRATIONROD => typeof(CalibrationRodReadDto),
+            TaggedHardwareKind.Sensor => typeof(SensorReadDto),
+            TaggedHardwareKind.CalibrationRod => typeof(CalibrationRodReadDto),
             _ => typeof(BoltReadDto),
         };
 
     public static string GetDisplayName(this TaggedHardwareKind kind) => kind switch
     {
-        TaggedHardwareKind.SENSOR => Strings.hardware_type_sensor,
-        TaggedHardwareKind.CALIBRATIONROD => Strings.hardware_type_calibration_rod,
+        TaggedHardwareKind.Sensor => Strings.hardware_type_sensor,
+        TaggedHardwareKind.CalibrationRod => Strings.hardware_type_calibration_rod,
         _ => Strings.hardware_type_bolt,
     };
 }

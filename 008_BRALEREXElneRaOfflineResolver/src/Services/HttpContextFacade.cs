@@ -20,13 +20,13 @@ public sealed class HttpContextFacade(HttpContext httpContext) : IHttpContextFac
 	/// Custom event accessors forward subscriptions directly, so handlers attached here are really
 	/// attached to the wrapped HttpContext and must be detached here too to be removed.
 	/// </summary>
-	public event Action<(Exception Exception, HttpStatusCode StatusCode, string Endpoint, string Payload)>? OnException
+	public event Action<(Exception Exception, HttpStatusCode Code, string Method, string Json)>? OnException
 	{
 		add => _httpContext.OnException += value;
 		remove => _httpContext.OnException -= value;
 	}
 
-	public event Action<(Exception Exception, HttpStatusCode StatusCode, string Endpoint, string Payload)>? OnRetry
+	public event Action<(Exception Exception, HttpStatusCode Code, string Method, string Json)>? OnRetry
 	{
 		add => _httpContext.OnRetry += value;
 		remove => _httpContext.OnRetry -= value;

@@ -1,6 +1,5 @@
 namespace BRALEREX.ElneRa.OfflineResolver.Services;
 
-using GlobalSettings;
 
 /// <summary>
 /// Creates the OfflineActionQueuer instances used by the offline clients.

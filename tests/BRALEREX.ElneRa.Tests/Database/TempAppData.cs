@@ -22,9 +22,10 @@ internal static class TempAppData
 }
 
 /// <summary>
-/// Tests that use the database files run one at a time, each on empty files.
+/// Tests that use the database files run one at a time, each on empty files, and apart from every
+/// other collection, since the offline clients read the process-wide HttpContext too.
 /// </summary>
-[CollectionDefinition("LocalDatabase")]
+[CollectionDefinition("LocalDatabase", DisableParallelization = true)]
 public sealed class LocalDatabaseCollection : ICollectionFixture<LocalDatabaseFolder>;
 
 public sealed class LocalDatabaseFolder : IDisposable
