@@ -8,9 +8,7 @@ using WinRT;
 
 namespace ElneRa.WinUI.Views
 {
-    [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_WinUIVtableClasses.ElneRa_WinUI_Views_BasePageClassWinRTTypeDetails))]
-    public class BasePageClass : Page, IBaseClass
+    public partial class BasePageClass : Page, IBaseClass
     {
         public BasePageClass()
         {

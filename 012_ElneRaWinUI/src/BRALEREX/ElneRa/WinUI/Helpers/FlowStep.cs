@@ -4,7 +4,6 @@ using BRALEREX.ElneRa.Communication.Interfaces;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Shared.Helpers;
 using System;
-using BRALEREX.ElneRa.WinUI.UserControls;
 
 namespace BRALEREX.ElneRa.WinUI.Helpers;
 /// <summary>
