@@ -1,4 +1,3 @@
-using ElneRa.WinUI.Extensions;
 using ElneRa.WinUI.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.UI.Xaml;

@@ -32,17 +32,18 @@ public partial class StartupViewModel : ObservableObject
                 AppControl.NavigateTo<EnterUserPinPage>(new EnterUserPinViewModel()
                 {
                     SelectedUserId = settings.UserId
-                }, clearBackstack: true);
+                }, resetFlow: true);
             }
             else
             {
-                AppControl.NavigateTo<SelectUserPage>(clearBackstack: true);
+                AppControl.NavigateTo<SelectUserPage>(resetFlow: true);
             }
         }
         else
         {
-            AppControl.NavigateTo<AuthLoginPage>(clearBackstack: true);
+            AppControl.NavigateTo<AuthLoginPage>(resetFlow: true);
         }
+        AppControl.GetRootFrame().BackStack.Clear();
 
         // Hides the loading screen after navigating to any of the three routes; an exception above
         // leaves it shown.
