@@ -14,7 +14,7 @@ public sealed class SoundService : ISoundService, IDisposable
     private static readonly IReadOnlyDictionary<AppSound, string> SoundAssets =
         new Dictionary<AppSound, string>
         {
-            [AppSound.Beep] = Path.Combine("Assets", "beep.mp3")
+            [AppSound.RfidScan] = Path.Combine("Assets", "beep.mp3")
         };
 
     private readonly object _sync = new();
