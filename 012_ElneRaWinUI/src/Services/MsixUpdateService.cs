@@ -17,6 +17,7 @@ using Microsoft.UI.Xaml;
 using CommunityToolkit.WinUI.UI.Controls;
 using Windows.Storage;
 using Windows.System;
+using DispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue;
 
 namespace ElneRa.WinUI.Services;
 
