@@ -94,7 +94,7 @@ public partial class App : Application
         }
     }
 
-    private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+    private void CurrentDomain_UnhandledException(object sender, System.UnhandledExceptionEventArgs e)
     {
         try
         {

@@ -240,7 +240,7 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
         await StageUpdateAsync(updatedVersion);
         // The status is set only after staging succeeds; a staging failure reaches the catch and
         // leaves the status unchanged.
-        await SetUpdateStatusAsync(updatedVersion, UpdateStatus.Available);
+        await SetUpdateStatusAsync(updatedVersion, UpdateStatus.PendingNormal);
         // Set before the flow count is read so that flows finishing from now on see a pending
         // offer; it is reset below only when the dialog can be shown right away.
         _updateDeferredForFlow = true;
@@ -275,7 +275,7 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
         // A mandatory update is staged and marked before the prompt, so the status is visible even
         // while the prompt waits for running work.
         await StageUpdateAsync(forcedVersion);
-        await SetUpdateStatusAsync(forcedVersion, UpdateStatus.Mandatory);
+        await SetUpdateStatusAsync(forcedVersion, UpdateStatus.PendingForced);
         _updateDeferredForFlow = true;
 
         if (FlowManager.Instance.Flows.Count > 0)
@@ -333,7 +333,7 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
                 LatestKnownRejected = false
             });
 
-        await SetUpdateStatusAsync(optinalVersion, UpdateStatus.Optional);
+        await SetUpdateStatusAsync(optinalVersion, UpdateStatus.PendingOptional);
 
         _updateDeferredForFlow = true;
 
