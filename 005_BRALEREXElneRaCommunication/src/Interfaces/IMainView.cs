@@ -1,7 +1,6 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Components.ViewModels;
-using BRALEREX.ElneRa.Shared.Enums;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 

@@ -4,27 +4,7 @@ using BRALEREX.ElneRa.Database;
 
 namespace BRALEREX.ElneRa.Communication.Services;
 
-
-public partial class CommonSettings : ObservableObject
-{
-    /// <summary>
-    /// Every new instance carries this key, so it serves as the LiteDB document ID.
-    /// </summary>
-    [BsonId]
-    [ObservableProperty] public partial string? SettingsId { get; set; } = "1.0.0";
-    [ObservableProperty] public partial bool? DarkMode { get; set; } = true;
-    [ObservableProperty] public partial string? Wallpaper { get; set; }
-    [ObservableProperty] public partial double WallpaperOpacity { get; set; } = 0.05;
-    [ObservableProperty] public partial bool WallpaperAnimate { get; set; } = false;
-    [ObservableProperty] public partial string? ColorTheme { get; set; } = "MainYellow";
-    [ObservableProperty] public partial bool EnableMultiMaxDemoMode { get; set; } = false;
-    [ObservableProperty] public partial bool EnableRFIDPenDemoMode { get; set; } = false;
-    [ObservableProperty] public partial bool StartInFullScreen { get; set; } = true;
-    [ObservableProperty] public partial bool EnableAutoUpdates { get; set; } = true;
-    [ObservableProperty] public partial string Language { get; set; } = "en-US";
-    [ObservableProperty] public partial int PenMode { get; set; } = 0;
-    [ObservableProperty] public partial string[] PinnedDirectoryIds { get; set; } = [];
-}
+// CommonSettings builds from CommonSettings.2.cs, the copy with every setting.
 
 public static class CommonSettingsService
 {

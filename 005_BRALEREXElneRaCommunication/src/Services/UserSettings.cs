@@ -10,17 +10,17 @@ namespace BRALEREX.ElneRa.Communication.Services
         /// UserId is the database key, so saving settings with an existing id replaces that user's
         /// record instead of adding a second one.
         /// </summary>
-        [ObservableProperty][property: BsonId][property: ExcludeFromCodeCoverage] private string userId = null!;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string accessToken = "";
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string userName = "";
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? refreshToken;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? identityToken;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? picture;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? deviceId;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? lastUsedMuliMaxPortId;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private string? pinCode;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private bool isOffline;
-        [ObservableProperty][property: ExcludeFromCodeCoverage] private bool isPermanentOfflineUser;
+        [ObservableProperty][property: BsonId] private string userId = null!;
+        [ObservableProperty] private string accessToken = "";
+        [ObservableProperty] private string userName = "";
+        [ObservableProperty] private string? refreshToken;
+        [ObservableProperty] private string? identityToken;
+        [ObservableProperty] private string? picture;
+        [ObservableProperty] private string? deviceId;
+        [ObservableProperty] private string? lastUsedMuliMaxPortId;
+        [ObservableProperty] private string? pinCode;
+        [ObservableProperty] private bool isOffline;
+        [ObservableProperty] private bool isPermanentOfflineUser;
 
         public void SetNewToken(string accessToken, string refreshToken, string identityToken)
         {
