@@ -9,8 +9,7 @@ namespace BRALEREX.ElneRa.Components.Controls
     /// MainMenuControl
     /// </summary>
     [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_ComponentsVtableClasses.BRALEREX_ElneRa_Components_Controls_GraphControlWinRTTypeDetails))]
-    public sealed class MainMenuControl : global::Microsoft.UI.Xaml.Controls.UserControl, global::Microsoft.UI.Xaml.Markup.IComponentConnector
+    public sealed partial class MainMenuControl : global::Microsoft.UI.Xaml.Controls.UserControl, global::Microsoft.UI.Xaml.Markup.IComponentConnector
     {
 #pragma warning disable 0169 // The field is never used
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2606")]
@@ -23,152 +22,6 @@ namespace BRALEREX.ElneRa.Components.Controls
 
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2606")]
         private IMainMenuControl_Bindings Bindings;
-        /// <summary>
-        /// MainMenuControl
-        /// </summary>
-        public MainMenuControl()
-        {
-            this.InitializeComponent();
-        }
-
-        private static readonly global::System.Uri ManualsTrainingUrl = new global::System.Uri(
-            "https://helpdesk.example/hc/en-us/categories/35242559076114-Knowledge-Manuals-training");
-
-        /// <summary>
-        /// Gets or sets a value indicating whether admin tools (register flows) are visible.
-        /// </summary>
-        public bool ShowAdminTools
-        {
-            get { return (bool)GetValue(ShowAdminToolsProperty); }
-            set { SetValue(ShowAdminToolsProperty, value); }
-        }
-
-        /// <summary>
-        /// Identifies the <see cref="ShowAdminTools"/> dependency property.
-        /// </summary>
-        public static readonly global::Microsoft.UI.Xaml.DependencyProperty ShowAdminToolsProperty =
-            global::Microsoft.UI.Xaml.DependencyProperty.Register(
-                nameof(ShowAdminTools),
-                typeof(bool),
-                typeof(MainMenuControl),
-                new global::Microsoft.UI.Xaml.PropertyMetadata(false));
-
-        #region Event Handlers
-
-        private void SideMenuIcon_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-        }
-
-        private void RegisterSensor_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartRegisterSensorFlow();
-        }
-
-        private void RegisterCalibrationRod_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartRegisterCalibrationRodFlow();
-        }
-
-        private void SensorList_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToSensorListPage(true);
-        }
-
-        private void CalibrationRodList_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToCalibrationRodListPage(true);
-        }
-
-        private void ProjectList_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToProjectsPage(true);
-        }
-
-        private void ReplaceTag_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartReplaceTagFlow();
-        }
-
-        private void MultiMax_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToMultiMaxPage(null);
-        }
-
-        private void Fullscreen_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleFullscreen();
-        }
-
-        private void Settings_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToSettingsPage(true);
-        }
-
-        private void Dashboard_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToDashboardPage(true);
-        }
-
-        private void GoOffline_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            _ = BRALEREX.ElneRa.Communication.Helpers.AppControl.StartGoOfflineFlow();
-        }
-
-        private void AddProductionBatch_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartBoltBatchFlow();
-        }
-
-        private void AssignBolt_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartAssignBoltFlow();
-        }
-
-        private void MeasureBolt_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.StartMeasureBoltFlow();
-        }
-
-        private void LookupTag_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToLookupTagPage(true);
-        }
-
-        private void WorkFiles_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            BRALEREX.ElneRa.Communication.Helpers.AppControl.NavigateToWorkFileImportsPage(true);
-        }
-
-        private async void ManualsTraining_Click(object sender, global::Microsoft.UI.Xaml.RoutedEventArgs e)
-        {
-            try
-            {
-                _ = await Windows.System.Launcher.LaunchUriAsync(ManualsTrainingUrl);
-            }
-            finally
-            {
-                BRALEREX.ElneRa.Communication.Helpers.AppControl.ToggleSideMenu();
-            }
-        }
-
-        #endregion
         /// <summary>
         /// InitializeComponent
         /// </summary>
@@ -440,7 +293,6 @@ namespace BRALEREX.ElneRa.Components.Controls
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2606")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_ComponentsVtableClasses.BRALEREX_ElneRa_Components_Controls_DialogControl_DialogControl_obj1_BindingsWinRTTypeDetails))]
         private class MainMenuControl_obj1_Bindings: global::Microsoft.UI.Xaml.Markup.IComponentConnector, IMainMenuControl_Bindings
         {
             private global::BRALEREX.ElneRa.Components.Controls.MainMenuControl dataRoot;

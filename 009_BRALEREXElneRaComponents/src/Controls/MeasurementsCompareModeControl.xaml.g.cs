@@ -23,7 +23,7 @@ namespace BRALEREX.ElneRa.Components.Controls
                 nameof(Mode),
                 typeof(global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode),
                 typeof(global::BRALEREX.ElneRa.Components.Controls.MeasurementsCompareModeControl),
-                new global::Microsoft.UI.Xaml.PropertyMetadata((global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode)global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode.SelectedReference)
+                new global::Microsoft.UI.Xaml.PropertyMetadata((global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode)global::BRALEREX.ElneRa.Shared.ViewModels.MultiMaxMode.Reference)
             );
 
         /// <summary>

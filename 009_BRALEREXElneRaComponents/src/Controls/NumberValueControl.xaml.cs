@@ -24,7 +24,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Title),
         propertyType: typeof(string),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(string.Empty));
+        typeMetadata: new PropertyMetadata(string.Empty));
 
     public string Title
     {
@@ -37,7 +37,7 @@ public sealed partial class NumberValueControl : UserControl
             name: nameof(FractionDigits),
             propertyType: typeof(int),
             ownerType: typeof(NumberValueControl),
-            defaultMetadata: new PropertyMetadata(2, OnFractionDigitsPropertyChanged)
+            typeMetadata: new PropertyMetadata(2, OnFractionDigitsPropertyChanged)
         );
 
     public int FractionDigits
@@ -63,7 +63,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Value),
         propertyType: typeof(double),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(
+        typeMetadata: new PropertyMetadata(
             defaultValue: 0.0,
             propertyChangedCallback: OnValuePropertyChanged
         ));
@@ -84,7 +84,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(OffsetValue),
         propertyType: typeof(double),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(
+        typeMetadata: new PropertyMetadata(
             defaultValue: 0.0,
             propertyChangedCallback: OnOffsetValuePropertyChanged
         ));
@@ -105,7 +105,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Step),
         propertyType: typeof(double),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(1.0));
+        typeMetadata: new PropertyMetadata(1.0));
 
     public double Step
     {
@@ -117,7 +117,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Min),
         propertyType: typeof(double),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(0.0));
+        typeMetadata: new PropertyMetadata(0.0));
 
     public double Min
     {
@@ -129,7 +129,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Max),
         propertyType: typeof(double),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(double.MaxValue));
+        typeMetadata: new PropertyMetadata(double.MaxValue));
 
     public double Max
     {
@@ -141,7 +141,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(EnableInput),
         propertyType: typeof(bool),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(true));
+        typeMetadata: new PropertyMetadata(true));
 
     public bool EnableInput
     {
@@ -153,7 +153,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(Orientation),
         propertyType: typeof(Orientation),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(Orientation.Horizontal));
+        typeMetadata: new PropertyMetadata(Orientation.Horizontal));
 
     public Orientation Orientation
     {
@@ -166,7 +166,7 @@ public sealed partial class NumberValueControl : UserControl
             name: nameof(HorizontalTitleSize),
             propertyType: typeof(GridLength),
             ownerType: typeof(NumberValueControl),
-            defaultMetadata: new PropertyMetadata(
+            typeMetadata: new PropertyMetadata(
                 new GridLength(3, GridUnitType.Star)
             )
         );
@@ -181,7 +181,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(AutoValueSize),
         propertyType: typeof(bool),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(false));
+        typeMetadata: new PropertyMetadata(false));
 
     public bool AutoValueSize
     {
@@ -193,7 +193,7 @@ public sealed partial class NumberValueControl : UserControl
         name: nameof(IsInteger),
         propertyType: typeof(bool),
         ownerType: typeof(NumberValueControl),
-        defaultMetadata: new PropertyMetadata(false, OnFractionDigitsPropertyChanged));
+        typeMetadata: new PropertyMetadata(false, OnFractionDigitsPropertyChanged));
 
     public bool IsInteger
     {

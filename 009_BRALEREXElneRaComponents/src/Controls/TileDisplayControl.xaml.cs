@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
-using BRALEREX.ElneRa.Components.Controls.ViewModels;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;

@@ -10,19 +10,19 @@ namespace BRALEREX.ElneRa.Components.Converters;
 public sealed class WorkFileStatusIconConverter : IValueConverter
 {
     /// <summary>
-    /// Idle and Uploading share one glyph, and so do both conflict states. Any value outside the
-    /// listed statuses, and any non-status input including null, falls back to the same default
-    /// glyph.
+    /// ReadyForProcessing and Uploading share one glyph, and so do Conflict and Error. Any value
+    /// outside the listed statuses, and any non-status input including null, falls back to the
+    /// same default glyph.
     /// </summary>
     public object Convert(object value, Type targetType, object parameter, string language) =>
         value is WorkFileStatuses s
             ? s switch
             {
-                WorkFileStatuses.Idle => "\uE9F3",
+                WorkFileStatuses.ReadyForProcessing => "\uE9F3",
                 WorkFileStatuses.Uploading => "\uE9F3",
-                WorkFileStatuses.Imported => "\uE930",
-                WorkFileStatuses.ConflictsResolveReady => "\uE7C3",
-                WorkFileStatuses.FailedConflictResolution => "\uE7C3",
+                WorkFileStatuses.Success => "\uE930",
+                WorkFileStatuses.Conflict => "\uE7C3",
+                WorkFileStatuses.Error => "\uE7C3",
                 _ => "\uE8FF"
             }
             : "\uE8FF";

@@ -19,7 +19,7 @@ public sealed class WorkFileStatusLabelConverter : IValueConverter
         WorkFileStatuses.Error => Strings.workfile_status_error,
         WorkFileStatuses.Processing => Strings.workfile_status_processing,
         WorkFileStatuses.Uploading => Strings.workfile_status_uploading,
-        WorkFileStatuses.Ready => Strings.workfile_status_ready,
+        WorkFileStatuses.ReadyForProcessing => Strings.workfile_status_ready,
         _ => Strings.workfile_status_unknown
       };
     }
