@@ -7,8 +7,6 @@ using WinRT;
 
 namespace ElneRa.WinUI.Views.Shared
 {
-    [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_WinUIVtableClasses.ElneRa_WinUI_Views_Sensor_CalibrationRodInformationPageWinRTTypeDetails))]
     public sealed partial class AuthLoginPage : BasePageClass
     {
         public AuthLoginPage()
