@@ -37,10 +37,10 @@ public partial class CreateUserPinViewModel : ObservableObject
         // The login notice goes out only after the PIN has been saved.
         await UserSettingsService.SaveAsync(user, false);
 
-        //send a notification to the host app that the user is logged
+        //send a notification to the host app that the user is logged; it opens the license
+        //agreement or the dashboard
         await AppControl.NotifyLogin(SelectedUserId!);
 
         AppControl.HideLoading();
-        AppControl.NavigateToDashboardPage(true);
     }
 }
