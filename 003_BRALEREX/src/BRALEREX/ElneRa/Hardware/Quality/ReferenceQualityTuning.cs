@@ -16,7 +16,7 @@ namespace BRALEREX.ElneRa.Hardware.Quality
         double OverlayThreshold,
         QualityRatingDto? Quality,
         IReadOnlyDictionary<string, double> GreenThresholds,
-        MultiMaxMode Mode = MultiMaxMode.Absolute);
+        MultiMaxMode Mode = MultiMaxMode.Reference);
 
     internal sealed record ReferenceQualityTuningAdjustment(
         double DelayMm,

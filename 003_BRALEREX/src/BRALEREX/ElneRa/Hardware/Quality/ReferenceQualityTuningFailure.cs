@@ -1,5 +1,4 @@
 using BRALEREX.ElneRa.Maths;
-using BRALEREX.ElneRa.Shared.Models.Hardware;
 using BRALEREX.ElneRa.Shared.ViewModels;
 
 namespace BRALEREX.ElneRa.Hardware.Quality;

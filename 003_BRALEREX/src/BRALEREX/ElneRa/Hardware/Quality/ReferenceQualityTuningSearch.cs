@@ -1,7 +1,5 @@
 namespace BRALEREX.ElneRa.Hardware.Quality;
 
-using BRALEREX.ElneRa.Shared.Quality;
-
 internal sealed class ReferenceQualityTuningSearch
 {
 	internal const int MaximumClippingAdjustments = 8;
