@@ -1,4 +1,5 @@
 using Microsoft.UI.Dispatching;
+using BRALEREX.ElneRa.Hardware;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

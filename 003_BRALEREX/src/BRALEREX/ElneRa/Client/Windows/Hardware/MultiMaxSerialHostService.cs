@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Communication.Services;
 using BRALEREX.ElneRa.Components.Hardware.MultiMax;
+using BRALEREX.ElneRa.Hardware;
 using BRALEREX.ElneRa.Shared.Localization;
 
 namespace BRALEREX.ElneRa.Client.Windows.Hardware;
