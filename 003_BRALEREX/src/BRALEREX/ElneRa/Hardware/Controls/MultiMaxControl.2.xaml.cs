@@ -187,19 +187,19 @@ public sealed partial class MultiMaxControl : UserControl
                 capturedConfirmCalibrationBaselineOffsetMm = null;
             }
 
-            if (Mode == MultiMaxMode.Temperature)
+            if (Mode == MultiMaxMode.Detached)
             {
                 calculatedLen = measuredLength;
                 calculatedLenTemp = temp;
             }
-            else if (Mode == MultiMaxMode.Ultrasonic)
+            else if (Mode == MultiMaxMode.Reference)
             {
                 calculatedLen = confirmMeasurementNormalized;
                 calculatedLenTemp = NormalizeTargetTemp;
             }
-            else if (Mode == MultiMaxMode.Mechanical)
+            else if (Mode == MultiMaxMode.Elongation)
             {
-                // Mechanical mode also needs a non-null Reference.
+                // Elongation mode also needs a non-null Reference.
                 calculatedLen = ElneRaMath.CalculateMechanicalLengthMm(
                     viewModel.Stress,
                     viewModel.TempCoef,

@@ -463,7 +463,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                     CreateQualityTuningInput(quality),
                     placementConfirmed: true,
                     isFinalConfirmation: false);
-                // In WPDistance mode placement is always treated as green, so placement is
+                // In Elongation mode placement is always treated as green, so placement is
                 // confirmed whenever the waveform does not clip.
                 if (!waveform.HasClipping && IsTriggerPlacementGreen(quality, activeThresholds))
                 {
@@ -674,9 +674,9 @@ namespace BRALEREX.ElneRa.Hardware.Controls
 
         private IReadOnlyDictionary<string, double> GetDefaultQualityThresholds()
         {
-            // WPDistance mode uses the elongation thresholds; every other mode uses the reference
+            // Elongation mode uses the elongation thresholds; every other mode uses the reference
             // thresholds.
-            return Mode == MultiMaxMode.WPDistance
+            return Mode == MultiMaxMode.Elongation
                 ? ElongationQualityCriteria.GreenThresholds
                 : ReferenceQualityCriteria.GreenThresholds;
         }
@@ -685,7 +685,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             BRALEREX.ElneRa.Http.TaggedHardware.QualityRatingDto quality,
             IReadOnlyDictionary<string, double> activeThresholds)
         {
-            return Mode == MultiMaxMode.WPDistance ||
+            return Mode == MultiMaxMode.Elongation ||
                 ReferenceQualityCriteria.IsTriggerPlacementGreen(quality, activeThresholds);
         }
 

@@ -375,9 +375,9 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     private readonly List<(MultiMaxAdvancedViewControl View, long Token)> _navPaneVisibilityCallbacks = new();
     private readonly IReadOnlyList<MultiMaxMode> modesWithQualityControl =
     [
-        MultiMaxMode.Measurement,
-        MultiMaxMode.Through,
-        MultiMaxMode.Configuration
+        MultiMaxMode.Reference,
+        MultiMaxMode.Calibration,
+        MultiMaxMode.Elongation
     ];
     private readonly Queue<(DateTimeOffset RecordedAt, double Value)> _temperatureTrendSamples = new();
 
@@ -625,14 +625,14 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
 
     /// <summary>
     /// Keeps the existing history across the rebuild. Graph and trigger data are cleared for every
-    /// mode other than Configuration and Calibration.
+    /// mode other than Elongation and Calibration.
     /// </summary>
     private void SetDebuggingReferenceData()
     {
         var currentHistory = Reference?.History;
         Reference = MultimaxHardwareViewModelExtensions.CreateDebuggingReferenceData();
 
-        if (Mode is not (MultiMaxMode.Configuration or MultiMaxMode.Calibration))
+        if (Mode is not (MultiMaxMode.Elongation or MultiMaxMode.Calibration))
         {
             Reference.Graph = [];
             Reference.Trigger = [];

@@ -325,16 +325,16 @@ public sealed partial class MultiMaxControl
     {
         if (MeasurementGraph is not null)
         {
-            // Compare mode draws the main series in the alternate highlight, so it can be told
+            // Elongation mode draws the main series in the alternate highlight, so it can be told
             // apart from the reference.
-            MeasurementGraph.UseAltHighlightForMainSeries = Mode == MultiMaxMode.Compare;
+            MeasurementGraph.UseAltHighlightForMainSeries = Mode == MultiMaxMode.Elongation;
         }
     }
 
     private void UpdateCurrentBoltTileVisibility()
     {
-        // The current bolt tile shows only in LiveView and only when there is a bolt.
-        ShowCurrentBoltTile = Mode == MultiMaxMode.LiveView && CurrentBolt != null;
+        // The current bolt tile shows only in Elongation mode and only when there is a bolt.
+        ShowCurrentBoltTile = Mode == MultiMaxMode.Elongation && CurrentBolt != null;
     }
 
     /// <summary>

@@ -133,7 +133,7 @@ public sealed partial class MultiMaxControl : UserControl
             nameof(Mode),
             typeof(MultiMaxMode),
             typeof(MultiMaxControl),
-            new PropertyMetadata(MultiMaxMode.Color, (s, __) =>
+            new PropertyMetadata(MultiMaxMode.Detached, (s, __) =>
             {
                 // A mode change refreshes the debugging reference data, the graph colours, the
                 // current-bolt tile and whether quality control is enabled, in this order. Because

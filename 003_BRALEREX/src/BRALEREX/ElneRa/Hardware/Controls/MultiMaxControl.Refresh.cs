@@ -518,7 +518,7 @@ public sealed partial class MultiMaxControl
             await MultiMax.StopContinuousAsync();
             waveStreamStopped = true;
 
-            // Auto-set is skipped in Adjust mode. It is also skipped when a manual auto-set
+            // Auto-set is skipped in Calibration mode. It is also skipped when a manual auto-set
             // finished after the zero window was detected, because that run already retuned the
             // probe and its result must not be overwritten.
             if (IsAutoSetAllowed(Mode) &&
@@ -668,7 +668,7 @@ public sealed partial class MultiMaxControl
         => advancedAutoSetEnabled && qualityControlEnabled;
 
     internal static bool IsAutoSetAllowed(MultiMaxMode mode)
-        => mode != MultiMaxMode.Adjust;
+        => mode != MultiMaxMode.Calibration;
 
     private async Task<bool> RecalibrateHardwareTrigger(CancellationToken ct = default)
     {
@@ -854,7 +854,7 @@ public sealed partial class MultiMaxControl
     internal static bool ShouldApplyCurrentSensorOffsetToGraph(
         MultiMaxMode mode,
         bool confirmCalibrationMode)
-        => mode != MultiMaxMode.Calibrate || !confirmCalibrationMode;
+        => mode != MultiMaxMode.Calibration || !confirmCalibrationMode;
 
     internal static double ResolveConfirmCalibrationBaselineOffsetMm(
         double sensorOffsetNs,

@@ -123,7 +123,7 @@ public sealed partial class MultiMaxControl : UserControl {
     private bool ValidateSettings() {
         switch (Mode) {
             case MultiMaxMode.Reference:
-            case MultiMaxMode.CalibratedReference:
+            case MultiMaxMode.Calibration:
                 if (Reference is null) {
                     this.NotifyInvalidProperty(nameof(Reference));
                     return false;
@@ -137,8 +137,8 @@ public sealed partial class MultiMaxControl : UserControl {
         }
 
         switch (Mode) {
-            case MultiMaxMode.Measurement:
-            case MultiMaxMode.CalibratedMeasurement:
+            case MultiMaxMode.Elongation:
+            case MultiMaxMode.Reference:
                 // Null Settings, a null offset and an offset of 0 are all rejected alike.
                 if (Settings?.SensorOffsetNs is null or 0) {
                     this.NotifyInvalidProperty(nameof(Settings.SensorOffsetNs));

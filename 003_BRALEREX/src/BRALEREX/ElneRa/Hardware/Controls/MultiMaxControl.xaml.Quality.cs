@@ -21,7 +21,7 @@ public sealed partial class MultiMaxControl
         QualityRatingDto currentQuality,
         CancellationToken token)
     {
-        if (Mode == MultiMaxMode.ReferenceQuality)
+        if (Mode == MultiMaxMode.Elongation)
         {
             return new PolaritySelectionResult(currentQuality, true, "PolarityComparison=ReferenceLocked");
         }
@@ -720,12 +720,12 @@ public sealed partial class MultiMaxControl
             quality,
             "PeakFlattening");
 
-        // Placement and centering are left out in reference-quality mode, because polarity
+        // Placement and centering are left out in elongation mode, because polarity
         // comparison is locked there.
-        string placementDiagnostics = Mode == MultiMaxMode.ReferenceQuality
+        string placementDiagnostics = Mode == MultiMaxMode.Elongation
             ? string.Empty
             : $",Placement={placement:0.###}";
-        string triggerCenterDiagnostics = Mode == MultiMaxMode.ReferenceQuality
+        string triggerCenterDiagnostics = Mode == MultiMaxMode.Elongation
             ? string.Empty
             : $",Center={centering:0.###},Flat={flattening:0.###}";
         AutoSetWaveformState actualWaveform = AutoSetWaveform.Analyze(

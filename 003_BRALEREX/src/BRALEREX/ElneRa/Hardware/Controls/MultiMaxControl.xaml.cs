@@ -468,9 +468,9 @@ public sealed partial class MultiMaxControl : UserControl
 
     public static string FormatMeasurementLength(double value, MultiMaxMode mode)
     {
-        // Cone mode shows three decimals and the other modes show two, so 12.3456 appears as
-        // "12.346" in Cone mode and "12.35" otherwise.
-        return NumberDisplayFormat.Format(value, mode == MultiMaxMode.Cone ? 3 : 2);
+        // Elongation mode shows three decimals and the other modes show two, so 12.3456 appears as
+        // "12.346" in Elongation mode and "12.35" otherwise.
+        return NumberDisplayFormat.Format(value, mode == MultiMaxMode.Elongation ? 3 : 2);
     }
 
     private const int MaxPropertySyncBatchesPerHardwareTurn = 2;

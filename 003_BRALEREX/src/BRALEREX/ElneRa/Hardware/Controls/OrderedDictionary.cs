@@ -1,0 +1,42 @@
+#if !NET9_0_OR_GREATER
+namespace System.Collections.Generic;
+
+/// <summary>
+/// The ordered dictionary .NET 9 brings, for this net8.0 build: entries keep the order they were
+/// added or inserted in. Only the members the control's property-sync queue uses.
+/// </summary>
+internal sealed class OrderedDictionary<TKey, TValue> : IEnumerable<KeyValuePair<TKey, TValue>>
+    where TKey : notnull
+{
+    private readonly List<TKey> _order = new();
+    private readonly Dictionary<TKey, TValue> _values = new();
+
+    public int Count => _order.Count;
+
+    public bool ContainsKey(TKey key) => _values.ContainsKey(key);
+
+    public void Add(TKey key, TValue value) => Insert(_order.Count, key, value);
+
+    public void Insert(int index, TKey key, TValue value)
+    {
+        _values.Add(key, value);
+        _order.Insert(index, key);
+    }
+
+    public bool Remove(TKey key) => _values.Remove(key) && _order.Remove(key);
+
+    public void Clear()
+    {
+        _order.Clear();
+        _values.Clear();
+    }
+
+    public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
+    {
+        foreach (var key in _order)
+            yield return new KeyValuePair<TKey, TValue>(key, _values[key]);
+    }
+
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+}
+#endif
