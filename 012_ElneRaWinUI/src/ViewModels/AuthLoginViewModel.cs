@@ -11,6 +11,7 @@ using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Shared.Services;
 using System.Linq;
 using System.Security.Claims;
+using BRALEREX.ElneRa.Client.Windows.Hardware;
 using BRALEREX.ElneRa.Components.Hardware.MultiMax;
 using ElneRa.WinUI.Views.Shared;
 using System;
@@ -44,7 +45,7 @@ namespace ElneRa.WinUI.ViewModels
 
             if (await TenantContext.Instance.OnLogInSuccessOnlineAsync())
             {
-                var serialNumber = await MultiMaxSerialHostService.Instance.TryGetAsync<string>(MultiMaxCommand.GetSensorSerialNumber);
+                var serialNumber = await MultiMaxSerialHostService.Instance.TryGetAsync<string>(MultiMaxCommand.SN);
                 // An empty or null device id means this sensor is not assigned to the user's
                 // organisation.
                 var deviceId = await DataContext.Instance.SetDevice(serialNumber);
