@@ -84,7 +84,7 @@ public static class MultimaxHardwareViewModelExtensions
         var threshold = viewModel.Thresh1;
         var polarityIsNegative = IsNegativePolarity(viewModel.Polarity);
         var rawWaveData = GenerateDebugWave(viewModel.Gain, threshold, polarityIsNegative);
-        var graph = ElneRaMath.CalculateWaveForm(rawWaveData, delay, range).Select(p =>
+        var graph = ElneRaMath.CalculateWaveForm(rawWaveData, delay, range, 0d).Select(p =>
             new ElneRaMath.Vector2Point(p.X, p.Y)).ToArray();
 
         viewModel.RawGraphData = rawWaveData;
@@ -109,7 +109,7 @@ public static class MultimaxHardwareViewModelExtensions
     public static MultiMaxReferenceViewModel CreateDebuggingReferenceData()
     {
         var rawWaveData = GenerateDebugWave(48, DebugReferenceThreshold, polarityIsNegative: false);
-        var graph = ElneRaMath.CalculateWaveForm(rawWaveData, DebugReferenceDelay, DebugReferenceRange).Select(p =>
+        var graph = ElneRaMath.CalculateWaveForm(rawWaveData, DebugReferenceDelay, DebugReferenceRange, 0d).Select(p =>
             new ElneRaMath.Vector2Point(p.X, p.Y)).ToArray();
 
         return new MultiMaxReferenceViewModel

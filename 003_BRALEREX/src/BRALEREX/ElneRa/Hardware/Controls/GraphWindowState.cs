@@ -22,7 +22,7 @@ internal sealed class GraphWindowState
                 connectionGeneration,
                 delay,
                 range,
-                writesCompleteWindow: true);
+                WritesCompleteWindow: true);
             this._applied = snapshot;
             Volatile.Write(ref this._accepted, snapshot);
             this._hardwareSynchronizationRequired = false;

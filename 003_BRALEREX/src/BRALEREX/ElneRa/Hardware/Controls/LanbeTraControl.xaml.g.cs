@@ -256,7 +256,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                 try
                 {
                     _soundService ??= BRALEREX.ElneRa.Communication.Services.ServiceLocator.Resolve<BRALEREX.ElneRa.Components.Services.ISoundService>();
-                    _soundService.Play(BRALEREX.ElneRa.Components.Services.AppSound.ScanRead);
+                    _soundService.Play(BRALEREX.ElneRa.Components.Services.AppSound.RfidScan);
                 }
                 catch { }
                 if (RequiresConfirmScan)
