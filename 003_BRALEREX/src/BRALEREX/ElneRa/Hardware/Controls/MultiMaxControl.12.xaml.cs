@@ -85,7 +85,7 @@ public sealed partial class MultiMaxControl : UserControl
             {
             }
 
-            await StopControlCommunicationAsync();
+            await CancelControlCommunicationAsync();
         }
         finally
         {

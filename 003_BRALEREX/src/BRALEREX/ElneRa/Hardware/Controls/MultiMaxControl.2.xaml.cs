@@ -26,7 +26,6 @@ using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Maths;
 using BRALEREX.ElneRa.Shared.Helpers;
 using BRALEREX.ElneRa.Shared.ViewModels;
-using BRALEREX.ElneRa.Shapes;
 using SkiaSharp;
 
 namespace BRALEREX.ElneRa.Hardware.Controls;
@@ -133,7 +132,7 @@ public sealed partial class MultiMaxControl : UserControl
                 offsetNs,
                 measuredTimeNs,
                 temp,
-                referenceTemp: NormalizeTargetTemp);
+                normalizeTemp: NormalizeTargetTemp);
 
             // This is the same length with a zero sensor offset. It is the raw value compared
             // against the reference in calibration mode.
@@ -143,7 +142,7 @@ public sealed partial class MultiMaxControl : UserControl
                 0d,
                 measuredTimeNs,
                 temp,
-                referenceTemp: NormalizeTargetTemp);
+                normalizeTemp: NormalizeTargetTemp);
 
             var calibrateDisplayDifferenceMm = Reference is null
                 ? 0d
@@ -164,7 +163,7 @@ public sealed partial class MultiMaxControl : UserControl
                     Reference.Temperature,
                     measuredTimeNs,
                     temp,
-                    referenceTemp: NormalizeTargetTemp);
+                    normalizeTemp: NormalizeTargetTemp);
 
                 calibrationModeOffsetMm = ElneRaMath.CalculateUltrasonicLengthMm(
                     viewModel.TempCoef,
@@ -172,7 +171,7 @@ public sealed partial class MultiMaxControl : UserControl
                     0d,
                     offset,
                     refTemp,
-                    referenceTemp: NormalizeTargetTemp);
+                    normalizeTemp: NormalizeTargetTemp);
 
                 // The baseline is captured only once per confirm-calibration session, using ??=.
                 // It is reset to null when the mode is left, so the next session captures a fresh
@@ -207,7 +206,7 @@ public sealed partial class MultiMaxControl : UserControl
                     Reference.Temperature,
                     measuredLength,
                     temp,
-                    referenceTemp: NormalizeTargetTemp);
+                    normalizeTemp: NormalizeTargetTemp);
                 calculatedLenTemp = NormalizeTargetTemp;
             }
             else if (Mode == MultiMaxMode.Calibration)

@@ -261,7 +261,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                 {
                     terminalMeasurementStatus = await ReadMeasurementValuesAsync(
                         token,
-                        addToGraphBuilder: false,
+                        restorePropertySync: false,
                         notifyZeroWindow: false);
                 }
                 catch (Exception readException) when (!token.IsCancellationRequested)
@@ -289,6 +289,60 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             }
 
             return outcome;
+        }
+
+        /// <summary>
+        /// The gauge's own AUTOSET, read back; the advanced run then widens the range again where
+        /// AUTOSET narrowed it and tunes the quality from there. A range that cannot be widened puts
+        /// the settings from before AUTO SET back.
+        /// </summary>
+        private async Task<QualityAutoSetOutcome> RunAutoSetCoreAsync(
+            QualityTuningSettings settingsBeforeAutoSet,
+            bool runAdvancedAutoSet,
+            CancellationToken token,
+            bool notifyZeroWindow)
+        {
+            // AUTOSET moves delay, range and gain behind the graph, so the window counts again only
+            // once the hardware has reported it.
+            BeginGraphWindowTransition(hardwareSynchronizationRequired: true);
+            await MultiMax.SetAsync(token, MultiMaxCommand.AutoSet);
+            var status = await ReadMeasurementValuesAsync(
+                token,
+                restorePropertySync: false,
+                notifyZeroWindow: notifyZeroWindow);
+            if (status != MeasurementValuesReadStatus.Success)
+            {
+                return new QualityAutoSetOutcome(
+                    false,
+                    ReferenceQualityTuningFailure.InvalidWaveform,
+                    null,
+                    "AutoSet=" + status);
+            }
+
+            if (!runAdvancedAutoSet)
+            {
+                return new QualityAutoSetOutcome(
+                    true,
+                    ReferenceQualityTuningFailure.None,
+                    null,
+                    "AutoSet=Success");
+            }
+
+            var range = await EnsureAdvancedAutoSetRangeAsync(settingsBeforeAutoSet.RangeMm, token);
+            if (!range.Success)
+            {
+                return await BackOutQualityAutoSetAsync(
+                    settingsBeforeAutoSet,
+                    ReferenceQualityTuningFailure.InvalidWaveform,
+                    "AutoSet=Success;" + range.Diagnostics,
+                    token);
+            }
+
+            var outcome = await OptimizeQualityAsync(token);
+            return outcome with
+            {
+                Diagnostics = $"AutoSet=Success;{range.Diagnostics};{outcome.Diagnostics}"
+            };
         }
 
         /// <summary>
@@ -368,7 +422,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
 
             // The graph is cleared before the range command so that samples from the old window
             // are not drawn in the new one.
-            BeginGraphWindowTransition(clearGraph: true);
+            BeginGraphWindowTransition(hardwareSynchronizationRequired: true);
             await MultiMax.SetAsync(
                 token,
                 MultiMaxCommand.Range,
@@ -395,7 +449,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             // read.
             await Task.Delay(QualityAutoSetSettleDelay, token);
             var hasHardwareState = await RefreshQualityHardwareStateWithRetryAsync(
-                treatInvalidLiveGainAsWeakSignal: true, token);
+                includeMeasurement: true, token);
             var quality = RefreshQualityRating();
             if (!hasHardwareState)
             {
@@ -462,7 +516,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                 var targetsInitiallyMet = ReferenceQualityTuningSearch.MeetsTargets(
                     CreateQualityTuningInput(quality),
                     placementConfirmed: true,
-                    isFinalConfirmation: false);
+                    allowDeltaBestEffort: false);
                 // In Elongation mode placement is always treated as green, so placement is
                 // confirmed whenever the waveform does not clip.
                 if (!waveform.HasClipping && IsTriggerPlacementGreen(quality, activeThresholds))
@@ -495,7 +549,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                 if (targetsInitiallyMet && ReferenceQualityTuningSearch.MeetsTargets(
                     currentInput,
                     placementConfirmed,
-                    isFinalConfirmation: false))
+                    allowDeltaBestEffort: false))
                 {
                     return new QualityAutoSetOutcome(
                         true,
@@ -595,7 +649,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             var restoredTargetsInitiallyMet = ReferenceQualityTuningSearch.MeetsTargets(
                 CreateQualityTuningInput(bestQuality),
                 placementConfirmed: bestHasConfirmedPlacement,
-                isFinalConfirmation: true);
+                allowDeltaBestEffort: true);
 
             // Use the restored waveform for the final clipping decision: the last
             // rejected probe may have changed gain, while the restored state may
@@ -628,7 +682,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             if (restoredTargetsInitiallyMet && ReferenceQualityTuningSearch.MeetsTargets(
                 bestInput,
                 bestHasConfirmedPlacement && restoredWaveform.IsValid && !restoredWaveform.HasClipping,
-                isFinalConfirmation: true))
+                allowDeltaBestEffort: true))
             {
                 // Best effort means the final-confirmation targets pass but the stricter in-search
                 // targets do not. The caller then shows a warning instead of a success toast.
@@ -636,7 +690,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                     !ReferenceQualityTuningSearch.MeetsTargets(
                         bestInput,
                         bestHasConfirmedPlacement,
-                        isFinalConfirmation: false);
+                        allowDeltaBestEffort: false);
                 diagnostics.Add(pretrigBestEffort
                     ? "BestEffort=PreTriggerWaveHeightDelta"
                     : "BestAdvancedStateConfirmed=1");
@@ -663,7 +717,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             CancellationToken token)
         {
             if (!await RefreshQualityHardwareStateWithRetryAsync(
-                treatInvalidLiveGainAsWeakSignal: false,
+                includeMeasurement: false,
                 token))
             {
                 return null;
@@ -718,7 +772,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                 viewModel.RawGraphData = rawData;
             }
 
-            UpdateQualityRulesResult(resetHiddenRuleFlags: true);
+            UpdateQualityRulesResult(force: true);
 
             // This is null when there is no rules panel, and the callers treat a null rating as
             // missing.

@@ -9,6 +9,7 @@ using System.Windows.Input;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Hardware.Extensions;
+using BRALEREX.ElneRa.Client.Windows.Hardware;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Components.Controls;
 using BRALEREX.ElneRa.Components.Hardware.MultiMax;
@@ -273,7 +274,7 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     {
         if (_temperatureTrendSamples.Count == 0)
         {
-            ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+            ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
             return;
         }
 
@@ -283,17 +284,17 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
         var delta = temp - _temperatureTrendSamples.Peek().Value;
         if (delta >= TemperatureTrendThresholdCelsius)
         {
-            ApplyTemperatureTrendState("\uE74A", TileDisplayTheme.Warning);
+            ApplyTemperatureTrendState("\uE74A", TileDisplayTheme.Error);
             return;
         }
 
         if (delta <= -0.3)
         {
-            ApplyTemperatureTrendState("\uE74B", TileDisplayTheme.Warning);
+            ApplyTemperatureTrendState("\uE74B", TileDisplayTheme.Error);
             return;
         }
 
-        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
     }
 
     /// <summary>
@@ -332,7 +333,7 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     private void ResetTemperatureTileTrend()
     {
         _temperatureTrendSamples.Clear();
-        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
     }
 
     /// <summary>

@@ -2,21 +2,16 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Http;
-using BRALEREX.ElneRa.Http.DataContracts;
 using BRALEREX.ElneRa.Http.TaggedHardware;
 using BRALEREX.ElneRa.Maths;
 using BRALEREX.ElneRa.Shared;
-using BRALEREX.ElneRa.Shared.Services;
 using BRALEREX.ElneRa.Shared.ViewModels;
-using BRALEREX.ElneRa.Shared.Views;
 using System.Threading.Channels;
-using BRALEREX.ElneRa.Hardware.Services;
 using System.Buffers;
 using System.Buffers.Text;
 using Windows.Media.Protection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls.Primitives;
-using BRALEREX.ElneRa.Shared.Utility;
 
 namespace BRALEREX.ElneRa.Hardware.Controls;
 

@@ -1,4 +1,3 @@
-using CommunityToolkit.Mvvm.Threading;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
@@ -6,8 +5,6 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Resources;
 using Microsoft.UI.Xaml.Shapes;
 using BRALEREX.ElneRa.Components.Controls;
-using BRALEREX.ElneRa.Components.Graph;
-using BRALEREX.ElneRa.Hardware.ViewModel.Controls;
 
 namespace BRALEREX.ElneRa.Hardware.Controls
 {

@@ -323,7 +323,7 @@ public sealed partial class MultiMaxControl
                     MarkGraphWindowAwaitingFreshData();
                     var measured = await RunLiveHardwareOperationAsync(
                         () => ReadMeasurementValuesAsync(
-                            ct, restorePropertySync: true, showToastOnInvalid: false),
+                            ct, restorePropertySync: true, notifyZeroWindow: false),
                         ct,
                         protectPropertySync: true);
                     if (measured != MeasurementValuesReadStatus.Success)
@@ -388,7 +388,7 @@ public sealed partial class MultiMaxControl
                 var measurementStatus = await ReadMeasurementValuesAsync(
                     ct,
                     restorePropertySync: true,
-                    showToastOnInvalid: false);
+                    notifyZeroWindow: false);
 
                 var materialRead = false;
 
@@ -533,7 +533,7 @@ public sealed partial class MultiMaxControl
                         tuningSettings,
                         ShouldRunAdvancedAutoSet(AdvancedAutoSetEnabled, QualityControlEnabled),
                         token,
-                        preserveManualCooldown: false);
+                        notifyZeroWindow: false);
                 }
                 catch (OperationCanceledException) when (token.IsCancellationRequested)
                 {
@@ -602,7 +602,7 @@ public sealed partial class MultiMaxControl
             measurementStatus = await ReadMeasurementValuesAsync(
                 token,
                 restorePropertySync: false,
-                showToastOnInvalid: false);
+                notifyZeroWindow: false);
         }
         catch (OperationCanceledException) when (token.IsCancellationRequested)
         {
@@ -713,7 +713,7 @@ public sealed partial class MultiMaxControl
 
                     viewModel.TriggerPoint = Array.Empty<ElneRaMath.Vector2Point>();
                     viewModel.ZeroX = -1;
-                    UpdateQualityRulesResult(suppressWhenInvalid: true);
+                    UpdateQualityRulesResult(force: true);
                 });
                 return false;
             }
@@ -777,7 +777,7 @@ public sealed partial class MultiMaxControl
                 if (QualityControlEnabled && qualityRawGraphData.Length is 250 or 501)
                     viewModel.RawGraphData = qualityRawGraphData;
 
-                UpdateQualityRulesResult(suppressWhenInvalid: true);
+                UpdateQualityRulesResult(force: true);
                 completion.TrySetResult(true);
             });
 

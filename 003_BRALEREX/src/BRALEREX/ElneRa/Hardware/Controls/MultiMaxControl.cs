@@ -188,7 +188,7 @@ public sealed partial class MultiMaxControl : UserControl {
         // On the same connection generation as the last restore, values already matching are
         // skipped; a reconnect forces a full restore because the device may have reset.
         bool skipMatchingValues = connectionGeneration == _lastRestoredConnectionGeneration;
-        await RestoreFromSettings(ct, skipMatchingValues);
+        await ApplySettingsToGaugeAsync(ct, skipMatchingValues);
         // Recorded only after the restore completes, so a cancelled or failed restore is retried
         // in full next time.
         _lastRestoredConnectionGeneration = connectionGeneration;

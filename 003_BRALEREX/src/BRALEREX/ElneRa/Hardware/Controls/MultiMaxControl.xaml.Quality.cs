@@ -8,7 +8,6 @@ using Microsoft.UI.Xaml;
 using BRALEREX.ElneRa.Components.Hardware.MultiMax;
 using BRALEREX.ElneRa.Http.TaggedHardware;
 using BRALEREX.ElneRa.Hardware.Quality;
-using BRALEREX.ElneRa.Hardware.Services;
 using BRALEREX.ElneRa.Maths;
 using BRALEREX.ElneRa.Shared.Helpers;
 using BRALEREX.ElneRa.Shared.ViewModels;
@@ -100,7 +99,7 @@ public sealed partial class MultiMaxControl
         // A polarity write is only trusted after the measurement values are read back; a failed
         // read undoes the switch.
         bool wrote = await QualityCommunicationRetry.ExecuteAsync(
-            () => GetMeasurementValues(token, includeWave: false),
+            () => GetMeasurementValues(token, restorePropertySync: false),
             token);
 
         if (!wrote)
@@ -320,7 +319,7 @@ public sealed partial class MultiMaxControl
             if (commands.Any(item =>
                 item.Command is MultiMaxCommand.Delay or MultiMaxCommand.Range))
             {
-                BeginGraphWindowTransition(clearData: true);
+                BeginGraphWindowTransition(hardwareSynchronizationRequired: true);
             }
 
             await MultiMax.SetMultipleAsync(token, commands.ToArray());
@@ -406,11 +405,11 @@ public sealed partial class MultiMaxControl
         viewModel.Gate1 = gate;
         viewModel.Thresh1 = threshold;
         viewModel.Polarity = FormatPolarity(polarityIsPositive ? 1 : -1);
-        // clearGraph is false because the wave readback that follows relies on this window.
+        // No newer edit is pending: the wave readback that follows relies on this window.
         SynchronizeGraphWindowFromHardware(
             delay,
             range,
-            clearGraph: false);
+            newerEditPending: false);
 
         QualityTuningSettings actual = GetCurrentTuningSettings();
         return settingsBeforeWrite.HasValue
@@ -465,7 +464,7 @@ public sealed partial class MultiMaxControl
             return false;
         }
 
-        BeginGraphWindowTransition(clearData: true);
+        BeginGraphWindowTransition(hardwareSynchronizationRequired: true);
         bool completed = true;
 
         completed = completed & await TryRestoreQualitySettingAsync(
@@ -512,7 +511,7 @@ public sealed partial class MultiMaxControl
 
         return completed & await QualityCommunicationRetry.ExecuteAsync(async () =>
         {
-            bool hasMeasurement = await GetMeasurementValues(token, includeWave: false);
+            bool hasMeasurement = await GetMeasurementValues(token, restorePropertySync: false);
             return hasMeasurement &&
                    SettingsMatch(settings, GetCurrentTuningSettings());
         }, token);
@@ -533,7 +532,7 @@ public sealed partial class MultiMaxControl
                 failure,
                 null,
                 diagnostics + ";BackOut=SkippedInvalidSnapshot",
-                RescuePosition: false);
+                IsBestEffort: false);
         }
 
         bool restored = await RestoreQualityTuningSettingsAsync(
@@ -551,7 +550,7 @@ public sealed partial class MultiMaxControl
                 restored
                     ? "PreAutoSetSettings"
                     : "Failed"),
-            RescuePosition: false);
+            IsBestEffort: false);
     }
 
     private async Task<QualityRatingDto> RefreshRestoredQualityStateAsync(CancellationToken token)

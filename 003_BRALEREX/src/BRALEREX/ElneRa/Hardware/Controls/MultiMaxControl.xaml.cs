@@ -16,7 +16,6 @@ using BRALEREX.ElneRa.Hardware.ViewModels;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Shared.Helpers;
-using BRALEREX.ElneRa.Shared.Extensions;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Maths;
 using QualityRatingDto = global::BRALEREX.ElneRa.Http.TaggedHardware.QualityRatingDto;
@@ -46,7 +45,6 @@ public sealed partial class MultiMaxControl : UserControl
     private MultiMaxReferenceViewModel? origin;
     private CancellationTokenSource? _ctsControl;
     private Task? _liveRefreshTask;
-    private CaptureMeasurement? _pendingLowQualityCapture;
     private Task? _releaseResourcesTask;
     private bool _propertySyncReadBarrierActive;
     private bool _propertySyncEnabled;

@@ -1,11 +1,14 @@
 #if !NET9_0_OR_GREATER
 namespace System.Collections.Generic;
 
+using System.Linq;
+
 /// <summary>
 /// The ordered dictionary .NET 9 brings, for this net8.0 build: entries keep the order they were
-/// added or inserted in. Only the members the control's property-sync queue uses.
+/// added or inserted in. Only the members the control's property-sync queue uses, which also
+/// hands the queue out read-only.
 /// </summary>
-internal sealed class OrderedDictionary<TKey, TValue> : IEnumerable<KeyValuePair<TKey, TValue>>
+internal sealed class OrderedDictionary<TKey, TValue> : IReadOnlyDictionary<TKey, TValue>
     where TKey : notnull
 {
     private readonly List<TKey> _order = new();
@@ -14,6 +17,15 @@ internal sealed class OrderedDictionary<TKey, TValue> : IEnumerable<KeyValuePair
     public int Count => _order.Count;
 
     public bool ContainsKey(TKey key) => _values.ContainsKey(key);
+
+    public TValue this[TKey key] => _values[key];
+
+    public IEnumerable<TKey> Keys => _order;
+
+    public IEnumerable<TValue> Values => _order.Select(key => _values[key]);
+
+    public bool TryGetValue(TKey key, [System.Diagnostics.CodeAnalysis.MaybeNullWhen(false)] out TValue value) =>
+        _values.TryGetValue(key, out value);
 
     public void Add(TKey key, TValue value) => Insert(_order.Count, key, value);
 
