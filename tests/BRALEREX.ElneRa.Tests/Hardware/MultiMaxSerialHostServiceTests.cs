@@ -27,11 +27,11 @@ public class MultiMaxSerialHostServiceTests
         return (host, gauge);
     }
 
-    private static async Task WaitUntilAsync(Func<bool> condition)
+    private static async Task WaitUntilAsync(Func<bool> condition, TimeSpan? timeout = null)
     {
         for (var waited = 0; !condition(); waited += 10)
         {
-            Assert.True(waited < 5000, "timed out");
+            Assert.True(waited < (timeout ?? TimeSpan.FromSeconds(5)).TotalMilliseconds, "timed out");
             await Task.Delay(10);
         }
     }
@@ -92,6 +92,31 @@ public class MultiMaxSerialHostServiceTests
     }
 
     [Fact]
+    public async Task Two_failed_health_readings_in_a_row_drop_the_link_and_the_background_loop_reconnects()
+    {
+        var gauge = new TestGauge { Failing = MultiMaxCommand.Temp };
+        var host = new MultiMaxSerialHostService(gauge);
+        try
+        {
+            // The first command starts the loop; its first health reading of the temperature comes
+            // at once, the second three seconds after the first failed. Each reading is tried three
+            // times.
+            Assert.Equal(Port, await host.EnsureConnectedAsync(Port));
+            await host.SetAsync(MultiMaxCommand.Gain, 20);
+            await WaitUntilAsync(() => gauge.Disconnects > 0, TimeSpan.FromSeconds(10));
+            Assert.Equal(6, gauge.Sent.Count(c => c == "TEMP ?"));
+
+            // Three seconds on, the loop finds the link down and connects again by itself.
+            await WaitUntilAsync(() => host.ConnectionGeneration == 2, TimeSpan.FromSeconds(10));
+            Assert.Equal(2, gauge.Connects);
+        }
+        finally
+        {
+            await host.StopAsync();
+        }
+    }
+
+    [Fact]
     public async Task Eight_empty_waveform_replies_force_a_reconnect()
     {
         var (host, gauge) = await StartAsync();
@@ -101,7 +126,7 @@ public class MultiMaxSerialHostServiceTests
             var frames = 0;
             await host.StartContinuousBytesAsync(MultiMaxCommand.RFWave, _ => { Interlocked.Increment(ref frames); return Task.CompletedTask; }, cooldown: 0.01f);
 
-            await WaitUntilAsync(() => gauge.Connects == 2);
+            await WaitUntilAsync(() => host.ConnectionGeneration == 2);
             Assert.Equal(0, Volatile.Read(ref frames));
             Assert.Equal(1, gauge.Disconnects);
             Assert.True(gauge.Sent.Count(c => c == "RFWAVE") >= 8);
