@@ -9,6 +9,7 @@ using System.Windows.Input;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Hardware.Extensions;
+using BRALEREX.ElneRa.Client.Windows.Hardware;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Components.Controls;
 using BRALEREX.ElneRa.Components.Hardware.MultiMax;
@@ -273,7 +274,7 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     {
         if (_temperatureTrendSamples.Count == 0)
         {
-            ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+            ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
             return;
         }
 
@@ -283,17 +284,17 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
         var delta = temp - _temperatureTrendSamples.Peek().Value;
         if (delta >= TemperatureTrendThresholdCelsius)
         {
-            ApplyTemperatureTrendState("\uE74A", TileDisplayTheme.Warning);
+            ApplyTemperatureTrendState("\uE74A", TileDisplayTheme.Error);
             return;
         }
 
         if (delta <= -0.3)
         {
-            ApplyTemperatureTrendState("\uE74B", TileDisplayTheme.Warning);
+            ApplyTemperatureTrendState("\uE74B", TileDisplayTheme.Error);
             return;
         }
 
-        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
     }
 
     /// <summary>
@@ -332,7 +333,7 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     private void ResetTemperatureTileTrend()
     {
         _temperatureTrendSamples.Clear();
-        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Default);
+        ApplyTemperatureTrendState("\uE72A", TileDisplayTheme.Main);
     }
 
     /// <summary>
@@ -375,9 +376,9 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     private readonly List<(MultiMaxAdvancedViewControl View, long Token)> _navPaneVisibilityCallbacks = new();
     private readonly IReadOnlyList<MultiMaxMode> modesWithQualityControl =
     [
-        MultiMaxMode.Measurement,
-        MultiMaxMode.Through,
-        MultiMaxMode.Configuration
+        MultiMaxMode.Reference,
+        MultiMaxMode.Calibration,
+        MultiMaxMode.Elongation
     ];
     private readonly Queue<(DateTimeOffset RecordedAt, double Value)> _temperatureTrendSamples = new();
 
@@ -625,14 +626,14 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
 
     /// <summary>
     /// Keeps the existing history across the rebuild. Graph and trigger data are cleared for every
-    /// mode other than Configuration and Calibration.
+    /// mode other than Elongation and Calibration.
     /// </summary>
     private void SetDebuggingReferenceData()
     {
         var currentHistory = Reference?.History;
         Reference = MultimaxHardwareViewModelExtensions.CreateDebuggingReferenceData();
 
-        if (Mode is not (MultiMaxMode.Configuration or MultiMaxMode.Calibration))
+        if (Mode is not (MultiMaxMode.Elongation or MultiMaxMode.Calibration))
         {
             Reference.Graph = [];
             Reference.Trigger = [];

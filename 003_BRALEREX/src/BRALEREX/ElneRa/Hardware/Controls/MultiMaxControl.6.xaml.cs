@@ -133,7 +133,7 @@ public sealed partial class MultiMaxControl : UserControl
             nameof(Mode),
             typeof(MultiMaxMode),
             typeof(MultiMaxControl),
-            new PropertyMetadata(MultiMaxMode.Color, (s, __) =>
+            new PropertyMetadata(MultiMaxMode.Detached, (s, __) =>
             {
                 // A mode change refreshes the debugging reference data, the graph colours, the
                 // current-bolt tile and whether quality control is enabled, in this order. Because
@@ -295,7 +295,7 @@ public sealed partial class MultiMaxControl : UserControl
             nameof(TemperatureTileTheme),
             typeof(TileDisplayTheme),
             typeof(MultiMaxControl),
-            new PropertyMetadata(TileDisplayTheme.Default)
+            new PropertyMetadata(TileDisplayTheme.Main)
         );
 
     /// <summary>
@@ -336,150 +336,6 @@ public sealed partial class MultiMaxControl : UserControl
             typeof(MultiMaxControl),
             new PropertyMetadata(false)
         );
-
-    public MultiMaxSettingsViewModel Settings
-    {
-        get => (MultiMaxSettingsViewModel)GetValue(SettingsProperty);
-        set => SetValue(SettingsProperty, value);
-    }
-    public bool CompareMode
-    {
-        get => (bool)GetValue(CompareModeProperty);
-        set => SetValue(CompareModeProperty, value);
-    }
-    public BoltConstraintsDto? HardwareCollectionConstraints
-    {
-        get => (BoltConstraintsDto?)GetValue(HardwareCollectionConstraintsProperty);
-        set => SetValue(HardwareCollectionConstraintsProperty, value);
-    }
-    public BoltReadDto? CurrentBolt
-    {
-        get => (BoltReadDto?)GetValue(CurrentBoltProperty);
-        set => SetValue(CurrentBoltProperty, value);
-    }
-    public bool ShowCurrentBoltTile
-    {
-        get => (bool)GetValue(ShowCurrentBoltTileProperty);
-        set => SetValue(ShowCurrentBoltTileProperty, value);
-    }
-
-    public bool CurrentBoltDialogOpen
-    {
-        get => (bool)GetValue(CurrentBoltDialogOpenProperty);
-        set => SetValue(CurrentBoltDialogOpenProperty, value);
-    }
-
-    public ICommand? CaptureCommand
-    {
-        get => (ICommand?)GetValue(CaptureCommandProperty);
-        set => SetValue(CaptureCommandProperty, value);
-    }
-
-    public bool DebugModeEnabled
-    {
-        get => (bool)GetValue(DebugModeEnabledProperty);
-        set => SetValue(DebugModeEnabledProperty, value);
-    }
-
-    public bool AdvancedAutoSetEnabled
-    {
-        get => (bool)GetValue(AdvancedAutoSetEnabledProperty);
-        set => SetValue(AdvancedAutoSetEnabledProperty, value);
-    }
-
-    public MultiMaxReferenceViewModel Reference
-    {
-        get => (MultiMaxReferenceViewModel)GetValue(ReferenceProperty);
-        set => SetValue(ReferenceProperty, value);
-    }
-
-    public MultiMaxMode Mode
-    {
-        get => (MultiMaxMode)GetValue(ModeProperty);
-        set => SetValue(ModeProperty, value);
-    }
-
-    public bool ConfirmCalibrationMode
-    {
-        get => (bool)GetValue(ConfirmCalibrationModeProperty);
-        set => SetValue(ConfirmCalibrationModeProperty, value);
-    }
-
-    public bool QualityContentOpen
-    {
-        get => (bool)GetValue(QualityContentOpenProperty);
-        set => SetValue(QualityContentOpenProperty, value);
-    }
-
-    public bool TemperatureContentLoaded
-    {
-        get => (bool)GetValue(TemperatureContentLoadedProperty);
-        set => SetValue(TemperatureContentLoadedProperty, value);
-    }
-
-    public bool TemperatureContentOpen
-    {
-        get => (bool)GetValue(TemperatureContentOpenProperty);
-        set => SetValue(TemperatureContentOpenProperty, value);
-    }
-
-    public bool OverlayContentOpen
-    {
-        get => (bool)GetValue(OverlayContentOpenProperty);
-        set => SetValue(OverlayContentOpenProperty, value);
-    }
-    public bool QualityControlEnabled
-    {
-        get => (bool)GetValue(QualityControlEnabledProperty);
-        set => SetValue(QualityControlEnabledProperty, value);
-    }
-
-    public TileDisplayTheme QualityScoreTheme
-    {
-        get => (TileDisplayTheme)GetValue(QualityScoreThemeProperty);
-        set => SetValue(QualityScoreThemeProperty, value);
-    }
-
-    public string QualityScoreImage
-    {
-        get => (string)GetValue(QualityScoreImageProperty);
-        set => SetValue(QualityScoreImageProperty, value);
-    }
-
-    public string TemperatureTileTitle
-    {
-        get => (string)GetValue(TemperatureTileTitleProperty);
-        set => SetValue(TemperatureTileTitleProperty, value);
-    }
-
-    public string TemperatureTileImage
-    {
-        get => (string)GetValue(TemperatureTileImageProperty);
-        set => SetValue(TemperatureTileImageProperty, value);
-    }
-
-    public TileDisplayTheme TemperatureTileTheme
-    {
-        get => (TileDisplayTheme)GetValue(TemperatureTileThemeProperty);
-        set => SetValue(TemperatureTileThemeProperty, value);
-    }
-
-    public bool LowQualityDialogOpen
-    {
-        get => (bool)GetValue(LowQualityDialogOpenProperty);
-        set => SetValue(LowQualityDialogOpenProperty, value);
-    }
-
-    public bool LowQualityNoteMissing
-    {
-        get => (bool)GetValue(LowQualityNoteMissingProperty);
-        set => SetValue(LowQualityNoteMissingProperty, value);
-    }
-    public bool LowQualityCaptureCanContinue
-    {
-        get => (bool)GetValue(LowQualityCaptureCanContinueProperty);
-        set => SetValue(LowQualityCaptureCanContinueProperty, value);
-    }
 
     /// <summary>
     /// Live measurement values refresh every 100 ms, the graph every 150 ms and overlays every 300

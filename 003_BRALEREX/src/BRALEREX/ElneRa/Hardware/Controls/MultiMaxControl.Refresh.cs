@@ -323,7 +323,7 @@ public sealed partial class MultiMaxControl
                     MarkGraphWindowAwaitingFreshData();
                     var measured = await RunLiveHardwareOperationAsync(
                         () => ReadMeasurementValuesAsync(
-                            ct, restorePropertySync: true, showToastOnInvalid: false),
+                            ct, restorePropertySync: true, notifyZeroWindow: false),
                         ct,
                         protectPropertySync: true);
                     if (measured != MeasurementValuesReadStatus.Success)
@@ -388,7 +388,7 @@ public sealed partial class MultiMaxControl
                 var measurementStatus = await ReadMeasurementValuesAsync(
                     ct,
                     restorePropertySync: true,
-                    showToastOnInvalid: false);
+                    notifyZeroWindow: false);
 
                 var materialRead = false;
 
@@ -518,7 +518,7 @@ public sealed partial class MultiMaxControl
             await MultiMax.StopContinuousAsync();
             waveStreamStopped = true;
 
-            // Auto-set is skipped in Adjust mode. It is also skipped when a manual auto-set
+            // Auto-set is skipped in Calibration mode. It is also skipped when a manual auto-set
             // finished after the zero window was detected, because that run already retuned the
             // probe and its result must not be overwritten.
             if (IsAutoSetAllowed(Mode) &&
@@ -533,7 +533,7 @@ public sealed partial class MultiMaxControl
                         tuningSettings,
                         ShouldRunAdvancedAutoSet(AdvancedAutoSetEnabled, QualityControlEnabled),
                         token,
-                        preserveManualCooldown: false);
+                        notifyZeroWindow: false);
                 }
                 catch (OperationCanceledException) when (token.IsCancellationRequested)
                 {
@@ -602,7 +602,7 @@ public sealed partial class MultiMaxControl
             measurementStatus = await ReadMeasurementValuesAsync(
                 token,
                 restorePropertySync: false,
-                showToastOnInvalid: false);
+                notifyZeroWindow: false);
         }
         catch (OperationCanceledException) when (token.IsCancellationRequested)
         {
@@ -668,7 +668,7 @@ public sealed partial class MultiMaxControl
         => advancedAutoSetEnabled && qualityControlEnabled;
 
     internal static bool IsAutoSetAllowed(MultiMaxMode mode)
-        => mode != MultiMaxMode.Adjust;
+        => mode != MultiMaxMode.Calibration;
 
     private async Task<bool> RecalibrateHardwareTrigger(CancellationToken ct = default)
     {
@@ -713,7 +713,7 @@ public sealed partial class MultiMaxControl
 
                     viewModel.TriggerPoint = Array.Empty<ElneRaMath.Vector2Point>();
                     viewModel.ZeroX = -1;
-                    UpdateQualityRulesResult(suppressWhenInvalid: true);
+                    UpdateQualityRulesResult(force: true);
                 });
                 return false;
             }
@@ -777,7 +777,7 @@ public sealed partial class MultiMaxControl
                 if (QualityControlEnabled && qualityRawGraphData.Length is 250 or 501)
                     viewModel.RawGraphData = qualityRawGraphData;
 
-                UpdateQualityRulesResult(suppressWhenInvalid: true);
+                UpdateQualityRulesResult(force: true);
                 completion.TrySetResult(true);
             });
 
@@ -854,7 +854,7 @@ public sealed partial class MultiMaxControl
     internal static bool ShouldApplyCurrentSensorOffsetToGraph(
         MultiMaxMode mode,
         bool confirmCalibrationMode)
-        => mode != MultiMaxMode.Calibrate || !confirmCalibrationMode;
+        => mode != MultiMaxMode.Calibration || !confirmCalibrationMode;
 
     internal static double ResolveConfirmCalibrationBaselineOffsetMm(
         double sensorOffsetNs,

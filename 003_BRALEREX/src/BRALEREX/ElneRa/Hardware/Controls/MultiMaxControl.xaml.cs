@@ -16,7 +16,6 @@ using BRALEREX.ElneRa.Hardware.ViewModels;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Shared.Helpers;
-using BRALEREX.ElneRa.Shared.Extensions;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Maths;
 using QualityRatingDto = global::BRALEREX.ElneRa.Http.TaggedHardware.QualityRatingDto;
@@ -46,7 +45,6 @@ public sealed partial class MultiMaxControl : UserControl
     private MultiMaxReferenceViewModel? origin;
     private CancellationTokenSource? _ctsControl;
     private Task? _liveRefreshTask;
-    private CaptureMeasurement? _pendingLowQualityCapture;
     private Task? _releaseResourcesTask;
     private bool _propertySyncReadBarrierActive;
     private bool _propertySyncEnabled;
@@ -468,9 +466,9 @@ public sealed partial class MultiMaxControl : UserControl
 
     public static string FormatMeasurementLength(double value, MultiMaxMode mode)
     {
-        // Cone mode shows three decimals and the other modes show two, so 12.3456 appears as
-        // "12.346" in Cone mode and "12.35" otherwise.
-        return NumberDisplayFormat.Format(value, mode == MultiMaxMode.Cone ? 3 : 2);
+        // Elongation mode shows three decimals and the other modes show two, so 12.3456 appears as
+        // "12.346" in Elongation mode and "12.35" otherwise.
+        return NumberDisplayFormat.Format(value, mode == MultiMaxMode.Elongation ? 3 : 2);
     }
 
     private const int MaxPropertySyncBatchesPerHardwareTurn = 2;
