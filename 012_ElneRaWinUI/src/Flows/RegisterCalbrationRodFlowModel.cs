@@ -20,7 +20,7 @@ public class RegisterCalbrationRodFlowModel
     /// <summary>
     /// Defaults to the high steel grade unless the flow sets another.
     /// </summary>
-    public Material SteelGrade { get; set; } = Material.High;
+    public Material SteelGrade { get; set; } = Material.Gr12_9;
 
     public CaptureMeasurement? Measurement { get; set; }
     public MultiMaxSettingsViewModel Settings { get; set; } = new();

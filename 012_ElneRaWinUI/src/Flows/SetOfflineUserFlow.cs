@@ -3,7 +3,6 @@ using ElneRa.WinUI.Views.Offline;
 using ElneRa.WinUI.Views.Project;
 using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Http.UserManagement;
-using BRALEREX.ElneRa.Shared.User;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.WinUI.Helpers;
 

@@ -359,7 +359,7 @@ public partial class AssignBoltViewModel : ObservableObject, IFlowStateReset
         AppControl.ShowDialog(Strings.assign_bolt_flow_confirm_end,
             () =>
             {
-                AppControl.NavigateTo<DashboardPage>(clearScreens: true);
+                AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
                 AppControl.SetToast(Strings.common_bolt, Strings.assign_bolt_flow_ended);
             });
     }

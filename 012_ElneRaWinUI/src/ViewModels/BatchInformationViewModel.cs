@@ -26,7 +26,7 @@ namespace ElneRa.WinUI.ViewModels
         [ObservableProperty] private MultiMaxSettingsViewModel settings;
         [ObservableProperty] private bool sensorBoltSizeIsValid = true;
 
-        public string DemonstrationImage => BoltType == BoltType.ThreadedRod ? "thread-rod-direct.svg" : "bolt-guide.svg";
+        public string DemonstrationImage => BoltType == BoltType.ThreadRod ? "thread-rod-direct.svg" : "bolt-guide.svg";
 
         public async Task InitializeAsync()
         {
@@ -37,9 +37,9 @@ namespace ElneRa.WinUI.ViewModels
         private bool ModelIsValid()
         {
             return
-                BoltSize != BoltDiameter.Empty
-             && SteelGrade != Material.Empty
-             && BoltType != BoltType.Empty
+                BoltSize != BoltDiameter.None
+             && SteelGrade != Material.None
+             && BoltType != BoltType.None
              && HasRequiredThreadedLength() 
              && !string.IsNullOrEmpty(Calibration?.CalibrationId)
              && !string.IsNullOrWhiteSpace(ProductionBatch);
@@ -72,7 +72,7 @@ namespace ElneRa.WinUI.ViewModels
         {
             // With no calibration or no bolt size there is nothing to compare, so no mismatch is
             // reported.
-            if (Calibration is null || BoltSize == BoltDiameter.Empty)
+            if (Calibration is null || BoltSize == BoltDiameter.None)
             {
                 SensorBoltSizeIsValid = true;
                 return;
@@ -83,14 +83,14 @@ namespace ElneRa.WinUI.ViewModels
 
         private void CalculateApxLength()
         {
-            if (BoltSize == BoltDiameter.Empty || !HasRequiredThreadedLength() || BoltType == BoltType.Empty)
+            if (BoltSize == BoltDiameter.None || !HasRequiredThreadedLength() || BoltType == BoltType.None)
             {
                 CalculatedApxTotalLength = 0;
                 return;
             }
 
             // A threaded rod has no nut allowance: its total length equals the threaded length.
-            if (BoltType == BoltType.ThreadedRod && ThreadedLength != null)
+            if (BoltType == BoltType.ThreadRod && ThreadedLength != null)
             {
                 CalculatedApxTotalLength = ThreadedLength.Value;
                 return;

@@ -9,7 +9,6 @@ using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Shared.Helpers;
-using BRALEREX.ElneRa.Http.Browse;
 
 public partial class ChecklistViewModel : ObservableObject
 {

@@ -36,15 +36,12 @@ public partial class DashboardViewModel : ObservableObject
     /// </summary>
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(OfflineActionButtonText))]
-    [property: ExcludeFromCodeCoverage]
     private UserSettings? settings;
 
     [ObservableProperty]
-    [property: ExcludeFromCodeCoverage]
     private CommonSettings? commonSettings;
 
     [ObservableProperty]
-    [property: ExcludeFromCodeCoverage]
     private string? greeting;
 
     /// <summary>
@@ -62,15 +59,12 @@ public partial class DashboardViewModel : ObservableObject
     }
 
     [ObservableProperty]
-    [property: ExcludeFromCodeCoverage]
     private TreeNodeReadDto[] pinnedDirectories = [];
 
     [ObservableProperty]
-    [property: ExcludeFromCodeCoverage]
     private bool hasPinnedDirectories = false;
     
     [ObservableProperty]
-    [property: ExcludeFromCodeCoverage]
     private TreeNodeReadDto[] allCachedDirectories = [];
 
     public async Task InitializeAsync()
@@ -167,9 +161,9 @@ public partial class DashboardViewModel : ObservableObject
     {
         if(directoryClicked is null) return;
 
-        // Hardware collections open their own page; every other reference type is treated as a
+        // Bolt connections open their own page; every other reference type is treated as a
         // directory.
-        if (directoryClicked.RefType == RefTypes.HardwareCollection)
+        if (directoryClicked.RefType == RefTypes.BoltConnection)
         {
             HardwareCollectionViewModel hardwareCollectionViewModel = new()
             {
@@ -209,7 +203,7 @@ public partial class DashboardViewModel : ObservableObject
     [RelayCommand]
     private static void PinnedDirectoriesHelp()
     {
-        AppControl.ShowDialog(Strings.dashboard_pinned_items_help, showCancelButton: true);
+        AppControl.ShowDialog(Strings.dashboard_pinned_items_help, translationFallbackForCancelButton: true);
     }
     
     #endregion

@@ -8,7 +8,6 @@ using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Http.Extensions;
 using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Http.TaggedHardware;
-using BRALEREX.ElneRa.Maths.LtStructure;
 using BRALEREX.ElneRa.OfflineResolver.Extensions;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Localization;

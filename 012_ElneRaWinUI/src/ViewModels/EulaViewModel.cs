@@ -32,7 +32,8 @@ public partial class EulaViewModel : ObservableObject
         else
         {
             // If no EULA available --> Navigate to Dashboard page
-            AppControl.NavigateToDashboardPage(hideLoading: true);
+            AppControl.HideLoading();
+            AppControl.NavigateToDashboardPage();
         }
     }
     
@@ -53,7 +54,7 @@ public partial class EulaViewModel : ObservableObject
             };
 
             // Navigate to Dashboard page
-            AppControl.NavigateToDashboardPage(hideLoading: true);
+            AppControl.NavigateToDashboardPage();
         }
         finally
         {
@@ -73,7 +74,7 @@ public partial class EulaViewModel : ObservableObject
     private void EulaCancel()
     {
         // Navigate to Dashboard page
-        AppControl.NavigateToDashboardPage(hideLoading: true);
+        AppControl.NavigateToDashboardPage();
     }
 
     [RelayCommand]

@@ -142,8 +142,9 @@ namespace ElneRa.WinUI.ViewModels
         {
             // Informational rather than Error, because the user chose to leave.
             AppControl.SetToast(Strings.common_bolt, Strings.bolt_measure_fail_description, InfoBarSeverity.Informational);
-            // clearStack keeps Back from reopening this page, which would run the save again.
-            AppControl.NavigateTo<ElneRa.WinUI.Views.Shared.DashboardPage>(clearStack: true);
+            // The cleared back stack keeps Back from reopening this page, which would run the save
+            // again.
+            AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
         }
     }
 }

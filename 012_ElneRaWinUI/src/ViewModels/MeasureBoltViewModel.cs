@@ -85,7 +85,7 @@ namespace ElneRa.WinUI.ViewModels
             var accessor = await DataContext.Instance.GetTaggedHardwareByTagAsync(tag, true, true);
             // A tag that belongs to anything other than a bolt shows which kind it belongs to and
             // stops here.
-            if (accessor.HasUnexpectedKind(TaggedHardwareKind.BOLT))
+            if (accessor.HasUnexpectedKind(TaggedHardwareKind.Bolt))
             {
                 AppControl.SetToast(Strings.common_tracability_tag, accessor.ToTagBelongsToMessage(), InfoBarSeverity.Error);
                 return;
@@ -136,7 +136,7 @@ namespace ElneRa.WinUI.ViewModels
             if (bolt is null && !string.IsNullOrWhiteSpace(ScannedTag))
             {
                 var accessor = await DataContext.Instance.GetTaggedHardwareByTagAsync(ScannedTag, true, true);
-                if (accessor.HasUnexpectedKind(TaggedHardwareKind.BOLT))
+                if (accessor.HasUnexpectedKind(TaggedHardwareKind.Bolt))
                 {
                     AppControl.SetToast(Strings.common_tracability_tag, accessor.ToTagBelongsToMessage(), InfoBarSeverity.Error);
                     return;
@@ -297,19 +297,19 @@ namespace ElneRa.WinUI.ViewModels
 
         private static double GetReferenceCalculatedLength(BoltReadDto bolt, MeasurementRecordReadDto referenceTarget)
         {
-            // Only ADJUSTED_REFERENCE records store an offset relative to another measurement; all
-            // other types already hold an absolute length.
-            if (referenceTarget.Type != MeasurementType.ADJUSTED_REFERENCE)
+            // Only Elongation records store an offset relative to another measurement; all other
+            // types already hold an absolute length.
+            if (referenceTarget.Type != MeasurementType.Elongation)
                 return referenceTarget.Normalized.ResultMm;
 
             // The base is the active reference when its Id matches BasedOnMeasurement, otherwise a
-            // MEASURE record from history with that Id. When neither matches, the active reference
-            // is used as the base.
+            // Reference record from history with that Id. When neither matches, the active
+            // reference is used as the base.
             var referenceMeasurement = bolt.ActiveReferenceMeasurement?.Id == referenceTarget.BasedOnMeasurement
                 ? bolt.ActiveReferenceMeasurement
                 : bolt.MeasurementHistory?.FirstOrDefault(
                     measurement => measurement.Id == referenceTarget.BasedOnMeasurement &&
-                    measurement.Type == MeasurementType.MEASURE);
+                    measurement.Type == MeasurementType.Reference);
 
             // The adjusted length is base plus offset, for example a base of 120.40 mm and an
             // offset of -0.15 mm give 120.25 mm.

@@ -19,7 +19,7 @@ public partial class MultiMaxViewModel : ObservableObject
 	/// The current flow mode.
 	/// </summary>
 	[ObservableProperty]
-	private MultiMaxMode mode = MultiMaxMode.AutomaticTorqueProcess;
+	private MultiMaxMode mode = MultiMaxMode.Detached;
 
 	/// <summary>
 	/// The accepted tightening result.

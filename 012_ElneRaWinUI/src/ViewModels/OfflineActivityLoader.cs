@@ -20,7 +20,7 @@ internal static class OfflineActivityLoader
 		// The limit is applied by the query before sorting, so it may not select the newest
 		// operations.
 		var queueItems = await OfflineDatabaseCollection<OfflineRequestQueueItem>.FindAsync(
-			resultLimit: limit);
+			predicate: null, limit: limit);
 		// Mapping and sorting run off the calling thread; newest first.
 		var activities = await Task.Run(() => queueItems.Select(QueueActivityDisplayItemFactory.Create)
 			.OrderByDescending(activity => activity.OccurredAt)

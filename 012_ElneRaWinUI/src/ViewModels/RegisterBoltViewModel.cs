@@ -7,7 +7,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Communication.Helpers;
-using BRALEREX.ElneRa.Components.Constants;
 using BRALEREX.ElneRa.Components.ViewModels;
 using BRALEREX.ElneRa.Http.TaggedHardware;
 using BRALEREX.ElneRa.OfflineResolver.Extensions;
@@ -46,7 +45,7 @@ namespace ElneRa.WinUI.ViewModels
         [RelayCommand]
         private async Task BoltTagScanned(string tag)
         {
-            var lookup = await DataContext.Instance.GetTaggedHardwareByTagAsync(tag, assignHardware: true);
+            var lookup = await DataContext.Instance.GetTaggedHardwareByTagAsync(tag, true, false);
             // Rejects tags already assigned to hardware other than a bolt before any bolt-specific
             // checks run.
             if (lookup.HasUnexpectedKind(TaggedHardwareKind.Bolt))
@@ -116,7 +115,7 @@ namespace ElneRa.WinUI.ViewModels
             AppControl.ShowDialog(Strings.bolt_registration_end,
                 () =>
                 {
-                    AppControl.NavigateTo<DashboardPage>(removeBackEntry: true);
+                    AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
                     AppControl.SetToast(Strings.common_bolt, Strings.bolt_registration_ended);
                 });
         }

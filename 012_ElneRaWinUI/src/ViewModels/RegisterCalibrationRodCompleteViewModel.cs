@@ -1,3 +1,6 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Communication.Services;
 using BRALEREX.ElneRa.Http.TaggedHardware;
@@ -71,7 +74,7 @@ public partial class RegisterCalibrationRodCompleteViewModel : ObservableObject
                 {
                     SerialNo = SerialNumber,
                     ApxTotalLength = Measurement.ApxLength,
-                    Material = SteelGrade!,
+                    Material = SteelGrade!.Value,
                     Tag = new TraceabilityTagDto
                     {
                         TagId = Calibration!.CalibrationRodTag

@@ -1,3 +1,6 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Communication.Interfaces;
 using BRALEREX.ElneRa.Http.TaggedHardware;

@@ -17,7 +17,7 @@ namespace ElneRa.WinUI.ViewModels
     /// Completes a bolt tag swap: rejects a new tag already in use, resolves the current tag if
     /// unknown, asks the server to replace it, then reports the outcome by toast and SaveFailed.
     /// </summary>
-    public class ReplaceTagCompleteViewModel : ObservableObject
+    public partial class ReplaceTagCompleteViewModel : ObservableObject
     {
         public async T.Task InitializeAsync()
         {
@@ -37,11 +37,11 @@ namespace ElneRa.WinUI.ViewModels
         {
             // A non-null result means NewTag is already in use, so nothing is sent to the server
             // and the toast names the hardware type holding it.
-            var tagContext = await DataContext.Instance.CheckTag(NewTag, IsCheckForSamePProject: true);
+            var tagContext = await DataContext.Instance.CheckTag(NewTag, showNotFoundToast: false);
             if (tagContext != null)
             {
                 SaveFailed = true;
-                AppControl.SetToast(Strings.common_tracability_tag, string.Format(Strings.select_bolt_tag_replacement_already_used, GetHardwareTypeDisplayName(tagContext.Value.hardwareType)), InfoBarSeverity.Error);
+                AppControl.SetToast(Strings.common_tracability_tag, string.Format(Strings.select_bolt_tag_replacement_already_used, GetHardwareTypeDisplayName(tagContext.Value.type)), InfoBarSeverity.Error);
                 return;
             }
 

@@ -16,7 +16,7 @@ namespace ElneRa.WinUI.ViewModels
     /// Completes a calibration rod tag swap with the same checks as the bolt screen, but returns to
     /// the rod list on success.
     /// </summary>
-    public class RetagCalibrationRodCompleteViewModel : ObservableObject
+    public partial class RetagCalibrationRodCompleteViewModel : ObservableObject
     {
         public async T.Task InitializeAsync()
         {
@@ -36,11 +36,11 @@ namespace ElneRa.WinUI.ViewModels
 
         private async T.Task Save()
         {
-            var tagContext = await DataContext.Instance.CheckTag(NewTag, IsCheckForSamePProject: true);
+            var tagContext = await DataContext.Instance.CheckTag(NewTag, showNotFoundToast: false);
             if (tagContext != null)
             {
                 SaveFailed = true;
-                AppControl.SetToast(Strings.common_tracability_tag, string.Format(Strings.select_bolt_tag_replacement_already_used, GetHardwareTypeDisplayName(tagContext.Value.hardwareType)), InfoBarSeverity.Error);
+                AppControl.SetToast(Strings.common_tracability_tag, string.Format(Strings.select_bolt_tag_replacement_already_used, GetHardwareTypeDisplayName(tagContext.Value.type)), InfoBarSeverity.Error);
                 return;
             }
 

@@ -82,7 +82,7 @@ namespace ElneRa.WinUI.ViewModels
 
             // If the tag resolves to anything other than a sensor, the reply is treated as a
             // failure, since a different hardware kind answered.
-            if (changeRes.HasUnexpectedKind(TaggedHardwareKind.SensorCheck))
+            if (changeRes.HasUnexpectedKind(TaggedHardwareKind.Sensor))
             {
                 SaveFailed = true;
 

@@ -40,7 +40,7 @@ namespace ElneRa.WinUI.ViewModels
         {
             await AppControl.ShowLoadingAsync();
 
-            var tagItem = await DataContext.Instance.GetTaggedHardwareByTagAsync(tag, includeDeleted: true, includeArchived: true);
+            var tagItem = await DataContext.Instance.GetTaggedHardwareByTagAsync(tag, includeArchived: true);
 
             if (tagItem.HasUnexpectedKind(TaggedHardwareKind.CalibrationRod))
             {

@@ -142,7 +142,7 @@ namespace ElneRa.WinUI.ViewModels
                 return;
             }
 
-            Calibration.MapMerge(scanResult);
+            AutoMapper.MapMerge(Calibration, scanResult);
             // The measurement time is assigned explicitly rather than being left to MapMerge.
             Calibration.CalibrationMeasuredAt = scanResult.MeasuredAt;
             Settings.SensorOffsetNs = scanResult.SensorOffsetNs;
@@ -159,7 +159,7 @@ namespace ElneRa.WinUI.ViewModels
                 return;
             }
 
-            Calibration.Reset();
+            AutoMapper.Reset(Calibration);
             Settings.SensorOffsetNs = null;
             SensorScanConfirmed = false;
             // An empty string, not null, is written here; the wrong-sensor message is set after

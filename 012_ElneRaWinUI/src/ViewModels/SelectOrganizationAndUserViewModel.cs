@@ -98,7 +98,7 @@ public partial class SelectOrganizationAndUserViewModel : ObservableObject
         SelectedTenantUser = null;
 
         var api = DataContext.Instance.UserManagementApi();
-        var users = await api.TenantUserGetAllV2Async(orgId, limit: int.MaxValue);
+        var users = await api.TenantUserGetAllV2Async(orgId, take: int.MaxValue);
         // Only users holding the device-app wildcard permission for this exact tenant are offered,
         // e.g. "urn:tenant:42:device-app:*" when orgId is 42; a permission for another tenant does
         // not count.

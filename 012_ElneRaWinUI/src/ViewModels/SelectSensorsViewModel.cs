@@ -88,7 +88,7 @@ namespace ElneRa.WinUI.ViewModels
             }
 
             SensorReadDtoPageDto sensorsPage = await DataContext.Instance.TaggedHardwareApi()
-                .GetAllSensorsV2Async(pageSize: int.MaxValue);
+                .GetAllSensorsV2Async(take: int.MaxValue);
 
             foreach (SensorReadDto sensor in sensorsPage.Items ?? []) {
                 // NotFound and NoContent are passed to the API factory, so a sensor without a
@@ -164,7 +164,7 @@ namespace ElneRa.WinUI.ViewModels
 
             // On return, the calibration id reported by the flow is reloaded from the server and
             // set on the matching sensor, if it is still in the list.
-            FlowManager.Instance.StartFlow(new SensorAndDeviceCalbrationFlow(model, returnFlowModel: async (returnFlowModel) => {
+            FlowManager.Instance.StartFlow(new SensorAndDeviceCalbrationFlow(model, returnFlowAction: async (returnFlowModel) => {
                 var sensorId = returnFlowModel.Calibration.SensorId;
                 var newCalibrationId = returnFlowModel.Calibration.CalibrationId;
 

@@ -74,7 +74,7 @@ namespace ElneRa.WinUI.ViewModels
 				Strings.offline_mode_sync_down_unsynced_changes_title,
 				string.Format(Strings.offline_mode_sync_down_unsynced_changes_description, unsyncedOfflineChangeCount),
 				InfoBarSeverity.Error);
-			AppControl.NavigateToDashboardPage(withLogin: false);
+			AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
 			return true;
 		}
 
@@ -99,7 +99,7 @@ namespace ElneRa.WinUI.ViewModels
 		{
 			// The current database is backed up before it is destroyed, keeping at most three
 			// timestamped backups.
-			OfflineDatabaseCollection.BackupTimestamped(maxBackups: 3);
+			OfflineDatabaseCollection.BackupTimestamped(keepCount: 3);
 			OfflineDatabaseCollection.Destroy();
 		}
 
@@ -174,8 +174,8 @@ namespace ElneRa.WinUI.ViewModels
 				var api = DataContext.Instance.TaggedHardwareApi();
 				var calibrationRods = await api.GetAllCalibrationRodsV2Async(
 					TenantContext.Instance.CurrentOrganization.Id,
-					pageStart: 0,
-					pageSize: int.MaxValue);
+					skip: 0,
+					take: int.MaxValue);
 				operation.Description = string.Format(Strings.offline_mode_sync_down_fetched_calibration_rods, calibrationRods.Items.Count);
 				await OfflineDatabaseCollection<CalibrationRodReadDto>.SetAsync(calibrationRods.Items);
 				var testCalibrationRod = calibrationRods.Items.FirstOrDefault(x => x.ActiveReferenceMeasurement != null)
@@ -371,7 +371,7 @@ namespace ElneRa.WinUI.ViewModels
 			var tenant = TenantContext.Instance.CurrentOrganization;
 			// A page of size 1 is requested only to read TotalCount, which sizes the progress bar
 			// and the batch loop.
-			var firstPage = await api.GetUnassignedBoltsV2Async(tenant.Id, pageStart: 0, pageSize: 1);
+			var firstPage = await api.GetUnassignedBoltsV2Async(tenant.Id, skip: 0, take: 1);
 			var totalItems = firstPage.TotalCount;
 			// The progress total is at least 1, so the bar never divides by zero when no
 			// unassigned bolts exist.
@@ -495,7 +495,7 @@ namespace ElneRa.WinUI.ViewModels
 			AppControl.SetToast(Strings.common_online_mode, Strings.common_failed, InfoBarSeverity.Error);
 			AppControl.HideLoading();
 			if (navigateToDashboard)
-				AppControl.NavigateToDashboardPage(withLogin: false);
+				AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
 		}
 
 		/// <summary>

@@ -252,8 +252,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
             // carries it.
             EnsureSelectedUserTenantIdentity();
             await OfflineDatabaseCollection<GlobalUserReadDto>.SetAsync(SelectedUser!);
-        },
-        showNotification: false);
+        });
 
         CompleteProgressIfSuccessful(SyncDownProgressGroup.Organization, operation, Strings.offline_mode_sync_down_progress_organization_complete);
     }
@@ -310,8 +309,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
 
             // And save them to the offline database
             await OfflineDatabaseCollection<CalibrationRodReadDto>.SetAsync(calibrationRods.Items);
-        },
-        showNotification: false);
+        });
 
         CompleteProgressIfSuccessful(SyncDownProgressGroup.CalibrationRods, operation, operation.Description);
     }
@@ -338,8 +336,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                     await DataContext.Instance.TaggedHardwareApi().GetSensorSettingsV2Async(SelectedOrganization!.Id);
 
                 await OfflineDatabaseCollection<SensorSettingsDto>.SetAsync(sensorSettings);
-            },
-            showNotification: false);
+            });
 
         // "Warning" counts as success here as well. In that case the settings step is reported as
         // done rather than completed, so the group stays open for the sensors.
@@ -401,8 +398,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
             {
                 SensorReadDto sensorDetails = await DataContext.Instance.TaggedHardwareApi().GetSensorV2Async(sensor.Id!, SelectedOrganization!.Id);
                 await OfflineDatabaseCollection<SensorReadDto>.SetAsync(sensorDetails);
-            },
-            showNotification: false);
+            });
 
             // The first sensor that fails ends the method. The group keeps that failure text and
             // is never completed.
@@ -420,8 +416,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                 CalibrationReadDto calibration = await DataContext.Instance.TaggedHardwareApi().GetNewestCalibrationOfDeviceAndSensorV2Async(deviceId, sensor.Id, SelectedOrganization!.Id);
 
                 await OfflineDatabaseCollection<CalibrationReadDto>.SetAsync(calibration);
-            },
-            showNotification: false);
+            });
 
             if (!IsProgressSuccessful(calibrationOperation))
             {
@@ -483,8 +478,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                 // The directory id path of each stored connection is collected here. Later it
                 // decides which project folders survive trimming.
                 collectionPaths.Add(collection.DirectoryPosition.IdPath);
-            },
-            showNotification: false);
+            });
 
             if (!IsProgressSuccessful(operationInfo))
             {
@@ -502,8 +496,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                 await OfflineDatabaseCollection<BoltConnectionBoltDetailsDto>.SetAsync(detailsOfHardwareCollection);
 
                 operation.Description = string.Format(Strings.offline_mode_sync_down_fetched_details_for, hardwareCollection.RefId);
-            },
-            showNotification: false);
+            });
 
             if (!IsProgressSuccessful(operationDetails))
             {
@@ -519,13 +512,12 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                     SelectedOrganization!.Id,
                     skip: 0,
                     take: int.MaxValue,
-                    withMeasurements: true);
+                    includeMeasurements: true);
 
                 await OfflineDatabaseCollection<BoltReadDto>.SetAsync(boltsOfHardwareCollection.Items);
 
                 operation.Description = string.Format(Strings.offline_mode_sync_down_fetched_bolts, boltsOfHardwareCollection.Items.Count);
-            },
-            showNotification: false);
+            });
 
             if (!IsProgressSuccessful(operationBolts))
             {
@@ -568,8 +560,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
             // Only folders on the path to a synced connection are stored. All other branches are
             // cut off.
             await OfflineDatabaseCollection<TreeNodeReadDto>.SetAsync(TrimCollections([.. rootProjects], [.. collectionPaths]));
-        },
-        showNotification: false);
+        });
 
         CompleteProgressIfSuccessful(SyncDownProgressGroup.ProjectFolders, operation, Strings.offline_mode_sync_down_progress_project_folders_complete);
     }
@@ -597,8 +588,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                     Strings.offline_mode_sync_down_progress_premeasured_bolts_complete,
                     allBolts.Count)
                 : Strings.offline_mode_sync_down_progress_no_premeasured_bolts;
-        },
-        showNotification: false);
+        });
 
         CompleteProgressIfSuccessful(SyncDownProgressGroup.PremeasuredBolts, operation, operation.Description);
     }
@@ -659,7 +649,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                     tenantId: tenantId,
                     skip: skip,
                     take: take,
-                    withMeasurements: true);
+                    includeMeasurements: true);
             }
 
             // After requests have finished, add the request data to the list

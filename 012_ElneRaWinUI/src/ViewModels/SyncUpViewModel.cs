@@ -234,7 +234,7 @@ public partial class SyncUpViewModel : ObservableObject
 
             try
             {
-                var api = ClientFactory.HttpContext.Instance.CreateWorkFileImportApi(Array.Empty<HttpStatusCode>());
+                var api = BRALEREX.ElneRa.Http.ClientFactory.HttpContext.Instance.CreateWorkFileImportApi(Array.Empty<HttpStatusCode>());
                 var response = await api.UploadWorkFileAsync(tenantId, file);
                 // A null response is turned into an exception so the operation is recorded as
                 // failed and the progress group keeps its failure description.

@@ -3,6 +3,8 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Http.TaggedHardware;
+using BRALEREX.ElneRa.OfflineResolver.Extensions;
+using BRALEREX.ElneRa.OfflineResolver.Services;
 
 namespace ElneRa.WinUI.ViewModels;
 
@@ -56,15 +58,15 @@ public partial class TagLookupViewModel : ObservableObject
     {
         // When the lookup returns null, "?? default" leaves the entity null, so the switch falls
         // through to the default branch.
-        var (type, id, entity) = await AppHelper.LookupTagAsync(tag)
+        var (type, id, entity) = await DataContext.Instance.CheckTag(tag, true, false)
             .ConfigureAwait(true) ?? default;
 
         switch (entity)
         {
             case SensorReadDto s:
-                // An item counts as archived whenever DeletedAt is set; the flag is reassigned on
+                // An item counts as archived whenever ArchivedAt is set; the flag is reassigned on
                 // every match, so it always describes the latest scan.
-                if (s.DeletedAt is not null)
+                if (s.ArchivedAt is not null)
                     LookupIsArchived = true;
                 else
                     LookupIsArchived = false;
@@ -73,7 +75,7 @@ public partial class TagLookupViewModel : ObservableObject
                 break;
 
             case BoltReadDto b:
-                if (b.DeletedAt is not null)
+                if (b.ArchivedAt is not null)
                     LookupIsArchived = true;
                 else
                     LookupIsArchived = false;
@@ -82,7 +84,7 @@ public partial class TagLookupViewModel : ObservableObject
                 break;
 
             case CalibrationRodReadDto r:
-                if (r.DeletedAt is not null)
+                if (r.ArchivedAt is not null)
                     LookupIsArchived = true;
                 else
                     LookupIsArchived = false;

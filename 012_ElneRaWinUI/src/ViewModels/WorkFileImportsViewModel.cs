@@ -52,7 +52,7 @@ public partial class WorkFileImportsViewModel : ObservableObject
             // Asks for up to 999 files starting at 0; anything beyond that is not listed.
             var response = await DataContext.Instance
                 .WorkFileImportApi()
-                .GetWorkFilesAsync(TenantContext.Instance.CurrentOrganization.Id, withConflicts: false, skip: 0, take: 999);
+                .GetWorkFilesAsync(TenantContext.Instance.CurrentOrganization.Id, skip: 0, take: 999);
 
             _allWorkFiles = response?.Items?.ToList() ?? [];
             // Only the first 20 files are written to the test hooks, each as
@@ -131,7 +131,7 @@ public partial class WorkFileImportsViewModel : ObservableObject
         {
             var tenantUsers = await DataContext.Instance
                 .UserManagementApi()
-                .TenantUserUserNameResolveV2Async(TenantContext.Instance.CurrentOrganization.Id, simpleResponse: true);
+                .TenantUserUserNameResolveV2Async(TenantContext.Instance.CurrentOrganization.Id);
             foreach (var tenantUser in tenantUsers ?? [])
             {
                 AddUserName(userNames, tenantUser.Id, tenantUser.Name);

@@ -14,7 +14,7 @@ internal static class BoltActivityHelper
     /// are kept in summary form. Other reference-typed members are shared with the source, not
     /// copied. Null in gives null out.
     /// </summary>
-    public static BoltReadDto? ToActivitySummary(BoltReadDto? bolt)
+    public static BoltReadDto? ToActivitySummary(this BoltReadDto? bolt)
     {
         if (bolt is null)
         {

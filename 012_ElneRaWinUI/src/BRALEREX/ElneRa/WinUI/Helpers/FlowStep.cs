@@ -90,6 +90,34 @@ public class FlowStep<TPage, TModel> : IFlowStep
     }
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="FlowStep{TPage, TModel}"/> class, in the terms
+    /// the flows give their steps.
+    /// </summary>
+    /// <param name="configureModel">Sets up the view model on entering the step, after the auto-map in.</param>
+    /// <param name="onFinished">Reads the view model on leaving the step, after the auto-map out.</param>
+    /// <param name="getConfigureCanGoNext">The object merged into the view model on entering the step.</param>
+    /// <param name="getConfigureCheckInstances">The object the view model is merged into on leaving the step.</param>
+    /// <param name="canContinue">True when the step's data is already there, so the step is skipped.</param>
+    public FlowStep(Action<TModel>? configureModel = null, Action<TModel>? onFinished = null, Func<object?>? getConfigureCanGoNext = null, Func<object?>? getConfigureCheckInstances = null, Func<bool>? canContinue = null)
+        : this(null, configureModel, onFinished, getConfigureCanGoNext, getConfigureCheckInstances, canContinue)
+    {
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="FlowStep{TPage, TModel}"/> class, in the other
+    /// terms the flows give their steps.
+    /// </summary>
+    /// <param name="getInitialData">The object merged into the view model on entering the step.</param>
+    /// <param name="getViewModel">The object the view model is merged into on leaving the step.</param>
+    /// <param name="customizeViewModel">Sets up the view model on entering the step, after the auto-map in.</param>
+    /// <param name="onCompleted">Reads the view model on leaving the step, after the auto-map out.</param>
+    /// <param name="isComplete">True when the step's data is already there, so the step is skipped.</param>
+    public FlowStep(Func<object?>? getInitialData = null, Func<object?>? getViewModel = null, Action<TModel>? customizeViewModel = null, Action<TModel>? onCompleted = null, Func<bool>? isComplete = null)
+        : this(null, customizeViewModel, onCompleted, getInitialData, getViewModel, isComplete)
+    {
+    }
+
+    /// <summary>
     /// Checks if this step should be skipped.
     /// </summary>
     /// <returns><c>true</c> if the step should be skipped; otherwise, <c>false</c>.</returns>
