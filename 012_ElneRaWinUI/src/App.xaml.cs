@@ -6,6 +6,7 @@ using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.WinUI.Services;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using BRALEREX.ElneRa.OfflineResolver.Services;
+using BRALEREX.ElneRa.Client.Windows.Hardware;
 using BRALEREX.ElneRa.Database;
 using BRALEREX.ElneRa.Components.Services;
 using BRALEREX.ElneRa.Shared.Localization;
