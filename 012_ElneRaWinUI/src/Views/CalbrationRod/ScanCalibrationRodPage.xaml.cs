@@ -1,4 +1,4 @@
-using ElneRa.WinUI.Base;
+using ElneRa.WinUI.Views;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Sensor;
 using Microsoft.UI.Xaml;

@@ -1,4 +1,4 @@
-using ElneRa.WinUI.Base;
+using ElneRa.WinUI.Views;
 using ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.ViewModels;
 using Microsoft.UI.Xaml;

@@ -1,4 +1,4 @@
-using ElneRa.WinUI.Views.Base;
+using ElneRa.WinUI.Views;
 using Microsoft.UI.Xaml;
 
 namespace ElneRa.WinUI.Views.Shared
