@@ -11,7 +11,9 @@ public static class AutoMapper
     /// <summary>
     /// Every readable public property of source is copied to the writable public property of
     /// target with the same name, when target can hold the value. Null values are skipped, so
-    /// target keeps what source leaves unset.
+    /// target keeps what source leaves unset. An enum value goes to an enum of another type by its
+    /// member name: each API area declares its own BoltDiameter, Material and BoltType, and a
+    /// page's view model may use another area's than the flow model it hands over to.
     /// </summary>
     public static void MapMerge(object target, object? source)
     {
@@ -37,6 +39,11 @@ public static class AutoMapper
             if (value is not null && targetProperty.PropertyType.IsInstanceOfType(value))
             {
                 targetProperty.SetValue(target, value);
+            }
+            else if (value is Enum && (Nullable.GetUnderlyingType(targetProperty.PropertyType) ?? targetProperty.PropertyType) is { IsEnum: true } enumType
+                && Enum.IsDefined(enumType, value.ToString()))
+            {
+                targetProperty.SetValue(target, Enum.Parse(enumType, value.ToString()));
             }
         }
     }
