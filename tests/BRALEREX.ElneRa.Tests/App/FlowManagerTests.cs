@@ -1,0 +1,99 @@
+using BRALEREX.ElneRa.WinUI.Helpers;
+using ElneRa.WinUI.Flows;
+using ElneRa.WinUI.ViewModels;
+using ElneRa.WinUI.Views.Bolt;
+using ElneRa.WinUI.Views.Project;
+using ElneRa.WinUI.Views.Sensor;
+using ElneRa.WinUI.Views.Shared;
+using BRALEREX.ElneRa.Http.Structure;
+using BRALEREX.ElneRa.Shared.Models;
+using BRALEREX.ElneRa.Shared.ViewModels;
+using BRALEREX.ElneRa.Tests.Database;
+using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
+
+namespace BRALEREX.ElneRa.Tests.App;
+
+[Collection("LocalDatabase")]
+public class FlowManagerTests : IDisposable
+{
+    private readonly FakeMainView _view = FakeMainView.Register();
+    private static FlowManager Flows => FlowManager.Instance;
+
+    public FlowManagerTests() => Flows.ClearFlows();
+
+    public void Dispose() => Flows.ClearFlows();
+
+    private static T ViewModel<T>() => (T)Flows.CurrentStep!.Page!.GetViewModel()!;
+
+    [Fact]
+    public void StepsRunInOrderCarryTheirDataForwardAndBackingOutOfTheFirstEndsTheFlow()
+    {
+        Flows.StartFlow(new ReplaceTagFlow(new ReplaceTagFlowModel()));
+        Assert.Equal(typeof(SelectProjectPage), Flows.CurrentStep!.PageType);
+        ViewModel<SelectProjectViewModel>().SelectedHardwareCollections = [new TreeNodeReadDto { RefId = "hc1" }];
+
+        Flows.NextStep();
+        Assert.Equal(typeof(SelectBoltPage), Flows.CurrentStep!.PageType);
+        Assert.Equal("hc1", ViewModel<SelectBoltViewModel>().HardwareCollectionId);
+
+        Flows.PrevStep();
+        Assert.Equal(typeof(SelectProjectPage), Flows.CurrentStep!.PageType);
+        Flows.PrevStep();
+        Assert.Null(Flows.CurrentFlow);
+        Assert.Equal(1, _view.DashboardNavigations);
+    }
+
+    [Fact]
+    public void StepsWhoseDataIsGivenAreSkippedAndTheLastStepCompletesTheFlow()
+    {
+        ReplaceTagFlowModel? completed = null;
+        Flows.StartFlow(new ReplaceTagFlow(new ReplaceTagFlowModel { HardwareCollectionId = "hc1", BoltId = "b1", CurrentTag = "T-OLD" }, m => completed = m));
+        Assert.Equal(typeof(ScanTagPage), Flows.CurrentStep!.PageType);
+        ViewModel<ScanTagViewModel>().NewTag = "T-NEW";
+
+        Flows.NextStep();
+        var complete = ViewModel<ReplaceTagCompleteViewModel>();
+        Assert.Equal(("b1", "T-OLD", "T-NEW"), (complete.BoltId, complete.CurrentTag, complete.NewTag));
+
+        Flows.NextStep();
+        Assert.Equal("T-NEW", completed!.NewTag);
+        Assert.Null(Flows.CurrentFlow);
+        Assert.Equal(1, _view.DashboardNavigations);
+    }
+
+    [Fact]
+    public void EachTagRunsTheBatchLoopOnTheBatchModelAndReturnsToRegistration()
+    {
+        var model = new BoltBatchFlowModel();
+        Flows.StartFlow(new BoltBatchFlow(model));
+        var batch = ViewModel<BatchInformationViewModel>();
+        batch.BoltSize = BoltDiameter.M20;
+        batch.SteelGrade = Material.Gr10_9;
+        batch.BoltType = BoltType.Hv;
+        batch.ThreadedLength = 80;
+        Flows.NextStep();
+        var register = ViewModel<RegisterBoltViewModel>();
+        Assert.Equal((Tagged.BoltDiameter.M20, Tagged.Material.Gr10_9, 92.5), (register.BoltSize, register.SteelGrade, register.CalculatedApxTotalLength));
+
+        var boltsDone = 0;
+        foreach (var tag in new[] { "T1", "T2" })
+        {
+            register.BoltTag = tag;
+            Flows.StartFlow(new BoltBatchLoopFlow(_ => boltsDone++));
+            var multiMax = ViewModel<MultiMaxViewModel>();
+            Assert.Equal(MultiMaxMode.Batch, multiMax.Mode);
+            Assert.Equal(Tagged.Material.Gr10_9, multiMax.Settings.Material);
+            Assert.Equal(92.5, multiMax.Settings.ApxLength);
+            Assert.Null(multiMax.Measurement);
+            var capture = new CaptureMeasurement { Graph = "", Polarity = "+", Type = "reference" };
+            multiMax.Measurement = capture;
+            Flows.NextStep();
+            var complete = ViewModel<RegisterBoltCompleteViewModel>();
+            Assert.Equal((tag, capture), (complete.BoltTag, complete.Measurement));
+            Flows.NextStep();
+            Assert.Same(register, ViewModel<RegisterBoltViewModel>());
+        }
+        Assert.Equal(2, boltsDone);
+        Assert.Equal(1, Flows.Flows.Count);
+    }
+}
