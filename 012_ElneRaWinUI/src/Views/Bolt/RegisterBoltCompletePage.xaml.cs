@@ -5,7 +5,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
 using BRALEREX.ElneRa.Components.Controls;
-using BRALEREX.ElneRa.Shared.Utils;
+using BRALEREX.ElneRa.Shared.Helpers;
 using ElneRa.WinUI.Views.Shared;
 using System;
 using static BRALEREX.ElneRa.Shared.Localization.Strings;

@@ -2,9 +2,9 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
-using ElneRa.WinUI.Contracts.Services;
+using ElneRa.WinUI.Services;
 using ElneRa.WinUI.ViewModels;
-using BRALEREX.ElneRa.Http.Entities;
+using BRALEREX.ElneRa.Http.TaggedHardware;
 
 namespace ElneRa.WinUI.Views.Bolt;
 

@@ -1,6 +1,6 @@
 namespace ElneRa.WinUI.Views.Bolt
 {
-    public sealed partial class SelectBoltPage : global::BasePageClass
+    public sealed partial class SelectBoltPage : global::ElneRa.WinUI.Views.BasePageClass
     {
         public SelectBoltPage()
         {

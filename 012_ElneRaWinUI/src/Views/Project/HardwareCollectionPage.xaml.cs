@@ -1,4 +1,4 @@
-using ElneRa.WinUI.Services.UI;
+using ElneRa.WinUI.Services;
 using ElneRa.WinUI.ViewModels;
 using Microsoft.UI.Xaml;
 using BRALEREX.ElneRa.Http.TaggedHardware;

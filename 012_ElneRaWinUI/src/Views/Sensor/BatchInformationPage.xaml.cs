@@ -3,7 +3,7 @@ using Microsoft.UI.Xaml;
 using BRALEREX.ElneRa.Components.Controls;
 using BRALEREX.ElneRa.Shared.Helpers;
 using BRALEREX.ElneRa.Shared.Localization;
-using BRALEREX.ElneRa.WinUI.Views;
+using ElneRa.WinUI.Views;
 
 namespace ElneRa.WinUI.Views.Sensor;
 
