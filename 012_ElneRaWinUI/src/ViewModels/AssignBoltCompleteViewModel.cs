@@ -79,7 +79,6 @@ public partial class AssignBoltCompleteViewModel : ObservableObject
         {
             // CurrentTag may be null, so a null tag id can be written.
             AutomationTestHooks.WriteContextValue("assignedBoltTag", result.CurrentTag?.TagId);
-            AppControl.SetToast(Strings.common_bolt, Strings.bolt_assignment_complete_description, Microsoft.UI.Xaml.Controls.InfoBarSeverity.Success);
         }
     }
 

@@ -132,8 +132,6 @@ namespace ElneRa.WinUI.ViewModels
                 // recording the measurement twice.
                 Measurement = null;
                 AutomationTestHooks.WriteContextValue("elongationMeasuredTag", result!.CurrentTag?.TagId);
-                // The same success toast is set again in InitializeAsync after the delay.
-                AppControl.SetToast(Strings.common_bolt, Strings.bolt_measure_complete_description, InfoBarSeverity.Success);
             }
         }
 

@@ -177,15 +177,6 @@ public partial class RegisterBoltCompleteViewModel : ObservableObject
             BoltObject = BoltActivityHelper.ToActivitySummary(BoltObject);
             Measurement = null;
         }
-
-        // On success this toast is shown here and again by InitializeAsync after the flow
-        // advances.
-        if (!SaveFailed)
-        {
-            AppControl.SetToast(Strings.common_bolt,
-                Strings.bolt_registration_complete_description, InfoBarSeverity.Success);
-        }
-
     }
 
     /// <summary>

@@ -77,11 +77,8 @@ namespace ElneRa.WinUI.ViewModels
             }
 
             var bolt = response.GetItem<BoltReadDto>();
-            // A missing bolt in the response is treated as failure, and only success gets a toast
-            // here.
+            // A missing bolt in the response is treated as failure.
             SaveFailed = bolt == null;
-            if (!SaveFailed)
-                AppControl.SetToast(Strings.common_tracability_tag, Strings.select_bolt_tag_replacement_complete, InfoBarSeverity.Success);
         }
 
         private async T.Task ResolveCurrentTagAsync()

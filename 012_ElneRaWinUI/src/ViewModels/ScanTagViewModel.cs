@@ -47,7 +47,7 @@ namespace ElneRa.WinUI.ViewModels
 
             // A non-null result means the tag is already in use. Item1 holds the DTO type of the
             // hardware that owns it.
-            var check = await DataContext.Instance.CheckTag(tag, null, true);
+            var check = await DataContext.Instance.CheckTag(tag, null, false);
 
             if (check != null)
             {
