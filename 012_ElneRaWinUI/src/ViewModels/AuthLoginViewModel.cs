@@ -42,6 +42,9 @@ namespace ElneRa.WinUI.ViewModels
             // The access token must be set before the tenant and device calls, which go through
             // HttpContext.
             HttpContext.Instance.SetAccessToken(result.AccessToken);
+            // A sign-in is online, also after an offline user's session on this PC: the device is
+            // registered over HTTP.
+            DataContext.Instance.IsOffline = false;
 
             if (await TenantContext.Instance.OnLogInSuccessOnlineAsync())
             {
