@@ -14,6 +14,7 @@ public class FakeMainView : DispatchProxy
 {
     public List<(Type Page, object? Data)> Navigations { get; } = [];
     public int DashboardNavigations { get; private set; }
+    public List<string> LogIns { get; } = [];
 
     public static FakeMainView Register()
     {
@@ -34,6 +35,7 @@ public class FakeMainView : DispatchProxy
             return new Page(viewModel);
         }
         if (method.Name == nameof(IMainView.NavigateToDashboardPage)) DashboardNavigations++;
+        if (method.Name == nameof(IMainView.NotifyLogin)) LogIns.Add((string)args![0]!);
         if (method.ReturnType == typeof(Task)) return Task.CompletedTask;
         return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
     }

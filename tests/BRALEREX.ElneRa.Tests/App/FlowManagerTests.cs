@@ -5,7 +5,10 @@ using ElneRa.WinUI.Views.Bolt;
 using ElneRa.WinUI.Views.Project;
 using ElneRa.WinUI.Views.Sensor;
 using ElneRa.WinUI.Views.Shared;
+using BRALEREX.ElneRa.Database;
 using BRALEREX.ElneRa.Http.Structure;
+using BRALEREX.ElneRa.Http.UserManagement;
+using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Tests.Database;
@@ -95,5 +98,55 @@ public class FlowManagerTests : IDisposable
         }
         Assert.Equal(2, boltsDone);
         Assert.Equal(1, Flows.Flows.Count);
+    }
+
+    [Fact]
+    public void TheChosenBoltConnectionReachesTheAssignStepAndAGivenOneSkipsTheChoice()
+    {
+        Flows.StartFlow(new AssignBoltFlow(new AssignBoltFlowModel()));
+        var directory = ViewModel<DirectoryViewModel>();
+        Assert.Equal((1, true), (directory.CanSelectNumber, directory.AutoContinueOnSelectNumberMet));
+        directory.SelectedDirectories.Add(new TreeNodeReadDto { RefId = "hc1", Name = "Flange A", RefType = RefTypes.BoltConnection });
+        directory.SelectedBoltConnectionsConstraints = [new BoltConstraintsDto { ExpectedNumberOfBolts = 12 }];
+
+        Flows.NextStep();
+        var assign = ViewModel<AssignBoltViewModel>();
+        Assert.Equal(("hc1", "Flange A", 12), (assign.HardwareGroupId, assign.HardwareGroupName, assign.BoltCountTarget));
+
+        Flows.ClearFlows();
+        Flows.StartFlow(new AssignBoltFlow(new AssignBoltFlowModel { HardwareGroupId = "hc2", SelectedBoltIndex = 3, HasPreselectedBoltIndex = true }));
+        Assert.Equal(typeof(AssignBoltPage), Flows.CurrentStep!.PageType);
+        Assert.Equal(("hc2", 3), (ViewModel<AssignBoltViewModel>().HardwareGroupId, ViewModel<AssignBoltViewModel>().SelectedBoltIndex));
+    }
+
+    [Fact]
+    public async Task AnUnusedNewTagMovesOnToTheReplacementAndAUsedOneIsRefused()
+    {
+        LocalDatabaseFolder.Reset();
+        var reported = new List<string>();
+        var context = DataContext.Instance;
+        try
+        {
+            TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
+            await OfflineDatabaseCollection<Tagged.BoltReadDto>.SetAsync(new Tagged.BoltReadDto { Id = "b2", CurrentTag = new Tagged.TraceabilityTagDto { TagId = "T-USED" } });
+            context.IsOffline = true;
+            context.CreateOfflineActionBuilder();
+            context.OnException = error => reported.Add(error.Item3);
+            Flows.StartFlow(new ReplaceTagFlow(new ReplaceTagFlowModel { HardwareCollectionId = "hc1", BoltId = "b1", CurrentTag = "T-OLD" }));
+
+            await ViewModel<ScanTagViewModel>().TagScannedCommand.ExecuteAsync("T-USED");
+            Assert.Equal(typeof(ScanTagPage), Flows.CurrentStep!.PageType);
+
+            await ViewModel<ScanTagViewModel>().TagScannedCommand.ExecuteAsync("T-NEW");
+            Assert.Equal(typeof(ReplaceTagCompletePage), Flows.CurrentStep!.PageType);
+            Assert.Equal("T-NEW", ViewModel<ReplaceTagCompleteViewModel>().NewTag);
+            Assert.Empty(reported);
+        }
+        finally
+        {
+            context.OnException = null!;
+            context.IsOffline = false;
+            LocalDatabaseFolder.Reset();
+        }
     }
 }
