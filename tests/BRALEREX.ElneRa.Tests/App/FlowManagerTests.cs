@@ -6,12 +6,14 @@ using ElneRa.WinUI.Views.Project;
 using ElneRa.WinUI.Views.Sensor;
 using ElneRa.WinUI.Views.Shared;
 using BRALEREX.ElneRa.Database;
+using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Http.UserManagement;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Tests.Database;
+using Microsoft.Extensions.Configuration;
 using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
 
 namespace BRALEREX.ElneRa.Tests.App;
@@ -145,6 +147,62 @@ public class FlowManagerTests : IDisposable
         finally
         {
             context.OnException = null!;
+            context.IsOffline = false;
+            LocalDatabaseFolder.Reset();
+        }
+    }
+
+    [Fact]
+    public async Task AScannedBoltIsMeasuredOnItsReferenceOnlyWhenItIsInABoltConnection()
+    {
+        LocalDatabaseFolder.Reset();
+        var context = DataContext.Instance;
+        try
+        {
+            HttpContext.Instance.Configure(new ConfigurationBuilder()
+                .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = "http://api.test/", ["updateBaseUrl"] = "http://api.test/" })
+                .Build());
+            TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
+            await OfflineDatabaseCollection<TenantReadDto>.SetAsync(new TenantReadDto { Id = "t1" });
+            await OfflineDatabaseCollection<GlobalUserReadDto>.SetAsync(new GlobalUserReadDto { Id = "u1" });
+            await OfflineDatabaseCollection<Tagged.CalibrationReadDto>.SetAsync(new Tagged.CalibrationReadDto
+            {
+                Id = "cal-1", SensorId = "s1", DeviceId = "d1", TenantId = "t1",
+                Normalized = new Tagged.NormalizedCalibrationReadingDto { ResultTofNs = 120, TemperatureC = 20 },
+            });
+            context.IsOffline = true;
+            context.CreateOfflineActionBuilder();
+            var api = context.TaggedHardwareApi();
+            foreach (var tag in new[] { "E1", "E2" })
+            {
+                var registered = await api.RegisterBoltV2Async("t1", new Tagged.BoltRegisterDto
+                {
+                    Material = Tagged.Material.Gr8_8, NominalLengthMm = 100, ApxTotalLength = 110, Batch = "B1", Tag = new Tagged.TraceabilityTagDto { TagId = tag },
+                });
+                await api.RecordReferenceBoltMeasurementV2Async(registered.Id, "t1", new Tagged.RecordMeasurementDto
+                {
+                    CalibrationId = "cal-1", SensorId = "s1", DeviceId = "d1", TimeOfFlightNs = 35000, TemperatureC = 21, MeasuredAt = DateTimeOffset.UtcNow,
+                    Graph = new Tagged.GraphDto { WaveformGraphBase64 = Convert.ToBase64String(new byte[] { 10, 200, 30 }), TriggerStart = new Tagged.PlotPoint { X = 50, Y = 1 }, TriggerEnd = new Tagged.PlotPoint { X = 52, Y = 1 } },
+                    Settings = new Tagged.DeviceSettingsDto { DelayMm = 90, RangeMm = 30, GateMm = 1, Gain = 20, Threshold = 40, Polarity = true },
+                });
+                if (tag == "E1")
+                    await api.AssignBoltToBoltConnectionV2Async(registered.Id, "t1", new Tagged.AssignDto { BoltConnectionId = "hc1", Index = 0 });
+            }
+
+            Flows.StartFlow(new MeasureBoltFlow(new MeasureBoltFlowModel()));
+            Flows.NextStep();
+            var measure = ViewModel<MeasureBoltViewModel>();
+            await measure.BoltTagScannedCommand.ExecuteAsync("E2");
+            Assert.Equal(1, Flows.Flows.Count);
+
+            await measure.BoltTagScannedCommand.ExecuteAsync("E1");
+            var multiMax = ViewModel<MultiMaxViewModel>();
+            Assert.Equal(MultiMaxMode.Utility, multiMax.Mode);
+            Assert.Equal("E1", multiMax.BoltObject!.CurrentTag!.TagId);
+            Assert.Equal(90, multiMax.Settings.Delay);
+        }
+        finally
+        {
             context.IsOffline = false;
             LocalDatabaseFolder.Reset();
         }
