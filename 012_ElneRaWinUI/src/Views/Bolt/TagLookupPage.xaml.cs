@@ -8,8 +8,6 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
 using BRALEREX.ElneRa.Hardware.Controls;
-using BRALEREX.ElneRa.Hardware.Diagnostics;
-using BRALEREX.ElneRa.Hardware.PenScan;
 using System;
 
 namespace ElneRa.WinUI.Views.Bolt;

@@ -1,5 +1,4 @@
 using ElneRa.WinUI.Views;
-using ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.ViewModels;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media;

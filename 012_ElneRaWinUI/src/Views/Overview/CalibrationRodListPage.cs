@@ -1,7 +1,7 @@
 namespace ElneRa.WinUI.Views.Overview
 {
     public sealed partial class CalibrationRodListPage : 
-        global::BasePageClass
+        global::ElneRa.WinUI.Views.BasePageClass
     {
         public CalibrationRodListPage() {
             this.InitializeComponent();

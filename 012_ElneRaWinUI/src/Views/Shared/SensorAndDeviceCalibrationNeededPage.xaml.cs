@@ -1,6 +1,5 @@
 using Microsoft.UI.Xaml;
 using ElneRa.WinUI.ViewModels;
-using BRALEREX.ElneRa.Maths.Constants;
 
 
 namespace ElneRa.WinUI.Views.Shared;
