@@ -469,14 +469,24 @@ public sealed partial class MainWindow : Window, IMainView
 
     /// <summary>
     /// Calibrates the scanned sensor (or, with no sensor id, the one scanned first in the flow) as a
-    /// flow nested in the running one; onCalibratedReturn runs when the calibration completes. For
-    /// a known sensor the flow opens with the page that says why it is needed.
+    /// flow nested in the running one; when the calibration completes, the scan result takes the
+    /// new calibration and onCalibratedReturn runs. For a known sensor the flow opens with the page
+    /// that says why it is needed.
     /// </summary>
     public void StartSensorCalibrationNeededFlow(SensorScanResultViewModel scanResult, Action? onCalibratedReturn = null)
     {
         var flow = new SensorAndDeviceCalbrationFlow(
             new SensorAndDeviceCalbrationFlowModel { ExpectedSensorId = scanResult?.SensorId! },
-            _ => onCalibratedReturn?.Invoke());
+            model =>
+            {
+                if (scanResult is not null)
+                {
+                    scanResult.CalibrationId = model.Calibration.CalibrationId;
+                    scanResult.MeasuredAt = model.Calibration.CalibrationMeasuredAt;
+                    scanResult.SensorOffsetNs = model.Settings.SensorOffsetNs ?? scanResult.SensorOffsetNs;
+                }
+                onCalibratedReturn?.Invoke();
+            });
 
         if (!string.IsNullOrEmpty(scanResult?.SensorId))
         {
