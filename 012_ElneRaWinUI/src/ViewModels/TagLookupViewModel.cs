@@ -56,6 +56,9 @@ public partial class TagLookupViewModel : ObservableObject
     [RelayCommand]
     private async Task TagScanned(string tag)
     {
+        // Each scan shows its own result only, not one left from the scan before.
+        ClearResult();
+
         // When the lookup returns null, "?? default" leaves the entity null, so the switch falls
         // through to the default branch.
         var (type, id, entity) = await DataContext.Instance.CheckTag(tag, true, false)
@@ -113,11 +116,11 @@ public partial class TagLookupViewModel : ObservableObject
 
     [RelayCommand]
     private void GoToSensors()
-        => AppControl.NavigateTo<Views.Overview.SensorListPage>(new { Sensor!.Id, IncludeArchived = true });
+        => AppControl.NavigateTo<Views.Overview.SensorListPage>(new { PreselectedSensorId = Sensor!.Id, IncludeArchived = true });
 
     [RelayCommand]
     private void GoToCalibrationRods()
-        => AppControl.NavigateTo<Views.Overview.CalibrationRodListPage>(new { CalibrationRod!.Id });
+        => AppControl.NavigateTo<Views.Overview.CalibrationRodListPage>(new { PreselectedCalibrationRodId = CalibrationRod!.Id });
 
     private void ClearResult()
     {
