@@ -19,6 +19,7 @@ namespace ElneRa.WinUI.ViewModels
     public partial class SensorListViewModel : ObservableObject
     {
         [ObservableProperty]
+        [NotifyPropertyChangedFor(nameof(ToggleTagButtonText))]
         public partial bool ShowTagNo { get; set; }
 
         [ObservableProperty]

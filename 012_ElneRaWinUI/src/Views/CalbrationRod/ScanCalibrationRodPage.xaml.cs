@@ -1,6 +1,6 @@
 using ElneRa.WinUI.Views;
 using ElneRa.WinUI.ViewModels;
-using ElneRa.WinUI.Views.Sensor;
+using ElneRa.WinUI.Views.Overview;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media;
 using BRALEREX.ElneRa.Communication.Helpers;
@@ -41,7 +41,7 @@ namespace ElneRa.WinUI.Views.CalbrationRod
         private void Cancel_Click(object sender, RoutedEventArgs e)
         {
             // Leaves the flow for the sensor overview, passing no parameter.
-            AppControl.NavigateTo<SensorInformationPage>(null, true);
+            AppControl.NavigateTo<SensorListPage>(null, true);
         }
 
         private void PenScan_Cancel(object sender, RoutedEventArgs e)
