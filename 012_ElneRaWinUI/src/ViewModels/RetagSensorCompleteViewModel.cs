@@ -48,7 +48,7 @@ namespace ElneRa.WinUI.ViewModels
         {
             // Looks for hardware that already holds the new tag. A non-null result means the tag
             // is taken, and its Item1 gives the hardware type named in the error.
-            var dupesResult = await DataContext.Instance.CheckTag(NewTag, null, true);
+            var dupesResult = await DataContext.Instance.CheckTag(NewTag, null, false);
 
             if (dupesResult is not null)
             {
