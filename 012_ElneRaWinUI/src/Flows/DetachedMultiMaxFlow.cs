@@ -61,6 +61,9 @@ public class DetachedMultiMaxFlow : PageFlow<DetachedMultiMaxFlowModel>
                     // earlier run are not mixed in.
                     model.ResetMeasurementContext();
                     model.Mode = MultiMaxMode.Live;
+                    // The gauge's Close goes back to the scan step: with the scan still confirmed
+                    // that step would continue straight back here, so it asks for a new scan.
+                    FlowModel.SensorScanConfirmed = false;
                 },
                 getConfigureCanGoNext:()=> FlowModel),
         ];
