@@ -48,7 +48,7 @@ public sealed partial class MultiMaxPage : BasePageClass
 
         if (e.Parameter is MultiMaxViewModel
         {
-            Mode: MultiMaxMode.Measurement
+            Mode: MultiMaxMode.Elongation
         })
         {
             ViewModel.ResetMeasurementContext();
@@ -67,7 +67,7 @@ public sealed partial class MultiMaxPage : BasePageClass
         var previousRelease = _releaseResourcesTask;
         // The control is captured before x:Load is switched off; if it was never loaded, only the
         // previous release is awaited.
-        var releaseResources = measurementControl is null ? null : measurementControl.ReleaseResourcesAsync;
+        Func<Task>? releaseResources = measurementControl is null ? null : measurementControl.ReleaseResourcesAsync;
         _releaseResourcesTask = ReleaseResourcesAsync(previousRelease, releaseResources);
         await _releaseResourcesTask;
     }
