@@ -2,7 +2,7 @@ using ElneRa.WinUI.ViewModels;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Components.Models;
-using BRALEREX.ElneRa.Components.Utils;
+using ElneRa.WinUI.Views;
 
 namespace ElneRa.WinUI.Views.Offline
 {

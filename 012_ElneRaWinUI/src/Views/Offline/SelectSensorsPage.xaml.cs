@@ -3,7 +3,7 @@ namespace ElneRa.WinUI.Views.Offline
     /// <summary>
     /// SelectSensorsPage.
     /// </summary>
-    public sealed partial class SelectSensorsPage : global::BasePageClass
+    public sealed partial class SelectSensorsPage : global::ElneRa.WinUI.Views.BasePageClass
     {
         public SelectSensorsPage()
         {
