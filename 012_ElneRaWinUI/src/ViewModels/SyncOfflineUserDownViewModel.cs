@@ -118,7 +118,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
             string.Format(Strings.offline_mode_sync_down_unsynced_changes_description, unsyncedChangeCount),
             InfoBarSeverity.Error);
 
-        AppControl.NavigateToDashboardPage();
+        AppControl.NavigateToDashboardPage(promptForCancelFlow: false);
 
         return true;
     }

@@ -23,6 +23,7 @@ using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Helpers;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.WinUI.Helpers;
+using ElneRa.WinUI.Views.Shared;
 
 namespace ElneRa.WinUI.ViewModels;
 
@@ -155,7 +156,9 @@ public partial class SyncUpViewModel : ObservableObject
         {
             await GoOnlineAndClearLocalData(() =>
             {
-                AppControl.NavigateToWorkFileImportsPage(false);
+                // A license agreement that waits for acceptance stays in front.
+                if (AppControl.GetRootFrame().CurrentSourcePageType != typeof(EulaPage))
+                    AppControl.NavigateToWorkFileImportsPage(false);
             });
         }
         else
@@ -319,10 +322,10 @@ public partial class SyncUpViewModel : ObservableObject
             DataContext.Instance.IsOffline = false;
             settings.IsOffline = false;
             await UserSettingsService.SaveAsync(settings);
+            // NotifyLogin opens the license agreement when a newer one waits, else the dashboard.
             await AppControl.NotifyLogin(settings.UserId);
 
             AppControl.SetToast(Strings.common_online_mode, Strings.common_online_mode_description, InfoBarSeverity.Success);
-            AppControl.NavigateToDashboardPage(false);
         }
         catch
         {
