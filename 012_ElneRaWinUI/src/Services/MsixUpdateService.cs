@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml.Controls;
 using BRALEREX.ElneRa.Communication.Helpers;
 using BRALEREX.ElneRa.Communication.Interfaces;
 using BRALEREX.ElneRa.Communication.Interfaces.Updates;
+using BRALEREX.ElneRa.Communication.Services;
 using BRALEREX.ElneRa.Communication.Services.Updates;
 using BRALEREX.ElneRa.Components.Controls;
 using BRALEREX.ElneRa.Components.Services;
@@ -186,6 +187,13 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
                 availableVersion,
                 latestMajorVersion.Major);
 
+            // With automatic updates switched off in the settings, a scheduled check offers only a
+            // mandatory update; a manual check offers every kind.
+            if (silent && updateKind != UpdateOfferKind.Forced && !(await CommonSettingsService.GetAsync()).EnableAutoUpdates)
+            {
+                return;
+            }
+
             switch (updateKind)
             {
                 case UpdateOfferKind.Normal:
@@ -301,7 +309,7 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
                 Strings.update_and_restart,
                 null,
                 true,
-                true);
+                false);
         }
     }
 
