@@ -1,0 +1,90 @@
+using BRALEREX.ElneRa.Http.Structure;
+using BRALEREX.ElneRa.Http.UserManagement;
+using BRALEREX.ElneRa.WinUI.Helpers;
+using ElneRa.WinUI.Flows;
+using ElneRa.WinUI.ViewModels;
+using ElneRa.WinUI.Views.Offline;
+using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
+
+namespace BRALEREX.ElneRa.Tests.App;
+
+/// <summary>
+/// The offline flows from their first page to the page that downloads or uploads, through the
+/// view models' own commands where they need no server.
+/// </summary>
+[Collection("LocalDatabase")]
+public class OfflineFlowTests : IDisposable
+{
+    private readonly FakeMainView _view = FakeMainView.Register();
+    private static FlowManager Flows => FlowManager.Instance;
+
+    public OfflineFlowTests() => Flows.ClearFlows();
+
+    public void Dispose() => Flows.ClearFlows();
+
+    private static T ViewModel<T>() => (T)Flows.CurrentStep!.Page!.GetViewModel()!;
+
+    [Fact]
+    public void GoingOfflineHandsThePeriodConnectionsAndSensorsToTheDownload()
+    {
+        Flows.StartFlow(new GoOfflineFlow(new GoOfflineFlowModel()));
+        var period = ViewModel<SelectPeriodViewModel>();
+        (period.PeriodFrom, period.PeriodTo) = (DateTime.Today, DateTime.Today.AddDays(5));
+        period.GoNextCommand.Execute(null);
+
+        ViewModel<SelectProjectViewModel>().SelectedHardwareCollections = [new TreeNodeReadDto { RefId = "bc1" }];
+        Flows.NextStep();
+
+        var sensors = ViewModel<SelectSensorsViewModel>();
+        Assert.False(sensors.GoNextCommand.CanExecute(null));
+        var calibration = new Tagged.CalibrationReadDto { Id = "cal1", MeasuredAt = DateTimeOffset.Now };
+        sensors.SelectedSensors.Add(new SensorAndCalibration(new Tagged.SensorReadDto { Id = "s1" }, calibration, sensors.PeriodTo));
+        sensors.GoNextCommand.Execute(null);
+
+        var checklist = ViewModel<ChecklistViewModel>();
+        Assert.False(checklist.GoNextCommand.CanExecute(null));
+        checklist.AllIsChecked = true;
+        checklist.GoNextCommand.Execute(null);
+
+        Assert.Equal(typeof(SyncDownPage), Flows.CurrentStep!.PageType);
+        var download = ViewModel<SyncDownViewModel>();
+        Assert.Equal(DateTime.Today.AddDays(5), download.PeriodTo);
+        Assert.Equal("bc1", Assert.Single(download.SelectedHardwareCollections).RefId);
+        Assert.Equal("s1", Assert.Single(download.SelectedSensors).Sensor.Id);
+    }
+
+    [Fact]
+    public void APermanentOfflineUserIsDownloadedWithTheChosenOrganizationUserAndPin()
+    {
+        Flows.StartFlow(new SetOfflineUserFlow(new OfflineUserFlowModel()));
+        var choice = ViewModel<SelectOrganizationAndUserViewModel>();
+        choice.SelectedOrganization = new TenantReadDto { Id = "t1", Name = "Org" };
+        Assert.False(choice.NextCommand.CanExecute(null));
+        choice.UserChangedCommand.Execute(new TenantUserReadDto { Id = "u1", Name = "Field user", Permissions = [] });
+        choice.NextCommand.Execute(null);
+
+        var project = ViewModel<SelectProjectViewModel>();
+        Assert.Equal("t1", project.SelectedOrganization?.Id);
+        project.SelectedHardwareCollections = [new TreeNodeReadDto { RefId = "bc1" }];
+        Flows.NextStep();
+
+        ViewModel<SetOfflineUserPasswordViewModel>().PinEnteredCommand.Execute("2468");
+
+        var download = ViewModel<SyncOfflineUserDownViewModel>();
+        Assert.Equal(("u1", "t1", "2468"), (download.SelectedUser?.Id, download.SelectedUser?.TenantIdentities.Single().TenantId, download.OfflineUserPinCode));
+        Assert.Equal("bc1", Assert.Single(download.SelectedHardwareCollections!).RefId);
+    }
+
+    [Fact]
+    public void TheUploadModeChosenBeforeGoingOnlineReachesTheUpload()
+    {
+        Flows.StartFlow(new GoOnlineFlow(new GoOnlineFlowModel()));
+        var confirm = ViewModel<ConfirmGoOnlineViewModel>();
+        confirm.UploadMode = 1;
+        Assert.True(confirm.ExportFileCommand.CanExecute(null));
+        Assert.False(confirm.GoOnlineCommand.CanExecute(null));
+        Flows.NextStep();
+
+        Assert.Equal(1, ViewModel<SyncUpViewModel>().UploadMode);
+    }
+}
