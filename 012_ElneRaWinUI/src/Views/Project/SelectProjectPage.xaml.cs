@@ -26,7 +26,7 @@ public sealed partial class SelectProjectPage : BasePageClass
     private void ProjectsTreeView_SelectionChanged(object sender, ProjectsTreeViewSelectionChangedEventArgs args)
     {
         var selectedBolts = args.SelectedLogicalItems
-                .Where(x => x.RefType == RefTypes.Bolt)
+                .Where(x => x.RefType == RefTypes.BoltConnection)
                 .ToList();
 
         // Ordinal set, so repeated picks of one connection count once.
@@ -91,7 +91,7 @@ public sealed partial class SelectProjectPage : BasePageClass
         path.Add(node);
 
         var hasSelectedDescendants = false;
-        if (node.RefType == RefTypes.Bolt && selectedBoltConnectionIds.Contains(node.RefId))
+        if (node.RefType == RefTypes.BoltConnection && selectedBoltConnectionIds.Contains(node.RefId))
         {
             ApplySelectedNodeDetails(node, root, path);
             hasSelectedDescendants = true;
