@@ -200,4 +200,24 @@ public class DataContextTests : IDisposable
         Assert.Equal("Flange A", connection.Name);
         Assert.Contains("bc1", Assert.Single(server.Requests).PathAndQuery);
     }
+
+    [Fact]
+    public async Task OnlineAFailedCallReachesTheHandlerTheHostSets()
+    {
+        using var server = new LoopbackServer();
+        server.Respond(404, """{"title":"Not Found"}""");
+        Configure(server.BaseUrl);
+        var reported = new List<HttpStatusCode>();
+        var online = new DataContext(new HttpContextFacade(HttpContext.Instance));
+        online.OnException = e => reported.Add(e.Item2);
+        try
+        {
+            Assert.Null(await online.StructureApi().GetBoltConnectionV2Async("bc1", "t1"));
+            Assert.Equal([HttpStatusCode.NotFound], reported);
+        }
+        finally
+        {
+            online.OnException = null!;
+        }
+    }
 }
