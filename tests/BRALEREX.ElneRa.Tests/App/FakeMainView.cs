@@ -8,13 +8,16 @@ namespace BRALEREX.ElneRa.Tests.App;
 /// <summary>
 /// The main window as the application's code reaches it through AppControl: it records each
 /// navigation and hands back a page that holds the view model a WinUI page would create (the
-/// flow step's, or the one passed along). Everything else does nothing.
+/// flow step's, or the one passed along); it counts log-outs and keeps each dialog's OK action.
+/// Everything else does nothing.
 /// </summary>
 public class FakeMainView : DispatchProxy
 {
     public List<(Type Page, object? Data)> Navigations { get; } = [];
     public int DashboardNavigations { get; private set; }
     public List<string> LogIns { get; } = [];
+    public int LogOuts { get; private set; }
+    public List<Action?> DialogOkActions { get; } = [];
 
     public static FakeMainView Register()
     {
@@ -36,6 +39,8 @@ public class FakeMainView : DispatchProxy
         }
         if (method.Name == nameof(IMainView.NavigateToDashboardPage)) DashboardNavigations++;
         if (method.Name == nameof(IMainView.NotifyLogin)) LogIns.Add((string)args![0]!);
+        if (method.Name == nameof(IMainView.LogOut)) LogOuts++;
+        if (method.Name == nameof(IMainView.ShowDialog)) DialogOkActions.Add(args!.OfType<Action>().FirstOrDefault());
         if (method.ReturnType == typeof(Task)) return Task.CompletedTask;
         return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
     }

@@ -11,7 +11,7 @@ namespace BRALEREX.ElneRa.Tests.Http;
 /// </summary>
 public sealed class LoopbackServer : IDisposable
 {
-    public sealed record Request(string Method, string PathAndQuery, string ContentType, string Body);
+    public sealed record Request(string Method, string PathAndQuery, string ContentType, string Body, string Authorization = "");
 
     private readonly HttpListener _listener = new();
     private readonly ConcurrentQueue<(int Status, string Body)> _responses = new();
@@ -44,7 +44,7 @@ public sealed class LoopbackServer : IDisposable
             using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
             {
                 Requests.Enqueue(new Request(context.Request.HttpMethod, context.Request.RawUrl ?? "",
-                    context.Request.ContentType ?? "", await reader.ReadToEndAsync()));
+                    context.Request.ContentType ?? "", await reader.ReadToEndAsync(), context.Request.Headers["Authorization"] ?? ""));
             }
             if (_responses.TryDequeue(out var next)) _last = next;
             var bytes = Encoding.UTF8.GetBytes(_last.Body);
