@@ -34,13 +34,13 @@ public sealed partial class TagControl : UserControl
 
     public static readonly DependencyProperty SizeProperty = DependencyProperty.Register(
         nameof(SizeProperty),
-        typeof(int),
+        typeof(double),
         typeof(TagControl),
-        new PropertyMetadata(14));
+        new PropertyMetadata(14d));
 
-    public int Size
+    public double Size
     {
-        get => (int)GetValue(SizeProperty);
+        get => (double)GetValue(SizeProperty);
         set => SetValue(SizeProperty, value);
     }
 }

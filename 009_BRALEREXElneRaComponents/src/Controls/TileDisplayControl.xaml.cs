@@ -242,6 +242,24 @@ namespace BRALEREX.ElneRa.Components.Controls
 			typeof(TileDisplayControl),
 			new PropertyMetadata(null, OnDetailsStateChanged));
 
+		/// <summary>
+		/// The tile's main area, under the title; the same content as Description.
+		/// </summary>
+		public object? MainContent
+		{
+			get => Description;
+			set => Description = value;
+		}
+
+		/// <summary>
+		/// The tile's details area; the same content as Details.
+		/// </summary>
+		public object? DetailsContent
+		{
+			get => Details;
+			set => Details = value;
+		}
+
 		public bool ShowDetails
 		{
 			get => (bool)GetValue(ShowDetailsProperty);

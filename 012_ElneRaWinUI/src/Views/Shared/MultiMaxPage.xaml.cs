@@ -25,6 +25,18 @@ public sealed partial class MultiMaxPage : BasePageClass
 		Loaded += MultiMaxPage_Loaded;
 	}
 
+	/// <summary>
+	/// Content shown beside the gauge, set by a page that holds this one.
+	/// </summary>
+	public object? LeftPanelContent
+	{
+		get => GetValue(LeftPanelContentProperty);
+		set => SetValue(LeftPanelContentProperty, value);
+	}
+
+	public static readonly DependencyProperty LeftPanelContentProperty =
+		DependencyProperty.Register(nameof(LeftPanelContent), typeof(object), typeof(MultiMaxPage), new PropertyMetadata(null));
+
 	private async void MultiMaxPage_Loaded(object sender, RoutedEventArgs e)
 	{
 		// The source is captured before awaiting the pending release, so a navigation that
