@@ -61,7 +61,7 @@ public static class DataContextExtensions
 
     /// <summary>
     /// Registers this machine for the current organization if no device exists, otherwise updates
-    /// its versions, and returns the device id.
+    /// its versions, and returns the device id; empty when the organization refuses the device.
     /// </summary>
     public static async Task<string> SetDevice(this DataContext context, string mmSerialNumber)
     {
@@ -88,7 +88,7 @@ public static class DataContextExtensions
                     MachineType = manufacturer,
                     MachineId = machineId,
                     MultiMaxSerialNo = string.IsNullOrEmpty(mmSerialNumber) ? null : mmSerialNumber
-                })).Id;
+                }))?.Id ?? "";
         }
         else
         {

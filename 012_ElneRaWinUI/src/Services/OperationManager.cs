@@ -29,6 +29,11 @@ public partial class OperationManager : ObservableObject
     [ObservableProperty]
     private ObservableCollection<SyncOperation> _SyncOperations = new();
 
+    /// <summary>
+    /// True once stopped, by a failure or by Stop; a stop without HasFailed is a cancel.
+    /// </summary>
+    public bool IsStopped => isStopped;
+
     public void Stop()
     {
         isStopped = true;

@@ -17,13 +17,12 @@ internal static class OfflineActivityLoader
 	/// <returns>The queued operations as display models.</returns>
 	public static async Task<IReadOnlyList<ActivityDisplayItem>> LoadAsync(int? limit = null)
 	{
-		// The limit is applied by the query before sorting, so it may not select the newest
-		// operations.
 		var queueItems = await OfflineDatabaseCollection<OfflineRequestQueueItem>.FindAsync(
-			predicate: null, limit: limit);
-		// Mapping and sorting run off the calling thread; newest first.
+			predicate: null, limit: null);
+		// Mapping and sorting run off the calling thread; newest first, then the limit.
 		var activities = await Task.Run(() => queueItems.Select(QueueActivityDisplayItemFactory.Create)
 			.OrderByDescending(activity => activity.OccurredAt)
+			.Take(limit ?? int.MaxValue)
 			.ToList());
 
 		// Grouping by rod id looks up each rod once, however many activities share it.

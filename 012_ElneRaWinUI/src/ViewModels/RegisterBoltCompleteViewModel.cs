@@ -75,7 +75,7 @@ public partial class RegisterBoltCompleteViewModel : ObservableObject
         }
         // Archived items are included so a tag on an archived bolt is reported rather than treated
         // as free.
-        var tagLookup = await DataContext.Instance.GetTaggedHardwareByTagAsync(BoltTag, includeArchived: true);
+        var tagLookup = await DataContext.Instance.GetTaggedHardwareByTagAsync(BoltTag, includeArchived: true, showNotFoundToast: false);
         // A tag already attached to some other kind of hardware blocks registration.
         if (tagLookup.HasUnexpectedKind(TaggedHardwareKind.Bolt))
         {

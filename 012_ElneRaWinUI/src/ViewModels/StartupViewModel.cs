@@ -22,12 +22,12 @@ public partial class StartupViewModel : ObservableObject
         AppControl.SetWallpaper();
         AppControl.LoadThemeColor();
 
-        // PIN entry needs both a stored PIN and current settings; with PINs but no current
-        // settings the user is picked first.
+        // PIN entry needs current settings whose user has a stored PIN; with PINs but no such
+        // current user (none chosen, or logged out) the user is picked first.
         if (await UserSettingsService.AnyWithPinCode())
         {
             var settings = await UserSettingsService.GetCurrentSettings();
-            if (settings != null)
+            if (settings != null && await UserSettingsService.AnyWithPinCode(settings.UserId))
             {
                 AppControl.NavigateTo<EnterUserPinPage>(new EnterUserPinViewModel()
                 {

@@ -138,9 +138,10 @@ namespace ElneRa.WinUI.ViewModels
 			if (!OperationManager.HasFailed)
 				await UnassignedBoltsOperation();
 
-			if (!OperationManager.HasFailed)
+			// A cancel has already gone back online; only a failure rolls back here.
+			if (!OperationManager.IsStopped)
 				await GoOffline();
-			else
+			else if (OperationManager.HasFailed)
 				await CancelGoOffline(false);
 		}
 

@@ -214,9 +214,9 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
         if (!OperationManager.HasFailed) { await UnassignedBoltsOperation(); }
 
         // The rollback passes false, so the user stays on this page to see the failed step instead
-        // of being sent to the dashboard.
-        if (!OperationManager.HasFailed) { await GoOffline(); }
-        else { await CancelGoOffline(false); }
+        // of being sent to the dashboard. A cancel has already gone back online.
+        if (!OperationManager.IsStopped) { await GoOffline(); }
+        else if (OperationManager.HasFailed) { await CancelGoOffline(false); }
     }
 
     /// <summary>

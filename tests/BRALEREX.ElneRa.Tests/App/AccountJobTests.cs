@@ -1,6 +1,7 @@
 using BRALEREX.ElneRa.Communication.Services;
 using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Http.UserManagement;
+using BRALEREX.ElneRa.OfflineResolver.Extensions;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
@@ -11,9 +12,8 @@ namespace BRALEREX.ElneRa.Tests.App;
 
 /// <summary>
 /// The signed-in user's jobs online, against a loopback listener: what follows the sign-in's
-/// tokens, the licence agreement and the organization switch. The browser sign-in (WebView2), the
-/// tokens' storage (Windows data protection) and the device registration (machine id from the
-/// Windows registry and WinRT) do not run here.
+/// tokens, the device registration, the licence agreement and the organization switch. The
+/// browser sign-in (WebView2) and the tokens' storage (Windows data protection) do not run here.
 /// </summary>
 [Collection("LocalDatabase")]
 public class AccountJobTests : IDisposable
@@ -65,6 +65,18 @@ public class AccountJobTests : IDisposable
         var stored = await UserSettingsService.GetAsync("u1");
         Assert.True(PinCodeHasher.Verify("2468", stored.PinCode!));
         Assert.Equal(["u1"], _view.LogIns);
+    }
+
+    [Fact]
+    public async Task ADeviceTheOrganizationRefusesGivesAnEmptyDeviceId()
+    {
+        TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
+        _server.Respond(404, "");
+        _server.Respond(403, "");
+
+        Assert.Equal("", await DataContext.Instance.SetDevice("MM-1"));
+        Assert.Equal(["GET", "POST"], _server.Requests.Select(x => x.Method));
+        Assert.EndsWith("/tagged-hardware/v2/device", _server.Requests.Last().PathAndQuery);
     }
 
     [Fact]

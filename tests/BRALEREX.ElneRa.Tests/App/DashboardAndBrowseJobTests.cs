@@ -52,15 +52,18 @@ public class DashboardAndBrowseJobTests : IDisposable
     {
         await UserSettingsService.SaveAsync(new UserSettings { UserId = "u1", UserName = "Anna Berg", IsOffline = true }, alsoSetAsCurrentSettings: true);
         await CommonSettingsService.SaveAsync(new CommonSettings { PinnedDirectoryIds = ["bc1", "gone"] });
-        await OfflineDatabaseCollection<OfflineRequestQueueItem>.SetAsync(new OfflineRequestQueueItem
+        // Eleven queued actions, oldest first; only the newest is an assignment.
+        await OfflineDatabaseCollection<OfflineRequestQueueItem>.SetAsync(Enumerable.Range(0, 11).Select(i => new OfflineRequestQueueItem
         {
-            RequestId = "r1", Action = "boltAssignment", Url = "http://api.test/t1/tagged-hardware/v2/bolt/b1/assign", QueueTime = DateTimeOffset.Now,
-        });
+            RequestId = $"r{i:00}", Action = i == 10 ? "boltAssignment" : "boltUnassignment",
+            Url = "http://api.test/t1/tagged-hardware/v2/bolt/b1/assign", QueueTime = DateTimeOffset.Now.AddMinutes(i - 10),
+        }).ToList());
         var dashboard = new DashboardViewModel();
 
         await dashboard.InitializeAsync();
         Assert.Equal(["bc1"], dashboard.PinnedDirectories.Select(x => x.RefId));
-        Assert.Equal(Strings.queue_activity_bolt_assignment, Assert.Single(dashboard.LatestActivity).Title);
+        Assert.Equal(10, dashboard.LatestActivity.Count);
+        Assert.Equal(Strings.queue_activity_bolt_assignment, dashboard.LatestActivity[0].Title);
 
         await dashboard.PinnedTileUnpinClickedCommand.ExecuteAsync(dashboard.PinnedDirectories[0]);
         Assert.Equal(["gone"], (await CommonSettingsService.GetAsync()).PinnedDirectoryIds);

@@ -5,14 +5,17 @@ using ElneRa.WinUI.Views.Bolt;
 using ElneRa.WinUI.Views.Project;
 using ElneRa.WinUI.Views.Sensor;
 using ElneRa.WinUI.Views.Shared;
+using BRALEREX.ElneRa.Communication.Services;
 using BRALEREX.ElneRa.Database;
 using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Http.UserManagement;
+using BRALEREX.ElneRa.Maths;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Tests.Database;
+using BRALEREX.ElneRa.Tests.Http;
 using Microsoft.Extensions.Configuration;
 using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
 
@@ -67,8 +70,19 @@ public class FlowManagerTests : IDisposable
     }
 
     [Fact]
-    public void EachTagRunsTheBatchLoopOnTheBatchModelAndReturnsToRegistration()
+    public async Task EachTagRunsTheBatchLoopOnTheBatchModelIsRegisteredAndReturnsToRegistration()
     {
+        LocalDatabaseFolder.Reset();
+        using var server = new LoopbackServer();
+        HttpContext.Instance.Configure(new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
+            .Build());
+        var context = DataContext.Instance;
+        var reported = new List<string>();
+        context.IsOffline = false;
+        context.OnException = error => reported.Add(error.Item3);
+        TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
+        await UserSettingsService.SaveAsync(new UserSettings { UserId = "u1", DeviceId = "d1" }, alsoSetAsCurrentSettings: true);
         var model = new BoltBatchFlowModel();
         Flows.StartFlow(new BoltBatchFlow(model));
         var batch = ViewModel<BatchInformationViewModel>();
@@ -90,16 +104,30 @@ public class FlowManagerTests : IDisposable
             Assert.Equal(Tagged.Material.Gr10_9, multiMax.Settings.Material);
             Assert.Equal(92.5, multiMax.Settings.ApxLength);
             Assert.Null(multiMax.Measurement);
-            var capture = new CaptureMeasurement { Graph = "", Polarity = "+", Type = "reference" };
+            var capture = new CaptureMeasurement
+            {
+                Graph = "", Polarity = "+", Type = "reference", Delay = 80, Width = 40,
+                TriggerStart = new ElneRaMath.Vector2Point(100, 1), TriggerEnd = new ElneRaMath.Vector2Point(101, 1),
+            };
             multiMax.Measurement = capture;
             Flows.NextStep();
             var complete = ViewModel<RegisterBoltCompleteViewModel>();
             Assert.Equal((tag, capture), (complete.BoltTag, complete.Measurement));
-            Flows.NextStep();
+
+            // The completion page saves as it opens: the new tag's look-up finds nothing, which is
+            // no error, then the bolt is registered and its reference recorded.
+            server.Respond(404, "");
+            server.Respond(201, $$"""{"id":"b-{{tag}}"}""");
+            server.Respond(200, $$"""{"id":"b-{{tag}}"}""");
+            await complete.InitializeAsync();
             Assert.Same(register, ViewModel<RegisterBoltViewModel>());
         }
+        context.OnException = null!;
+        Assert.Empty(reported);
         Assert.Equal(2, boltsDone);
         Assert.Equal(1, Flows.Flows.Count);
+        Assert.Equal(["GET", "POST", "POST", "GET", "POST", "POST"], server.Requests.Select(x => x.Method));
+        LocalDatabaseFolder.Reset();
     }
 
     [Fact]

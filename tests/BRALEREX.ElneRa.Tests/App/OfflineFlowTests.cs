@@ -1,16 +1,22 @@
+using BRALEREX.ElneRa.Communication.Services;
+using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Http.Structure;
 using BRALEREX.ElneRa.Http.UserManagement;
+using BRALEREX.ElneRa.OfflineResolver.Services;
+using BRALEREX.ElneRa.Tests.Database;
+using BRALEREX.ElneRa.Tests.Http;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Offline;
+using Microsoft.Extensions.Configuration;
 using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
 
 namespace BRALEREX.ElneRa.Tests.App;
 
 /// <summary>
 /// The offline flows from their first page to the page that downloads or uploads, through the
-/// view models' own commands where they need no server.
+/// view models' own commands where they need no server; a download against a loopback listener.
 /// </summary>
 [Collection("LocalDatabase")]
 public class OfflineFlowTests : IDisposable
@@ -51,6 +57,33 @@ public class OfflineFlowTests : IDisposable
         Assert.Equal(DateTime.Today.AddDays(5), download.PeriodTo);
         Assert.Equal("bc1", Assert.Single(download.SelectedHardwareCollections).RefId);
         Assert.Equal("s1", Assert.Single(download.SelectedSensors).Sensor.Id);
+    }
+
+    [Fact]
+    public async Task ADownloadCancelledWhileItWaitsOnTheServerEndsOnlineWithoutASyncKey()
+    {
+        LocalDatabaseFolder.Reset();
+        using var server = new LoopbackServer();
+        var answer = new TaskCompletionSource();
+        server.Hold = answer.Task;
+        HttpContext.Instance.Configure(new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
+            .Build());
+        DataContext.Instance.IsOffline = false;
+        TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
+        await UserSettingsService.SaveAsync(new UserSettings { UserId = "u1" }, alsoSetAsCurrentSettings: true);
+        var download = new SyncDownViewModel { PeriodFrom = DateTime.Today, PeriodTo = DateTime.Today.AddDays(5) };
+
+        var running = download.InitializeAsync();
+        for (var i = 0; i < 500 && server.Requests.IsEmpty; i++) await Task.Delay(10);
+        await download.CancelGoOfflineCommand.ExecuteAsync(true);
+        answer.SetResult();
+        await running;
+
+        Assert.False(DataContext.Instance.IsOffline);
+        Assert.False((await UserSettingsService.GetCurrentSettings())!.IsOffline);
+        Assert.Equal(["/user-management/v2/eula/active"], server.Requests.Select(x => x.PathAndQuery));
+        LocalDatabaseFolder.Reset();
     }
 
     [Fact]

@@ -9,17 +9,20 @@ using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Tests.Database;
+using BRALEREX.ElneRa.Tests.Http;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Shared;
 using Microsoft.Extensions.Configuration;
+using System.Text.Json.Nodes;
 
 namespace BRALEREX.ElneRa.Tests.App;
 
 /// <summary>
 /// The sensor, calibration rod and gauge jobs: their flows page by page, and the look-ups and the
-/// calibration record through DataContext offline, on an offline database in a temporary folder.
+/// calibration record through DataContext offline, on an offline database in a temporary folder;
+/// the sensor registration and the retags online, to their POST at a loopback listener.
 /// </summary>
 [Collection("LocalDatabase")]
 public class SensorAndRodJobTests : IDisposable
@@ -152,27 +155,74 @@ public class SensorAndRodJobTests : IDisposable
         Assert.False(ViewModel<ScanSensorViewModel>().StartScanningCommand.CanExecute(null));
     }
 
-    [Fact]
-    public void ASensorRegistrationHandsTheScannedTagToTheInformationPage()
+    /// <summary>
+    /// Online against a loopback listener, for the jobs whose save is checked where it is sent.
+    /// </summary>
+    private static LoopbackServer Online()
     {
-        Flows.StartFlow(new RegisterSensorFlow(new RegisterSensorFlowModel()));
-        ViewModel<RegisterSensorViewModel>().ScannedTag = "S-NEW";
-        Flows.NextStep();
-
-        Assert.Equal("S-NEW", ViewModel<SensorInformationViewModel>().Tag);
+        var server = new LoopbackServer();
+        HttpContext.Instance.Configure(new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
+            .Build());
+        DataContext.Instance.IsOffline = false;
+        return server;
     }
 
     [Fact]
-    public void ASensorRetagScansForASensorTagAndHandsBothTagsToTheResult()
+    public async Task ASensorRegistrationSendsTheScannedFreeTagWithTheEnteredSensor()
     {
+        using var server = Online();
+        TenantContext.Instance.CurrentUser = new GlobalUserReadDto { Id = "u1", Name = "Anna Berg" };
+        server.Respond(404, "");
+        server.Respond(200, "{}");
+        server.Respond(201, """{"id":"s9"}""");
+        Flows.StartFlow(new RegisterSensorFlow(new RegisterSensorFlowModel()));
+        await ViewModel<RegisterSensorViewModel>().TagScannedCommand.ExecuteAsync("S-NEW");
+
+        var information = ViewModel<SensorInformationViewModel>();
+        await information.InitializeAsync();
+        (information.SerialNumber, information.SelectedSize, information.SelectedFrequency) = ("SN-9", SensorSize.OneQuarter, SensorFrequency.MHz5);
+        await information.CreateSensorCommand.ExecuteAsync(null);
+
+        var post = server.Requests.Last();
+        Assert.Equal(("POST", "S-NEW", "SN-9"), (post.Method, JsonNode.Parse(post.Body)!["tag"]!["tagId"]!.GetValue<string>(), JsonNode.Parse(post.Body)!["serialNo"]!.GetValue<string>()));
+        Assert.Null(Flows.CurrentFlow);
+    }
+
+    [Fact]
+    public async Task ASensorRetagSendsTheScannedFreeTagInPlaceOfTheCurrentOne()
+    {
+        using var server = Online();
+        server.Respond(404, "");
+        server.Respond(404, "");
+        server.Respond(200, """{"kind":"sensor","item":{"id":"s1"}}""");
         Flows.StartFlow(new RetagSensorFlow(new RetagSensorFlowModel { SensorId = "s1", CurrentTag = "OLD" }));
-        var scan = ViewModel<ScanTagViewModel>();
-        Assert.Equal(ScanTagHardwareType.Sensor, scan.ScanTagHardwareType);
-        scan.NewTag = "NEW";
-        Flows.NextStep();
+        await ViewModel<ScanTagViewModel>().TagScannedCommand.ExecuteAsync("NEW");
 
         var result = ViewModel<RetagSensorCompleteViewModel>();
-        Assert.Equal(("s1", "OLD", "NEW"), (result.SensorId, result.CurrentTag, result.NewTag));
+        await result.InitializeAsync();
+
+        var post = server.Requests.Last();
+        Assert.Equal(("POST", "NEW", false), (post.Method, JsonNode.Parse(post.Body)!["nextTag"]!["tagId"]!.GetValue<string>(), result.SaveFailed));
+        Assert.Contains("/tag/OLD/replace", post.PathAndQuery);
+    }
+
+    [Fact]
+    public async Task ARodRetagSendsTheScannedFreeTagInPlaceOfTheCurrentOne()
+    {
+        using var server = Online();
+        server.Respond(404, "");
+        server.Respond(404, "");
+        server.Respond(200, """{"kind":"calibrationRod","item":{"id":"r1"}}""");
+        Flows.StartFlow(new RetagCalibrationRodFlow(new RetagCalibrationRodFlowModel { CalibrationRodId = "r1", CurrentTag = "R-OLD" }));
+        await ViewModel<ScanTagViewModel>().TagScannedCommand.ExecuteAsync("R-NEW");
+
+        var result = ViewModel<RetagCalibrationRodCompleteViewModel>();
+        await result.InitializeAsync();
+
+        var post = server.Requests.Last();
+        Assert.Equal(("POST", "R-NEW", false), (post.Method, JsonNode.Parse(post.Body)!["nextTag"]!["tagId"]!.GetValue<string>(), result.SaveFailed));
+        Assert.Contains("/tag/R-OLD/replace", post.PathAndQuery);
     }
 
     [Fact]

@@ -48,6 +48,26 @@ public class StartupRoutingTests : IDisposable
     }
 
     [Fact]
+    public async Task AfterALogOutAnotherPinUserIsChosenAndTheLastOneOutSignsIn()
+    {
+        foreach (var id in new[] { "u2", "u1" })
+            await UserSettingsService.SaveAsync(new UserSettings { UserId = id, PinCode = PinCodeHasher.Hash("1234"), IsPermanentOfflineUser = true }, alsoSetAsCurrentSettings: true);
+
+        // What the window's log-out leaves of the current user: the record, without tokens or PIN.
+        async Task LogOutAsync(string id)
+        {
+            var settings = await UserSettingsService.GetAsync(id);
+            settings.ClearToken();
+            await UserSettingsService.SaveAsync(settings);
+        }
+
+        await LogOutAsync("u1");
+        Assert.Equal(typeof(SelectUserPage), (await RouteAsync()).Page);
+        await LogOutAsync("u2");
+        Assert.Equal(typeof(AuthLoginPage), (await RouteAsync()).Page);
+    }
+
+    [Fact]
     public async Task WithoutPinUsersTheUserSignsIn()
     {
         await UserSettingsService.SaveAsync(new UserSettings { UserId = "u1" }, alsoSetAsCurrentSettings: true);

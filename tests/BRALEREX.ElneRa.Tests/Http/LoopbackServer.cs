@@ -32,6 +32,11 @@ public sealed class LoopbackServer : IDisposable
         _ = Task.Run(ServeAsync);
     }
 
+    /// <summary>
+    /// Each answer waits for this task, so a test can act while a request is pending.
+    /// </summary>
+    public Task Hold { get; set; } = Task.CompletedTask;
+
     public void Respond(int status, string body) => _responses.Enqueue((status, body));
 
     private async Task ServeAsync()
@@ -46,6 +51,7 @@ public sealed class LoopbackServer : IDisposable
                 Requests.Enqueue(new Request(context.Request.HttpMethod, context.Request.RawUrl ?? "",
                     context.Request.ContentType ?? "", await reader.ReadToEndAsync(), context.Request.Headers["Authorization"] ?? ""));
             }
+            await Hold;
             if (_responses.TryDequeue(out var next)) _last = next;
             var bytes = Encoding.UTF8.GetBytes(_last.Body);
             context.Response.StatusCode = _last.Status;

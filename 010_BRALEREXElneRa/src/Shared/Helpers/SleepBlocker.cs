@@ -4,7 +4,8 @@ namespace BRALEREX.ElneRa.Shared.Helpers;
 
 /// <summary>
 /// Keeps Windows from going to sleep while a long job runs, such as a sync; disposing it lets the
-/// machine sleep again. The request belongs to the thread that created the blocker.
+/// machine sleep again. The request belongs to the thread that created the blocker. Off Windows
+/// (the test hosts) it does nothing.
 /// </summary>
 public sealed class SleepBlocker : IDisposable
 {
@@ -30,7 +31,10 @@ public sealed class SleepBlocker : IDisposable
         {
             flags |= ExecutionState.DisplayRequired;
         }
-        SetThreadExecutionState(flags);
+        if (OperatingSystem.IsWindows())
+        {
+            SetThreadExecutionState(flags);
+        }
     }
 
     public void Dispose()
@@ -41,6 +45,9 @@ public sealed class SleepBlocker : IDisposable
         }
         _disposed = true;
         // Continuous alone clears the earlier request.
-        SetThreadExecutionState(ExecutionState.Continuous);
+        if (OperatingSystem.IsWindows())
+        {
+            SetThreadExecutionState(ExecutionState.Continuous);
+        }
     }
 }

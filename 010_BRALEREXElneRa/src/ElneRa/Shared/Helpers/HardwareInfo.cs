@@ -16,6 +16,12 @@ public static class HardwareInfo
     /// </summary>
     public static string GetMachineId()
     {
+        // Off Windows (the test hosts) there is neither; the host name stands for the machine.
+        if (!OperatingSystem.IsWindows())
+        {
+            return Environment.MachineName;
+        }
+
         using var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(CryptographyKey);
         if (key?.GetValue("MachineGuid") is string machineGuid && !string.IsNullOrWhiteSpace(machineGuid))
         {
@@ -30,6 +36,11 @@ public static class HardwareInfo
     /// </summary>
     public static string GetManufacturerAndModel()
     {
+        if (!OperatingSystem.IsWindows())
+        {
+            return System.Runtime.InteropServices.RuntimeInformation.OSDescription;
+        }
+
         var device = new EasClientDeviceInformation();
         return $"{device.SystemManufacturer} {device.SystemProductName}".Trim();
     }

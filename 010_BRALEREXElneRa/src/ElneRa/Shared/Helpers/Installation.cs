@@ -43,6 +43,12 @@ public static class Installation
 
     public static bool IsPackaged()
     {
+        // Off Windows (the test hosts) there is no package identity, and no WinRT to ask for one.
+        if (!OperatingSystem.IsWindows())
+        {
+            return false;
+        }
+
         try
         {
             // Package.Current throws when the process has no package identity, so reaching the
