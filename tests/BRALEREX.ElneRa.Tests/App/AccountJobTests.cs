@@ -6,7 +6,6 @@ using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
 using ElneRa.WinUI.ViewModels;
-using Microsoft.Extensions.Configuration;
 
 namespace BRALEREX.ElneRa.Tests.App;
 
@@ -24,9 +23,7 @@ public class AccountJobTests : IDisposable
     public AccountJobTests()
     {
         LocalDatabaseFolder.Reset();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = _server.BaseUrl, ["updateBaseUrl"] = _server.BaseUrl })
-            .Build());
+        LoopbackServer.PointHttpContextAt(_server.BaseUrl);
         DataContext.Instance.IsOffline = false;
     }
 

@@ -8,9 +8,9 @@ using BRALEREX.ElneRa.Offline.Queue;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Tests.Database;
+using BRALEREX.ElneRa.Tests.Http;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Project;
-using Microsoft.Extensions.Configuration;
 
 namespace BRALEREX.ElneRa.Tests.App;
 
@@ -26,9 +26,7 @@ public class DashboardAndBrowseJobTests : IDisposable
     public DashboardAndBrowseJobTests()
     {
         LocalDatabaseFolder.Reset();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = "http://api.test/", ["updateBaseUrl"] = "http://api.test/" })
-            .Build());
+        LoopbackServer.PointHttpContextAt("http://api.test/");
         TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
         TenantContext.Instance.CurrentUser = new GlobalUserReadDto { Id = "u1", AllowedWorkflows = [] };
         OfflineDatabaseCollection<TenantReadDto>.SetAsync(new TenantReadDto { Id = "t1" }).GetAwaiter().GetResult();

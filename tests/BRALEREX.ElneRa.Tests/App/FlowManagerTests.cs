@@ -16,7 +16,6 @@ using BRALEREX.ElneRa.Shared.Models;
 using BRALEREX.ElneRa.Shared.ViewModels;
 using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
-using Microsoft.Extensions.Configuration;
 using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
 
 namespace BRALEREX.ElneRa.Tests.App;
@@ -74,9 +73,7 @@ public class FlowManagerTests : IDisposable
     {
         LocalDatabaseFolder.Reset();
         using var server = new LoopbackServer();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
-            .Build());
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         var context = DataContext.Instance;
         var reported = new List<string>();
         context.IsOffline = false;
@@ -187,9 +184,7 @@ public class FlowManagerTests : IDisposable
         var context = DataContext.Instance;
         try
         {
-            HttpContext.Instance.Configure(new ConfigurationBuilder()
-                .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = "http://api.test/", ["updateBaseUrl"] = "http://api.test/" })
-                .Build());
+            LoopbackServer.PointHttpContextAt("http://api.test/");
             TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
             await OfflineDatabaseCollection<TenantReadDto>.SetAsync(new TenantReadDto { Id = "t1" });
             await OfflineDatabaseCollection<GlobalUserReadDto>.SetAsync(new GlobalUserReadDto { Id = "u1" });

@@ -8,7 +8,6 @@ using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
 using BRALEREX.ElneRa.WinUI.Services;
 using ElneRa.WinUI.ViewModels;
-using Microsoft.Extensions.Configuration;
 using Microsoft.UI.Xaml.Controls;
 
 namespace BRALEREX.ElneRa.Tests.App;
@@ -50,9 +49,7 @@ public class ListPagesTests : IDisposable
     public async Task WorkFileImportsShowTheUsersOwnUploadsUntilAllAreAskedFor()
     {
         using var server = new LoopbackServer();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
-            .Build());
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         server.Respond(200, """[{ "id": "u2", "name": "Colleague" }]""");
         server.Respond(200, """{ "items": [ { "id": "w1", "uploadedBy": "u1" }, { "id": "w2", "uploadedBy": "u2" } ] }""");
 

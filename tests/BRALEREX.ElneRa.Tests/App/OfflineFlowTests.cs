@@ -9,7 +9,6 @@ using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Offline;
-using Microsoft.Extensions.Configuration;
 using Tagged = BRALEREX.ElneRa.Http.TaggedHardware;
 
 namespace BRALEREX.ElneRa.Tests.App;
@@ -66,9 +65,7 @@ public class OfflineFlowTests : IDisposable
         using var server = new LoopbackServer();
         var answer = new TaskCompletionSource();
         server.Hold = answer.Task;
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
-            .Build());
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         DataContext.Instance.IsOffline = false;
         TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
         await UserSettingsService.SaveAsync(new UserSettings { UserId = "u1" }, alsoSetAsCurrentSettings: true);

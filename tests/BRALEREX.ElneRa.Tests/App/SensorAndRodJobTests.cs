@@ -14,7 +14,6 @@ using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
 using ElneRa.WinUI.Views.Shared;
-using Microsoft.Extensions.Configuration;
 using System.Text.Json.Nodes;
 
 namespace BRALEREX.ElneRa.Tests.App;
@@ -34,9 +33,7 @@ public class SensorAndRodJobTests : IDisposable
     {
         Flows.ClearFlows();
         LocalDatabaseFolder.Reset();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = "http://api.test/", ["updateBaseUrl"] = "http://api.test/" })
-            .Build());
+        LoopbackServer.PointHttpContextAt("http://api.test/");
         TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
         OfflineDatabaseCollection<TenantReadDto>.SetAsync(new TenantReadDto { Id = "t1" }).GetAwaiter().GetResult();
         OfflineDatabaseCollection<GlobalUserReadDto>.SetAsync(new GlobalUserReadDto { Id = "u1" }).GetAwaiter().GetResult();
@@ -161,9 +158,7 @@ public class SensorAndRodJobTests : IDisposable
     private static LoopbackServer Online()
     {
         var server = new LoopbackServer();
-        HttpContext.Instance.Configure(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = server.BaseUrl, ["updateBaseUrl"] = server.BaseUrl })
-            .Build());
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         DataContext.Instance.IsOffline = false;
         return server;
     }

@@ -2,6 +2,8 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using BRALEREX.ElneRa.Http.ClientFactory;
+using Microsoft.Extensions.Configuration;
 
 namespace BRALEREX.ElneRa.Tests.Http;
 
@@ -36,6 +38,13 @@ public sealed class LoopbackServer : IDisposable
     /// Each answer waits for this task, so a test can act while a request is pending.
     /// </summary>
     public Task Hold { get; set; } = Task.CompletedTask;
+
+    /// <summary>
+    /// Points the process-wide HttpContext, the API and the update server alike, at baseUrl.
+    /// </summary>
+    public static void PointHttpContextAt(string baseUrl) => HttpContext.Instance.Configure(new ConfigurationBuilder()
+        .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = baseUrl, ["updateBaseUrl"] = baseUrl })
+        .Build());
 
     public void Respond(int status, string body) => _responses.Enqueue((status, body));
 

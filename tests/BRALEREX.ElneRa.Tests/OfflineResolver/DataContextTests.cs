@@ -9,7 +9,6 @@ using BRALEREX.ElneRa.OfflineResolver.Extensions;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
-using Microsoft.Extensions.Configuration;
 
 namespace BRALEREX.ElneRa.Tests.OfflineResolver;
 
@@ -26,7 +25,7 @@ public class DataContextTests : IDisposable
     public DataContextTests()
     {
         LocalDatabaseFolder.Reset();
-        Configure("http://api.test/");
+        LoopbackServer.PointHttpContextAt("http://api.test/");
         TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
         OfflineDatabaseCollection<TenantReadDto>.SetAsync(new TenantReadDto { Id = "t1" }).GetAwaiter().GetResult();
         OfflineDatabaseCollection<GlobalUserReadDto>.SetAsync(new GlobalUserReadDto { Id = "u1" }).GetAwaiter().GetResult();
@@ -40,10 +39,6 @@ public class DataContextTests : IDisposable
     }
 
     public void Dispose() => LocalDatabaseFolder.Reset();
-
-    private static void Configure(string baseUrl) => HttpContext.Instance.Configure(new ConfigurationBuilder()
-        .AddInMemoryCollection(new Dictionary<string, string?> { ["apiGatewayBaseUrl"] = baseUrl, ["updateBaseUrl"] = baseUrl })
-        .Build());
 
     private static TraceabilityTagDto Tag(string id) => new() { TagId = id };
 
@@ -192,7 +187,7 @@ public class DataContextTests : IDisposable
     {
         using var server = new LoopbackServer();
         server.Respond(200, """{"id":"bc1","name":"Flange A"}""");
-        Configure(server.BaseUrl);
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         _context.IsOffline = false;
 
         var connection = await _context.StructureApi().GetBoltConnectionV2Async("bc1", "t1");
@@ -206,7 +201,7 @@ public class DataContextTests : IDisposable
     {
         using var server = new LoopbackServer();
         server.Respond(404, """{"title":"Not Found"}""");
-        Configure(server.BaseUrl);
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
         var reported = new List<HttpStatusCode>();
         var online = new DataContext(new HttpContextFacade(HttpContext.Instance));
         online.OnException = e => reported.Add(e.Item2);
