@@ -46,13 +46,16 @@ public partial class CalibrationRodInformationViewModel : ObservableObject
 
     [ObservableProperty] private MultiMaxSettingsViewModel? settings;
 
+    // The field shows the length that the handed-over Settings carry.
+    partial void OnSettingsChanged(MultiMaxSettingsViewModel? value) => OnPropertyChanged(nameof(ApxLength));
+
     /// <summary>
-    /// Reads through Settings without a null check, while the setter ignores writes when Settings
-    /// is null.
+    /// The length field binds here, so each change re-evaluates StartScanningCommand; it reads
+    /// nothing, and the setter ignores writes, until the flow hands over Settings.
     /// </summary>
     public double? ApxLength
     {
-        get => Settings.ApxLength;
+        get => Settings?.ApxLength;
         set
         {
             if (Settings != null)

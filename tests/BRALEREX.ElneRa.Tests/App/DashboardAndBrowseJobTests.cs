@@ -9,14 +9,17 @@ using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.Tests.Database;
 using BRALEREX.ElneRa.Tests.Http;
+using BRALEREX.ElneRa.WinUI.Helpers;
+using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
+using ElneRa.WinUI.Views.Bolt;
 using ElneRa.WinUI.Views.Project;
 
 namespace BRALEREX.ElneRa.Tests.App;
 
 /// <summary>
-/// The dashboard and the project browser through DataContext offline, on an offline database in a
-/// temporary folder holding one project with one bolt connection and its bolt.
+/// The dashboard, the project browser and bolt assignment through DataContext offline, on an
+/// offline database in a temporary folder holding one project with one bolt connection.
 /// </summary>
 [Collection("LocalDatabase")]
 public class DashboardAndBrowseJobTests : IDisposable
@@ -41,6 +44,7 @@ public class DashboardAndBrowseJobTests : IDisposable
 
     public void Dispose()
     {
+        FlowManager.Instance.ClearFlows();
         DataContext.Instance.IsOffline = false;
         LocalDatabaseFolder.Reset();
     }
@@ -95,5 +99,34 @@ public class DashboardAndBrowseJobTests : IDisposable
 
         Assert.All(connection.Bolts, x => Assert.Null(x.Id));
         Assert.Equal("boltUnassignment", Assert.Single(await OfflineDatabaseCollection<OfflineRequestQueueItem>.GetAllAsync()).Action);
+    }
+
+    [Fact]
+    public async Task ABoltLeftAtTheReassignQuestionIsNotAskedAboutInTheNextAssignment()
+    {
+        await OfflineDatabaseCollection<BoltConnectionReadDto>.SetAsync(new BoltConnectionReadDto { Id = "bc1", Name = "Flange A", BoltConstraints = new() { ExpectedNumberOfBolts = 2 } });
+        await OfflineDatabaseCollection<BoltReadDto>.SetAsync(new BoltReadDto { Id = "b2", CurrentTag = new TraceabilityTagDto { TagId = "T-B2" }, Assignment = new AssignmentDto { BoltConnection = "bc2", Index = 0 } });
+        // The assign page is kept between visits, and its view model with it.
+        var assign = new AssignBoltViewModel();
+        _view.KeptViewModels[typeof(AssignBoltPage)] = assign;
+        async Task StartFromTheMenu()
+        {
+            FlowManager.Instance.StartFlow(new AssignBoltFlow(new AssignBoltFlowModel()));
+            var directory = (DirectoryViewModel)FlowManager.Instance.CurrentStep!.Page!.GetViewModel()!;
+            directory.SelectedDirectories.Add(new TreeNodeReadDto { RefId = "bc1", Name = "Flange A", RefType = RefTypes.BoltConnection });
+            FlowManager.Instance.NextStep();
+            await assign.InitializeAsync();
+        }
+
+        await StartFromTheMenu();
+        await assign.BoltTagScannedCommand.ExecuteAsync("T-B2");
+        Assert.Single(_view.DialogOkActions);
+        // Cancel leaves the question's OK unrun; Exit ends the flow.
+        FlowManager.Instance.ClearFlows();
+
+        await StartFromTheMenu();
+        Assert.Single(_view.DialogOkActions);
+        Assert.Equal(typeof(AssignBoltPage), FlowManager.Instance.CurrentStep!.PageType);
+        Assert.Empty(await OfflineDatabaseCollection<OfflineRequestQueueItem>.GetAllAsync());
     }
 }

@@ -18,6 +18,8 @@ public class FakeMainView : DispatchProxy
     public List<string> LogIns { get; } = [];
     public int LogOuts { get; private set; }
     public List<Action?> DialogOkActions { get; } = [];
+    /// <summary>The view model of a page that is kept between visits, handed back on each.</summary>
+    public Dictionary<Type, object> KeptViewModels { get; } = [];
 
     public static FakeMainView Register()
     {
@@ -34,7 +36,7 @@ public class FakeMainView : DispatchProxy
             var data = args![method.IsGenericMethod ? 0 : 1];
             Navigations.Add((page, data));
             var step = FlowManager.Instance.CurrentStep;
-            var viewModel = data ?? (step?.PageType == page ? Activator.CreateInstance(step.GetType().GetGenericArguments()[1]) : null);
+            var viewModel = data ?? KeptViewModels.GetValueOrDefault(page) ?? (step?.PageType == page ? Activator.CreateInstance(step.GetType().GetGenericArguments()[1]) : null);
             return new Page(viewModel);
         }
         if (method.Name == nameof(IMainView.NavigateToDashboardPage)) DashboardNavigations++;

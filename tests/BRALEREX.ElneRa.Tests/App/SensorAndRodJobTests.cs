@@ -13,6 +13,7 @@ using BRALEREX.ElneRa.Tests.Http;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Flows;
 using ElneRa.WinUI.ViewModels;
+using ElneRa.WinUI.Views.Sensor;
 using ElneRa.WinUI.Views.Shared;
 using System.Text.Json.Nodes;
 
@@ -132,6 +133,29 @@ public class SensorAndRodJobTests : IDisposable
         var complete = ViewModel<RegisterCalibrationRodCompleteViewModel>();
         Assert.Equal<(string, Material?, CaptureMeasurement?)>(("ROD-7", Material.Gr12_9, capture), (complete.SerialNumber, complete.SteelGrade, complete.Measurement));
         Assert.Equal(("s1", "cal-1", "R7"), (complete.Calibration!.SensorId, complete.Calibration.CalibrationId, complete.Calibration.CalibrationRodTag));
+    }
+
+    [Fact]
+    public void TheRodLengthFieldShowsTheHandedOverLengthAndEachChangeReEvaluatesStart()
+    {
+        var information = new CalibrationRodInformationViewModel();
+        var announced = new List<string?>();
+        information.PropertyChanged += (_, e) => announced.Add(e.PropertyName);
+        _view.KeptViewModels[typeof(CalibrationRodInformationPage)] = information;
+        Flows.StartFlow(new RegisterCalibrationRodFlow(new RegisterCalbrationRodFlowModel { Settings = new() { ApxLength = 0 } }));
+        Assert.Contains(nameof(information.ApxLength), announced);
+        Assert.Equal<double?>(0, information.ApxLength);
+
+        information.SensorScanSuccessCommand.Execute(Scan("s1", "cal-1", 120));
+        information.UserId = "u1";
+        information.SerialNumber = "ROD-7";
+        var reEvaluated = 0;
+        information.StartScanningCommand.CanExecuteChanged += (_, _) => reEvaluated++;
+        information.ApxLength = 250;
+        Assert.True(reEvaluated > 0 && information.StartScanningCommand.CanExecute(null));
+        reEvaluated = 0;
+        information.ApxLength = null;
+        Assert.True(reEvaluated > 0 && !information.StartScanningCommand.CanExecute(null));
     }
 
     [Fact]
