@@ -45,10 +45,20 @@ public class TokenChecker
 			cancellationToken.ThrowIfCancellationRequested();
 			if (!string.IsNullOrEmpty(AccessToken) && RefreshAccessTokenHandler != null && JwtTokenHandler.IsExpired(AccessToken, _dateTime))
 			{
-				string refreshedToken = await RefreshAccessTokenHandler.Invoke();
-				// A blank result clears the token, after which the loop keeps polling but no
-				// longer refreshes.
-				AccessToken = string.IsNullOrWhiteSpace(refreshedToken) ? string.Empty : refreshedToken;
+				try
+				{
+					string refreshedToken = await RefreshAccessTokenHandler.Invoke();
+					// A blank result clears the token, after which the loop keeps polling but no
+					// longer refreshes.
+					if (!cancellationToken.IsCancellationRequested)
+					{
+						AccessToken = string.IsNullOrWhiteSpace(refreshedToken) ? string.Empty : refreshedToken;
+					}
+				}
+				catch (Exception) when (!cancellationToken.IsCancellationRequested)
+				{
+					// A failed refresh keeps the current token and is tried again on the next poll.
+				}
 			}
 			await Task.Delay(CheckOffsetMs, cancellationToken);
 		}
