@@ -378,7 +378,7 @@ public static class DtoConverter
         // result.
         double ultrasonicLengthMm = ElneRaMath.CalculateUltrasonicLengthMm(tempCoef, velocity, sensorOffsetNs, timeOfFlightNs, temperatureC, NormalizeTemp);
 
-        return ElneRaMath.CalculateMechanicalLengthMm(stressFactor, tempCoef, referenceMeasurement.Normalized.ResultMm, referenceMeasurement.Normalized.TemperatureC, ultrasonicLengthMm, temperatureC, NormalizeTemp);
+        return ElneRaMath.CalculateMechanicalLengthMm(stressFactor, tempCoef, referenceMeasurement.Normalized.ResultMm, referenceMeasurement.Normalized.TemperatureC, ultrasonicLengthMm, NormalizeTemp, NormalizeTemp);
     }
 
     private static double CalculateUltrasonicLengthMmLocalResult(RecordMeasurementDto writeDto, MaterialFactors materialFactors, double sensorOffsetNs)
