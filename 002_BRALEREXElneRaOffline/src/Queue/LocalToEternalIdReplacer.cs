@@ -77,9 +77,9 @@ public class LocalToEternalIdReplacer
 
     public void HandleObject(JsonObject jsonObject)
     {
-        // Children are replaced in place on their parent, which does not change the set of keys
-        // being enumerated.
-        foreach (var keyValuePair in jsonObject)
+        // Children are replaced in place on their parent, so a snapshot of the pairs is
+        // enumerated.
+        foreach (var keyValuePair in jsonObject.ToList())
         {
             var objValue = keyValuePair.Value;
 
