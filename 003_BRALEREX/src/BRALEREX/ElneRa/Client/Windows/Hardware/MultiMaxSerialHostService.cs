@@ -1298,6 +1298,7 @@ public sealed class MultiMaxSerialHostService
     private async Task ExecuteQueuedRequestAsync(QueuedHardwareRequest request, CancellationToken hostToken)
     {
         IMultiMaxDeviceTransport? service = null;
+        Task? executeTask = null;
         // A request whose caller cancelled while it waited in the queue is dropped without
         // touching the device or counting as a failure.
         if (request.CancellationToken.IsCancellationRequested)
@@ -1334,7 +1335,8 @@ public sealed class MultiMaxSerialHostService
             // The timeout covers the whole operation, including any retry delays inside it; a read
             // that retries three times with 120 ms gaps still has to finish within these 8 seconds
             // or the request fails with a timeout.
-            await request.ExecuteAsync(service).WaitAsync(CommandExecutionTimeout, executionCts.Token);
+            executeTask = request.ExecuteAsync(service);
+            await executeTask.WaitAsync(CommandExecutionTimeout, executionCts.Token);
             // A success resets the shared failure streak, so two failures with a success between
             // them never force a disconnect.
             Interlocked.Exchange(ref _consecutiveCommandFailures, 0);
@@ -1364,6 +1366,12 @@ public sealed class MultiMaxSerialHostService
             }
 
             request.Fail(ex);
+        }
+        finally
+        {
+            // The caller already has its outcome; the queue still waits for the device operation
+            // to end so the next command does not overlap it on the serial link.
+            await IgnoreStopExceptionAsync(executeTask?.WaitAsync(hostToken));
         }
     }
 
