@@ -125,7 +125,7 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
                         {
                             // Reported on every attempt, so subscribers receive false repeatedly
                             // while retries continue.
-                            ConnectionStatusChanged?.Invoke(connected);
+                            RaiseConnectionStatusChanged(connected);
                         }
                         catch
                         {
@@ -217,7 +217,7 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
                 catch
                 {
                     // SDK 异常 => 认为连接可能坏掉，下轮重连
-                     try { ConnectionStatusChanged?.Invoke(false); } catch { }
+                     try { RaiseConnectionStatusChanged(false); } catch { }
                     // Disconnect does nothing if the reader already reset its own state, so this
                     // only clears a reader that still reports connected.
                     try { _reader.Disconnect(); } catch { }
@@ -240,12 +240,34 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
             // 停止时断开连接
             try { _reader.Disconnect(); } catch { }
             // 通知 UI：读卡器已断开
-            try { ConnectionStatusChanged?.Invoke(false); } catch { }
+            try { RaiseConnectionStatusChanged(false); } catch { }
+        }
+
+        private void RaiseConnectionStatusChanged(bool connected)
+        {
+            if (_uiContext != null)
+            {
+                try
+                {
+                    _uiContext.Post(_ =>
+                    {
+                        try { ConnectionStatusChanged?.Invoke(connected); } catch { }
+                    }, null);
+                }
+                catch
+                {
+                }
+            }
+            else
+            {
+                try { ConnectionStatusChanged?.Invoke(connected); } catch { }
+            }
         }
 
         public void Dispose()
         {
             try { Stop(); } catch { }
+            try { _scanTask?.Wait(); } catch { }
             try { _reader.Dispose(); } catch { }
         }
     }
