@@ -109,7 +109,10 @@ namespace BRALEREX.ElneRa.Hardware.Controls
                     }
                     else
                     {
-                        dataRoot.UnloadObject(obj100);
+                        if (obj100 != null)
+                        {
+                            dataRoot.UnloadObject(obj100);
+                        }
 
                     }
                 }
