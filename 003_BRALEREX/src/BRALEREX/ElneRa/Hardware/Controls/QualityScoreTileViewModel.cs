@@ -71,6 +71,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
             OnPropertyChanged(nameof(RangeStartPercent));
             OnPropertyChanged(nameof(RangeEndPercent));
             OnPropertyChanged(nameof(Weight));
+            OnPropertyChanged(nameof(WeightDisplayText));
         }
 
         private string _summary;
