@@ -287,7 +287,7 @@ internal static class ReferenceQualityAutoTuner
         for (var index = 0; index <= wave.Length; index++)
         {
             var belongsToWave = index < wave.Length &&
-                                (positivePolarity ? wave[index] >= Baseline : wave[index] < Baseline);
+                                (positivePolarity ? wave[index] > Baseline : wave[index] < Baseline);
             switch (belongsToWave)
             {
                 case true when active is null:
