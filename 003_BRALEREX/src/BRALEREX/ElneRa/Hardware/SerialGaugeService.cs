@@ -473,12 +473,13 @@ namespace BRALEREX.ElneRa.Hardware
             // Starting a new loop cancels any loop that is already running, because both would
             // share the single _ctsContinuous field.
             CancelDisposeAndClear(ref _ctsContinuous);
-            _ctsContinuous = new CancellationTokenSource();
+            var loopCts = new CancellationTokenSource();
+            _ctsContinuous = loopCts;
 
             try
             {
-                while (_ctsContinuous != null &&
-                       !_ctsContinuous.IsCancellationRequested)
+                while (_ctsContinuous == loopCts &&
+                       !loopCts.IsCancellationRequested)
                 {
                     T? response = default;
                     bool hasResponse = false;
@@ -559,8 +560,11 @@ namespace BRALEREX.ElneRa.Hardware
             {
                 // StopContinuous may already have disposed and cleared this field, and the
                 // null-conditional dispose allows for that.
-                _ctsContinuous?.Dispose();
-                _ctsContinuous = null;
+                if (_ctsContinuous == loopCts)
+                {
+                    _ctsContinuous?.Dispose();
+                    _ctsContinuous = null;
+                }
             }
 
             return "Continuous loop stopped.";
@@ -636,6 +640,7 @@ namespace BRALEREX.ElneRa.Hardware
         async Task<string?> ReadTextAsync(CancellationToken ct)
         {
             var sb = new System.Text.StringBuilder();
+            var deadline = DateTime.UtcNow + TimeSpan.FromSeconds(5);
 
             try
             {
@@ -648,7 +653,9 @@ namespace BRALEREX.ElneRa.Hardware
 
                     if (loaded == 0)
                     {
-                        throw new TimeoutException("No data received.");
+                        if (DateTime.UtcNow >= deadline)
+                            throw new TimeoutException("No data received.");
+                        continue;
                     }
 
                     if (loaded > 0)
@@ -717,6 +724,7 @@ namespace BRALEREX.ElneRa.Hardware
         async Task<string> ReadLineAsync(CancellationToken ct)
         {
             var sb = new System.Text.StringBuilder();
+            var deadline = DateTime.UtcNow + TimeSpan.FromSeconds(5);
 
             while (true)
             {
@@ -727,7 +735,9 @@ namespace BRALEREX.ElneRa.Hardware
 
                 if (loaded == 0)
                 {
-                    throw new TimeoutException("No data received.");
+                    if (DateTime.UtcNow >= deadline)
+                        throw new TimeoutException("No data received.");
+                    continue;
                 }
 
                 var bytes = new byte[loaded];
@@ -741,10 +751,12 @@ namespace BRALEREX.ElneRa.Hardware
 
                 var value = sb.ToString();
 
-                // Anything after the first CRLF is thrown away, including the OK that follows.
-                int eol = value.IndexOf("\r\n", StringComparison.Ordinal);
-                if (eol >= 0)
-                    return value.Substring(0, eol);
+                // Reading continues until the OK line arrives, then only the first line is kept.
+                if (TryExtractOkTerminatedText(value, out var body))
+                {
+                    int eol = body!.IndexOf("\r\n", StringComparison.Ordinal);
+                    return eol >= 0 ? body.Substring(0, eol) : body;
+                }
             }
         }
 
@@ -752,6 +764,7 @@ namespace BRALEREX.ElneRa.Hardware
         async Task<byte[]> ReadBytesAsync(CancellationToken ct)
         {
             var all = new List<byte>();
+            var deadline = DateTime.UtcNow + TimeSpan.FromSeconds(5);
 
             try
             {
@@ -764,7 +777,9 @@ namespace BRALEREX.ElneRa.Hardware
 
                     if (loaded == 0)
                     {
-                        throw new TimeoutException("No data received.");
+                        if (DateTime.UtcNow >= deadline)
+                            throw new TimeoutException("No data received.");
+                        continue;
                     }
 
                     if (loaded > 0)
