@@ -159,6 +159,10 @@ public sealed partial class LoginControl : UserControl
         {
             await InjectCss();
         }
+        catch (Exception)
+        {
+            // The page is shown without the custom stylesheet.
+        }
         finally
         {
             if (navigationVersion == _navigationVersion)
