@@ -35,10 +35,10 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task<DeviceReadDto> CreateDeviceAsync(string tenantId, DevicePostDto body, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateDeviceAsync), "Does not support offline use"));
-        // This returns a null Task rather than a completed one, so a caller that awaits it gets a
-        // NullReferenceException after OnException has fired; the other unsupported single-item
-        // and delete methods behave the same way.
-        return null;
+        // This returns a completed Task with a null result, so a caller that awaits it gets null
+        // after OnException has fired; GetDeviceAsync and DeleteDeviceAsync also return completed
+        // Tasks, while the other unsupported single-item and delete methods return a null Task.
+        return Task.FromResult<DeviceReadDto>(null!);
     }
 
     public Task<SensorReadDto> CreateSensorAsync(string tenantId, SensorPostDto body, CancellationToken cancellationToken = default)
@@ -50,7 +50,7 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task DeleteDeviceAsync(string deviceId, string tenantId, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(DeleteDeviceAsync), "Does not support offline use"));
-        return null;
+        return Task.CompletedTask;
     }
 
     public Task DeleteSensorAsync(string sensorId, string tenantId, CancellationToken cancellationToken = default)
@@ -76,7 +76,7 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task<DeviceReadDto> GetDeviceAsync(string deviceId, string tenantId, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetDeviceAsync), "Does not support offline use"));
-        return null;
+        return Task.FromResult<DeviceReadDto>(null!);
     }
 
     public async Task<DeviceReadDto?> GetDeviceBySerialAsync(string deviceSerial, string tenantId, CancellationToken cancellationToken = default)
