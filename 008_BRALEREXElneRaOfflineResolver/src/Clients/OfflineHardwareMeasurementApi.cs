@@ -138,19 +138,19 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         }
 
         /// <summary>
-        /// Returning null! from a method typed as a plain Task means even a bare await throws after
-        /// the event fires.
+        /// Returning a completed task from a method typed as a plain Task means a bare await
+        /// succeeds after the event fires.
         /// </summary>
         public Task DeleteBoltAsync(string boltId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(DeleteBoltAsync), "Does not support offline use"));
-            return null!;
+            return Task.CompletedTask;
         }
 
         public Task DeleteCalibrationRodAsync(string calibrationRodId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(DeleteCalibrationRodAsync), "Does not support offline use"));
-            return null!;
+            return Task.CompletedTask;
         }
 
         public Task DeleteHardwareConstraintsAsync(string collectionId, string tenantId, CancellationToken cancellationToken = default)
