@@ -50,9 +50,9 @@ public class OfflineResourceRepositoryResolver : IOfflineResourceRepository
 		else if (readDto.Type == MeasurementType.Elongation) dto.LatestElongationMeasurement = readDto;
 		else throw new System.InvalidOperationException("cannot add MeasurementRecordReadDto with type = " + readDto.Type);
 
-		// The updated bolt is changed only in memory and not written back here; callers must save
-		// it through the other overload to persist it.
+		// The updated bolt is written back to the local database.
 		dto.MeasurementHistory.Add(readDto);
+		await OfflineDatabaseCollection<BoltReadDto>.SetAsync(dto).ConfigureAwait(false);
 
 		return true;
 	}
