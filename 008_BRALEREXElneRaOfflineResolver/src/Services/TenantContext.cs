@@ -61,11 +61,12 @@ public class TenantContext
 		if (organizations is not null)
 		{
 			var user = await apiFailover.SelfGetV2Async();
-			// Throws when the user has no tenant identities, or when the first one is not among
-			// the accessible tenants.
+			// Throws when the user has no tenant identities, or when there are no accessible
+			// tenants.
 			var firstOrganizationAccess = user.TenantIdentities.First();
 			AvailableOrganizations = new ReadOnlyCollection<TenantReadDto>(organizations.ToArray());
-			CurrentOrganization = AvailableOrganizations.First(x => x.Id == firstOrganizationAccess.TenantId);
+			CurrentOrganization = AvailableOrganizations.FirstOrDefault(x => x.Id == firstOrganizationAccess.TenantId)
+				?? AvailableOrganizations.First();
 			_currentUser = user;
 			IsUserLoaded = true;
 			return true;
