@@ -111,15 +111,7 @@ public static class ClickToCopyBehavior
                 return;
             }
 
-            // Saved before it is forced to true so Disable can put it back.
-            bool original = fe.IsTapEnabled;
-            fe.IsTapEnabled = true;
-            fe.Tapped += OnTapped;
-            // Unhooks on Unloaded so the static handlers do not stay attached to a removed
-            // element.
-            fe.Unloaded += OnUnloaded;
-
-            SetState(fe, new State { OriginalIsTapEnabled = original });
+            Enable(fe);
         }
         else
         {
@@ -127,12 +119,43 @@ public static class ClickToCopyBehavior
         }
     }
 
+    private static void Enable(FrameworkElement fe)
+    {
+        // Saved before it is forced to true so Disable can put it back.
+        bool original = fe.IsTapEnabled;
+        fe.IsTapEnabled = true;
+        fe.Tapped += OnTapped;
+        // Unhooks on Unloaded so the static handlers do not stay attached to a removed
+        // element.
+        fe.Unloaded += OnUnloaded;
+
+        SetState(fe, new State { OriginalIsTapEnabled = original });
+    }
+
     private static void OnUnloaded(object sender, RoutedEventArgs e)
     {
         if (sender is FrameworkElement fe)
         {
             Disable(fe);
+            fe.Loaded -= OnLoaded;
+            fe.Loaded += OnLoaded;
         }
+    }
+
+    private static void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        if (sender is not FrameworkElement fe)
+        {
+            return;
+        }
+
+        fe.Loaded -= OnLoaded;
+        if (!GetIsEnabled(fe) || GetState(fe) is not null)
+        {
+            return;
+        }
+
+        Enable(fe);
     }
 
     private static void Disable(FrameworkElement fe)
