@@ -544,7 +544,8 @@ public sealed class AlignableWrapPanel : Panel
 
             // The width is clamped to MinWidth and MaxWidth, but the line width above uses
             // unclamped DesiredSize, so centring can drift when a clamp applies.
-            var w = Math.Clamp(d.Width, min, max);
+            var marginW = child is FrameworkElement fe ? fe.Margin.Left + fe.Margin.Right : 0;
+            var w = Math.Clamp(d.Width, min + marginW, max + marginW);
 
             child.Arrange(new Rect(x, y, w, d.Height));
             x += w + hSpacing;
