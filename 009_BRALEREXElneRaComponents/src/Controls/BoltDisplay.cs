@@ -467,9 +467,10 @@ public sealed partial class BoltDisplay : UserControl
             if (container != null)
             {
                 var firstItem = container.Items.FirstOrDefault();
-                var firstItemUi = container.ContainerFromItem(firstItem);
+                var firstItemUi = container.ContainerFromItem(firstItem)
+                    ?? container.Items.Select(i => container.ContainerFromItem(i)).FirstOrDefault(c => c != null);
                 var siblingBoltItems = new List<BoltDisplay?>();
-                // Only the first item's container is checked to decide which form the items take:
+                // Only the first realized container is checked to decide which form the items take:
                 // either the containers are BoltDisplay controls themselves, or they are
                 // ListViewItems with a BoltDisplay as the template root.
                 if (firstItemUi is BoltDisplay)
@@ -496,7 +497,7 @@ public sealed partial class BoltDisplay : UserControl
                     {
                         // Excludes this control unless includeSelf is set. The comparison is by
                         // reference.
-                        if (includeSelf || siblingBoltItem != boltDisplay)
+                        if (siblingBoltItem != null && (includeSelf || siblingBoltItem != boltDisplay))
                             siblings.Add(siblingBoltItem!);
                     }
                 }
@@ -510,9 +511,13 @@ public sealed partial class BoltDisplay : UserControl
                 for (int i = 0; i < childrenOfParent; i++)
                 {
                     BoltDisplay? siblingBolt = VisualTreeHelper.GetChild(parent, i) as BoltDisplay;
-                    if (includeSelf || siblingBolt != boltDisplay)
+                    if (siblingBolt != null && (includeSelf || siblingBolt != boltDisplay))
                         siblings.Add(siblingBolt!);
                 }
+                // A parent that holds only this tile (a list item's presenter) is not the list, so
+                // the search goes on upward.
+                if (childrenOfParent > 1)
+                    return siblings;
             }
             return TryGetSiblings(parent, boltDisplay);
         }
