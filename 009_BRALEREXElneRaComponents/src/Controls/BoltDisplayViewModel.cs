@@ -56,12 +56,14 @@ public partial class BoltDisplayViewModel : ObservableObject
     {
         if (Bolt != null && !string.IsNullOrEmpty(Bolt.Id))
         {
-            // Skipped when the bolt has no assigned joint; the previous BoltHardwareCollection
-            // value is then kept, not cleared.
+            // Skipped when the bolt has no assigned joint; BoltHardwareCollection is then
+            // cleared.
             if (Bolt.Assignment is { BoltConnection: not null })
                 BoltHardwareCollection = await DataContext.Instance.CachedStructureApi(null, [HttpStatusCode.NotFound])
                     .GetBoltConnectionV2Async(Bolt.Assignment.BoltConnection,
                         TenantContext.Instance.CurrentOrganization.Id);
+            else
+                BoltHardwareCollection = null;
 
             // Runs whether or not the joint lookup ran, so a bolt without a joint still gets its
             // latest date.
