@@ -40,8 +40,7 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
         typeof(BRALEREX.ElneRa.Components.Controls.CalibrationExpirationControl), new Microsoft.UI.Xaml.PropertyMetadata(default, 
             propertyChangedCallback: static (s, _) =>
             {
-                // Status is recomputed only when MeasuredAt changes; setting Deadline alone leaves
-                // Status unchanged.
+                // Status is recomputed here and again whenever Deadline changes.
                 if(s is CalibrationExpirationControl bcc )
                 {
                     // The checks run in order: an expiry already past today wins over the deadline
@@ -65,7 +64,31 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
             }));
     public static readonly global::Microsoft.UI.Xaml.DependencyProperty DeadlineProperty = Microsoft.UI.Xaml.DependencyProperty.Register(
         nameof(Deadline), typeof(string),
-        typeof(BRALEREX.ElneRa.Components.Controls.CalibrationExpirationControl), new Microsoft.UI.Xaml.PropertyMetadata(default));
+        typeof(BRALEREX.ElneRa.Components.Controls.CalibrationExpirationControl), new Microsoft.UI.Xaml.PropertyMetadata(default,
+            propertyChangedCallback: static (s, _) =>
+            {
+                if (s is CalibrationExpirationControl bcc)
+                {
+                    bcc.UpdateStatusForDeadline();
+                }
+            }));
+
+    private void UpdateStatusForDeadline()
+    {
+        if (IsExpiredAt(DateTime.Now.Date))
+        {
+            Status = "MeasureExpired";
+            return;
+        }
+
+        if (IsExpiredAt(DeadlineDate))
+        {
+            Status = "DeadlineExpired";
+            return;
+        }
+
+        Status = "Ready";
+    }
 
     public string MeasuredAt
     {
