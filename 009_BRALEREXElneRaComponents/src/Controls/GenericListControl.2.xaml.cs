@@ -165,17 +165,18 @@ public sealed partial class GenericListControl : UserControl
         var ctl = (GenericListControl)d;
         // Clearing the selection first means a new list without the current Value shows the
         // placeholder instead of a stale item.
+        var value = ctl.Value;
         ctl.ComboBoxList.SelectedIndex = -1;
 
         // With no list or no current value there is nothing to look up, and the selection stays
         // cleared.
-        if (ctl.Items == null || ctl.Value == null)
+        if (ctl.Items == null || value == null)
             return;
 
         // Matching uses Equals, so an item that overrides Equals can be found in a rebuilt list
         // even when it is not the same instance as Value; if nothing matches, null is assigned and
         // nothing stays selected.
-        var c = ctl.Items.Cast<object>().FirstOrDefault(item => Equals(item, ctl.Value));
+        var c = ctl.Items.Cast<object>().FirstOrDefault(item => Equals(item, value));
         ctl.ComboBoxList.SelectedItem = c;
 
     }
