@@ -695,6 +695,12 @@ namespace BRALEREX.ElneRa.Components.Controls
                     }
                 }
 
+                if (min > max)
+                {
+                    min = FixedYMin;
+                    max = FixedYMax;
+                }
+
                 var minY = Math.Floor(min / YAxisNearestRounding) * YAxisNearestRounding;
                 var maxY = Math.Ceiling(max / YAxisNearestRounding) * YAxisNearestRounding;
 
@@ -1394,11 +1400,11 @@ namespace BRALEREX.ElneRa.Components.Controls
             // single-point array.
             if (_referenceTriggerPoints.Length != 1)
             {
-                _referenceTriggerPoints = new[] { new ObservablePoint(target.X + matchOffsetDelta, target.Y) };
+                _referenceTriggerPoints = new[] { new ObservablePoint(target.X + matchOffsetDelta - ReferenceGraphDataXOffset, target.Y) };
                 referenceTriggerSeries!.Values = _referenceTriggerPoints;
                 return;
             }
-            SetObservablePoint(_referenceTriggerPoints[0], target.X + matchOffsetDelta, target.Y);
+            SetObservablePoint(_referenceTriggerPoints[0], target.X + matchOffsetDelta - ReferenceGraphDataXOffset, target.Y);
             // The series may hold a different array after ClearVisualState or an empty state, so
             // the buffer is reattached here.
             if (referenceTriggerSeries!.Values != _referenceTriggerPoints)
