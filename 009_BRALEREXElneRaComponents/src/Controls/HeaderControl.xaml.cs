@@ -55,7 +55,7 @@ namespace BRALEREX.ElneRa.Components.Controls {
         // Non-empty ColorWords requires ColorIndexes to be set, or this line throws.
         var indexes = this.ColorIndexes!.Split(",");
         var lastIndex = 0;
-        var neededWords = new Dictionary<int, (string Word, string Color)>();
+        var neededWords = new SortedDictionary<int, (string Word, string Color)>();
 
         if (words.Length != indexes.Length) {
           throw new InvalidOperationException($"{nameof(words)} and {nameof(indexes)} must have the same number of values!");
@@ -70,17 +70,18 @@ namespace BRALEREX.ElneRa.Components.Controls {
           var matches = regex.Matches(this.Title);
 
           foreach (Match match in matches) {
-            // Keyed by match position; two words matching at the same index throw on the duplicate
-            // key.
-            neededWords.Add(match.Index, (match.Value, indexColor));
+            // Keyed by match position; when two words match at the same index the first listed is
+            // kept.
+            if (!neededWords.ContainsKey(match.Index)) neededWords.Add(match.Index, (match.Value, indexColor));
           }
         }
 
 
         var index = 0;
         var offset = 0;
-        // Entries are read in insertion order, that is grouped by word, not sorted by position in
-        // the title.
+        var firstKey = neededWords.Count > 0 ? neededWords.Keys.Min() : this.Title.Length;
+        runs.Add(new Run { Text = this.Title[..firstKey] });
+        // Entries are read sorted by position in the title.
         while (index < neededWords.Count) {
           var matchKeyValue = neededWords.ElementAt(index);
           var matchKey = matchKeyValue.Key;
@@ -94,8 +95,8 @@ namespace BRALEREX.ElneRa.Components.Controls {
           runs.Add(new Run { Foreground = GetBrush(matchValue.Color, colorAlternatorValue ?? 0), Text = matchValue.Word });
           int end;
           if (rangeMatchKey > matchKey) {
-            // Example: matches at 0 and 6 give end 6 and offset 6, so Title[0..6] is added after
-            // the word.
+            // Example: a 3-letter match at 0 and a match at 6 give end 6 and offset 6, so
+            // Title[3..6] is added after the word.
             offset = (end = rangeMatchKey) - matchKey;
           } else {
             offset = 0;
@@ -104,13 +105,13 @@ namespace BRALEREX.ElneRa.Components.Controls {
             end = this.Title.Length;
           }
 
-          // This slice begins at the match itself, so its text repeats the word just added.
-          var range = this.Title[matchKey..end];
+          // This slice begins after the match, so it holds only the plain text that follows the word.
+          var range = this.Title[Math.Min(matchKey + matchValue.Word.Length, end)..end];
 
           if (offset > 0) {
-            runs.Add(new Run { Foreground = GetBrush(rangeMatchValue.Color, colorAlternatorValue ?? 0), Text = range });
+            runs.Add(new Run { Text = range });
           } else {
-            runs.Add(new Run { Foreground = GetBrush(matchValue.Color, colorAlternatorValue ?? 0), Text = matchValue.Word });
+            runs.Add(new Run { Text = range });
           }
           index++;
         }
