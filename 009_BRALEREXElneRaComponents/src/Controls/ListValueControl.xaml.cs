@@ -154,7 +154,8 @@ namespace BRALEREX.ElneRa.Components.Controls
                 if (ctl.OutputObject)
                 {
                     // Если список содержит объекты
-                    ctl.ComboBoxList.SelectedItem = ctl.Value;
+                    if (ctl.ComboBoxList.SelectedItem == null)
+                        ctl.ComboBoxList.SelectedItem = ctl.Value;
                 }
                 else
                 {
