@@ -32,7 +32,7 @@ public sealed partial class ModalOverlayControl : UserControl
     #region Dependency Property
 
     public static readonly DependencyProperty HeaderProperty =
-        DependencyProperty.Register("Content", typeof(object), typeof(ModalOverlayControl), new PropertyMetadata(null));
+        DependencyProperty.Register(nameof(Header), typeof(object), typeof(ModalOverlayControl), new PropertyMetadata(null));
 
     public static readonly DependencyProperty ExpandingCommandProperty =
         DependencyProperty.Register(nameof(ExpandingCommand), typeof(ICommand), typeof(ModalOverlayControl), new PropertyMetadata(null));
