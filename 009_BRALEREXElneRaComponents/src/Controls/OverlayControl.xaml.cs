@@ -386,7 +386,8 @@ namespace BRALEREX.ElneRa.Components.Controls
                 From = fromHeight,
                 To = toHeight,
                 Duration = duration,
-                EasingFunction = easing
+                EasingFunction = easing,
+                EnableDependentAnimation = true
             };
 
             Storyboard.SetTarget(heightAnimation, _contentContainer);
