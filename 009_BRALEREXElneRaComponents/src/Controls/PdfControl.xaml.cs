@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Threading.Tasks;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -36,10 +38,14 @@ namespace BRALEREX.ElneRa.Components.Controls
 
         public async Task ShowPdfFromBase64Async(string base64Pdf)
         {
-            // The WebView2 core must exist before NavigateToString can be called.
+            // The WebView2 core must exist before content can be shown.
             await PdfView.EnsureCoreWebView2Async();
 
-            // The PDF is embedded as a data URL inside a full-size page; the fragment hides the
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            await File.WriteAllBytesAsync(Path.Combine(folder, "document.pdf"), Convert.FromBase64String(base64Pdf));
+
+            // The PDF is written to a temporary file and embedded inside a full-size page; the fragment hides the
             // viewer toolbar and navigation panes and fits the page width.
             string html =
                 $@"
@@ -66,11 +72,13 @@ namespace BRALEREX.ElneRa.Components.Controls
                   <body>
                     <embed
                       type='application/pdf'
-                      src='data:application/pdf;base64,{base64Pdf}#toolbar=0&amp;navpanes=0&amp;view=FitH' />
+                      src='document.pdf#toolbar=0&amp;navpanes=0&amp;view=FitH' />
                   </body>
                 </html>";
 
-            PdfView.NavigateToString(html);
+            string htmlPath = Path.Combine(folder, "index.html");
+            await File.WriteAllTextAsync(htmlPath, html);
+            PdfView.Source = new Uri(htmlPath);
         }
     }
 }
