@@ -70,7 +70,7 @@ namespace BRALEREX.ElneRa.Components.Controls
         public static readonly DependencyProperty InnerContentProperty =
             DependencyProperty.Register(
                 name: nameof(InnerContent),
-                propertyType: typeof(Shared.Services.AuthenticationService),
+                propertyType: typeof(object),
                 ownerType: typeof(SectionControl),
                 typeMetadata: new PropertyMetadata(
                     defaultValue: null));
