@@ -77,12 +77,12 @@ public sealed partial class SensorDisplay : UserControl
     }
 
     /// <summary>
-    /// The registered name and type differ from the TileDisplayTheme CLR property, so bindings must
-    /// go through the property wrapper.
+    /// The registered name and type match the Theme CLR property, so bindings can resolve it by
+    /// name.
     /// </summary>
     public static readonly DependencyProperty ThemeProperty = DependencyProperty.Register(
-        "TileDisplayTheme",
-        typeof(string),
+        nameof(Theme),
+        typeof(TileDisplayTheme),
         typeof(SensorDisplay),
         new PropertyMetadata(TileDisplayTheme.Main, (sender, __) =>
         {
