@@ -30,19 +30,25 @@ namespace BRALEREX.ElneRa.Components.Controls
         public async Task InitializeAsync()
         {
             await AppControl.ShowLoadingAsync();
-            // Settings come from the cached API and are read for the current organization; the
-            // frequency and size lists must be set before Sensor is re-raised below.
-            var settings = await DataContext.Instance.CachedTaggedHardwareApi().GetSensorSettingsV2Async(TenantContext.Instance.CurrentOrganization.Id);
-            SensorFrequencies = settings.Frequencies;
-            SensorSizes = settings.Sizes;
-            if (Sensor != null && !string.IsNullOrEmpty(Sensor.Id))
+            try
             {
-                // Ensure the selector on GUI layer has it's actual source before changing the selected value
-                OnPropertyChanged(nameof(Sensor));
+                // Settings come from the cached API and are read for the current organization; the
+                // frequency and size lists must be set before Sensor is re-raised below.
+                var settings = await DataContext.Instance.CachedTaggedHardwareApi().GetSensorSettingsV2Async(TenantContext.Instance.CurrentOrganization.Id);
+                SensorFrequencies = settings.Frequencies;
+                SensorSizes = settings.Sizes;
+                if (Sensor != null && !string.IsNullOrEmpty(Sensor.Id))
+                {
+                    // Ensure the selector on GUI layer has it's actual source before changing the selected value
+                    OnPropertyChanged(nameof(Sensor));
+                }
+                OnSensorDisplayChanged();
             }
-            OnSensorDisplayChanged();
-            // Not reached if the settings call throws, so the loading indicator stays shown.
-            AppControl.HideLoading();
+            finally
+            {
+                // Runs even if the settings call throws, so the loading indicator is always hidden.
+                AppControl.HideLoading();
+            }
         }
 
         public async Task GetSensorDetails()
