@@ -503,7 +503,24 @@ namespace BRALEREX.ElneRa.Components.Controls
             SyncSelectedToGrid();
         }
 
-        private void Items_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) => QueueResize();
+        private void Items_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            // A sorted snapshot shown in place of a read-only source is replaced by the live
+            // source, so its changes appear and later sorts start from current items.
+            if (_isLoaded && !ReferenceEquals(PART_DataGrid.ItemsSource, ItemsSource))
+            {
+                foreach (var col in PART_DataGrid.Columns) col.SortDirection = null;
+                UpdateSortGlyphs();
+                ApplyItemsSource(ItemsSource);
+            }
+
+            if (SizeToContent)
+            {
+                // Clear the local Height so the grid is measured again for the changed items.
+                PART_DataGrid.ClearValue(FrameworkElement.HeightProperty);
+            }
+            QueueResize();
+        }
 
         private void ApplySelectionState()
         {
