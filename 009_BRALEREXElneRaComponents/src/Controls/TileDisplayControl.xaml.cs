@@ -798,9 +798,9 @@ namespace BRALEREX.ElneRa.Components.Controls
 				return true;
 			}
 
-			if (Path.IsPathRooted(icon))
+			if (Path.IsPathRooted(icon) &&
+				Uri.TryCreate(Path.GetFullPath(icon), UriKind.Absolute, out uri))
 			{
-				uri = new Uri(icon, UriKind.Absolute);
 				return true;
 			}
 
