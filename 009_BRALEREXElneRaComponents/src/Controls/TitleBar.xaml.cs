@@ -538,7 +538,7 @@ namespace BRALEREX.ElneRa.Components.Controls
             DependencyProperty.Register("EnvironmentTagValue", typeof(string), typeof(TitleBar), new PropertyMetadata(null));
 
         public static readonly DependencyProperty EnvironmentTagColorProperty =
-            DependencyProperty.Register("EnvironmentTagColor", typeof(string), typeof(TitleBar), new PropertyMetadata(null));
+            DependencyProperty.Register("EnvironmentTagColor", typeof(Brush), typeof(TitleBar), new PropertyMetadata(null));
 
         public Brush EnvironmentTagColor
         {
