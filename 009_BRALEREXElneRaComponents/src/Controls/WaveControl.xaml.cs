@@ -404,7 +404,7 @@ namespace BRALEREX.ElneRa.Components.Controls
         /// </summary>
         private void DrawBolt(SKCanvas canvas, SKPaint paint, float centerX, float centerY, float boltWidth, float boltHeight)
         {
-            var path = new SKPath();
+            using var path = new SKPath();
             float halfLargest = Math.Min(boltWidth, boltHeight) / 2;
             // start at top (-90°), step by 60° for all six sides of the bolt
             for (int i = 0; i < 6; i++)
@@ -428,7 +428,7 @@ namespace BRALEREX.ElneRa.Components.Controls
 
         private void DrawScrewHead(SKCanvas canvas, SKPaint paint, float centerX, float centerY, float screwWidth, float screwHeight)
         {
-            var path = new SKPath();
+            using var path = new SKPath();
             // big circle head
             path.AddOval(new SKRect(
                 centerX - screwWidth / 2, centerY - screwHeight / 2,
@@ -461,7 +461,7 @@ namespace BRALEREX.ElneRa.Components.Controls
             float headHeight = screwThickness * 1.2f; // a little taller than shank
             float shankThickness = screwThickness;
 
-            SKPath p = new SKPath();
+            using SKPath p = new SKPath();
 
             // HEAD: a stretched‐out circle (oval) on the left
             var headRect = new SKRect(
@@ -517,7 +517,7 @@ namespace BRALEREX.ElneRa.Components.Controls
         private void DrawWingNut(SKCanvas canvas, SKPaint paint, float centerX, float centerY, float width, float height)
         {
             float radius = Math.Min(width, height) / 2;
-            SKPath path = new SKPath();
+            using SKPath path = new SKPath();
 
             // central hex
             for (int i = 0; i < 6; i++)
