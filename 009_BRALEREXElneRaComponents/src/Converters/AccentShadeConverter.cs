@@ -7,7 +7,7 @@ namespace BRALEREX.ElneRa.Components.Converters
     /// <summary>
     /// Shades a Color by scaling its RGB channels with the factor given as the converter parameter.
     /// </summary>
-    public class AccentShadeConverter
+    public class AccentShadeConverter : IValueConverter
     {
         /// <summary>
         /// Converts the input value (a <see cref="Color"/>) to a darker or lighter version
