@@ -5,7 +5,7 @@ using System;
 namespace BRALEREX.ElneRa.Components.Converters;
 
 /// <summary>
-/// Casts the value straight to bool, so a null or non-bool value throws instead of falling back to
+/// Returns TrueValue when the value is true; a null or non-bool value falls back to
 /// FalseValue.
 /// </summary>
 public class BoolNullOrEmptyToObjectConverter : IValueConverter
@@ -16,7 +16,7 @@ public class BoolNullOrEmptyToObjectConverter : IValueConverter
 
     public object Convert(object value, Type targetType, object parameter, string language)
     {
-        return (bool)value ? TrueValue : FalseValue;
+        return value is bool b && b ? TrueValue : FalseValue;
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)
