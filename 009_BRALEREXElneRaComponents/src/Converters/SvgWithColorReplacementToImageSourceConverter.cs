@@ -177,7 +177,7 @@ public class SvgWithColorReplacementToImageSourceConverter : IValueConverter
             using (var dw = new DataWriter(mem))
             {
                 dw.WriteString(svgXml);
-                await dw.StoreAsync().AsTask().ConfigureAwait(false);
+                await dw.StoreAsync().AsTask().ConfigureAwait(true);
                 // Detaching before the writer is disposed keeps the stream open, so it can still
                 // be rewound and handed to the SVG source.
                 dw.DetachStream();
