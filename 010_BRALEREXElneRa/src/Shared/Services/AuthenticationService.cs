@@ -91,6 +91,12 @@ public sealed class AuthenticationService
             IdTokenHint = idTokenHint // Pass the token to identify the session
         };
 
+        // Provider information is only loaded by login or refresh, so load it here when missing.
+        if (_oidcClient.Options.ProviderInformation == null)
+        {
+            await _oidcClient.PrepareLoginAsync();
+        }
+
         // Overwrites the end-session endpoint on the shared provider information before each
         // logout.
         _oidcClient.Options.ProviderInformation.EndSessionEndpoint = "https://auth.example/oauth/revoke";
