@@ -11,15 +11,15 @@ using LiteDB;
 namespace BRALEREX.ElneRa.Database;
 
 /// <summary>
-/// Generic static class, so each T gets its own static fields and its own semaphore; calls for
-/// different T are not serialized against each other although they share one database file.
+/// Generic static class, so each T gets its own static fields; the semaphore is shared by all T
+/// and by every other user of the offline database file, since they all open that one file.
 /// </summary>
 public static class DatabaseCollection<T>
 {
     private static readonly string _databaseFile;
 
     /// <summary>
-    /// Allows one operation at a time per T; every public method takes it before opening the
+    /// Allows one operation at a time across all T; every public method takes it before opening the
     /// database and releases it in finally, so a throwing call never leaves it held.
     /// </summary>
     private static readonly SemaphoreSlim _ioLock; // semaphore for async IO operations
@@ -27,7 +27,7 @@ public static class DatabaseCollection<T>
     static DatabaseCollection()
     {
         _databaseFile = Path.Combine(Installation.ElneRaAppDataPath, $"OfflineDatabase.db");
-        _ioLock = new SemaphoreSlim(1, 1);
+        _ioLock = DatabaseFileLocks.Offline;
 
         // The folder must exist before LiteDatabase opens or creates the file inside it.
         Installation.CreateFolderIfNotExists(
