@@ -18,8 +18,7 @@ public static class OfflineDatabaseCollection<T>
 {
     private static readonly string _databaseFile;
     /// <summary>
-    /// Static fields of a generic class exist once per T, so this lock serializes calls for one T
-    /// only; calls for different types can open the same file at the same time.
+    /// One lock shared by every T, because all types open the same database file.
     /// </summary>
     private static readonly SemaphoreSlim _ioLock;
 
@@ -27,7 +26,7 @@ public static class OfflineDatabaseCollection<T>
     {
         // Every T uses this one file; T only selects the default collection name.
         _databaseFile = Path.Combine(Installation.ElneRaAppDataPath, "OfflineDatabase.db");
-        _ioLock = new SemaphoreSlim(1, 1);
+        _ioLock = OfflineDatabaseIoLock.Instance;
 
         // Runs once per T before its first use, so the folder exists before LiteDatabase opens the
         // file.
@@ -398,4 +397,12 @@ public static class OfflineDatabaseCollection<T>
             })
             .Where(name => name != null));
     }
+}
+
+/// <summary>
+/// Non-generic holder so a single lock guards the shared database file for every T.
+/// </summary>
+file static class OfflineDatabaseIoLock
+{
+    internal static readonly SemaphoreSlim Instance = new SemaphoreSlim(1, 1);
 }
