@@ -263,9 +263,9 @@ public partial class App : Application
         if (!AutomationTestHooks.IsAutomationEnabled())
             ApplyStartWithWindowsPreferenceAsync();
 
-        // The smoke session is bootstrapped only when smoke mode is requested and an existing user
-        // was not asked for.
-        if (IsAutomationSmokeLaunch(args) && !UseExistingUserForAutomation())
+        // The smoke session is bootstrapped only when automation is enabled, smoke mode is requested
+        // and an existing user was not asked for.
+        if (AutomationTestHooks.IsAutomationEnabled() && IsAutomationSmokeLaunch(args) && !UseExistingUserForAutomation())
         {
             BootstrapAutomationSmokeSession(m_window);
         }
