@@ -69,6 +69,17 @@ public class FlowManagerTests : IDisposable
     }
 
     [Fact]
+    public void GoingBackPassesOverTheStepsSkippedOnTheWayForward()
+    {
+        Flows.StartFlow(new ReplaceTagFlow(new ReplaceTagFlowModel { HardwareCollectionId = "hc1", BoltId = "b1", CurrentTag = "T-OLD" }));
+        Assert.Equal(typeof(ScanTagPage), Flows.CurrentStep!.PageType);
+
+        Flows.PrevStep();
+        Assert.Null(Flows.CurrentFlow);
+        Assert.Equal(1, _view.DashboardNavigations);
+    }
+
+    [Fact]
     public async Task EachTagRunsTheBatchLoopOnTheBatchModelIsRegisteredAndReturnsToRegistration()
     {
         LocalDatabaseFolder.Reset();

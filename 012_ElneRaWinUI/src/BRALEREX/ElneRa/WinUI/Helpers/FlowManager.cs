@@ -143,7 +143,11 @@ public sealed class FlowManager
             flow.AdvanceFlow();
             var step = flow.CurrentStep;
             if (!step.SkipStepCheck())
+            {
+                flow.SkippedSteps.Remove(step);
                 return true;
+            }
+            flow.SkippedSteps.Add(step);
         }
         return false;
     }
@@ -171,8 +175,18 @@ public sealed class FlowManager
         // The page is dropped without out-mapping, so edits made on the step being left are
         // discarded on the way back.
         CurrentFlow.CurrentStep.Page = null;
-        // RevertFlow moves back exactly one position and does not consult skip checks.
+        // RevertFlow moves back one position; a step skipped on the way forward is passed over.
         CurrentFlow.RevertFlow();
+        while (CurrentFlow.SkippedSteps.Contains(CurrentFlow.CurrentStep))
+        {
+            if (CurrentFlow.IsOnFirstStep())
+            {
+                BreakCurrentFlow();
+                NavigateToPreviousFlow();
+                return;
+            }
+            CurrentFlow.RevertFlow();
+        }
 
         NavigateToCurrentStep();
         CurrentFlow.StartStep();

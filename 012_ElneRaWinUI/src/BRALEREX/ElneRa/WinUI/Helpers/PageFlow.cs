@@ -21,6 +21,11 @@ public abstract class PageFlow
     public List<IFlowStep> Steps = new();
 
     /// <summary>
+    /// Steps passed over by their skip check on the way forward; going back passes over them too.
+    /// </summary>
+    public HashSet<IFlowStep> SkippedSteps { get; } = new();
+
+    /// <summary>
     /// -1 means no step has started yet; CurrentStep throws until the first AdvanceFlow.
     /// </summary>
     private int _stepIndex = -1;
