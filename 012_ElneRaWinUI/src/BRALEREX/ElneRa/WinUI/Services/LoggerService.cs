@@ -90,7 +90,7 @@ namespace BRALEREX.ElneRa.WinUI.Services
                             timestampPart,
                             "yyyy-MM-dd_HH-mm-ss-fff",
                             CultureInfo.InvariantCulture,
-                            DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal,
+                            DateTimeStyles.AssumeUniversal,
                             out var timestamp))
                     {
                         timestamp = DateTime.MinValue;
