@@ -229,7 +229,14 @@ public class MsixUpdateService : UpdateServiceBase, IDisposable
         finally
         {
             await SetIsCheckingForUpdatesAsync(false);
-            updateCheckLock.Release();
+            try
+            {
+                updateCheckLock.Release();
+            }
+            catch (ObjectDisposedException)
+            {
+                // The service was disposed while this check was running, so the lock no longer exists.
+            }
         }
     }
 
