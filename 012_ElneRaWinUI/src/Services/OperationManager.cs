@@ -41,9 +41,9 @@ public partial class OperationManager : ObservableObject
 
     public SyncOperation? GetByReference(object reference)
     {
-        // Throws if nothing matches despite the nullable return; objects are compared by
+        // Returns null if nothing matches; objects are compared by
         // reference, not by Equals.
-        return SyncOperations.First(x => x.Reference == reference);
+        return SyncOperations.FirstOrDefault(x => x.Reference == reference);
     }
 
     public async Task<SyncOperation?> StartAsync(
