@@ -49,8 +49,13 @@ public sealed class SessionNotificationManager : IDisposable
 
     public void Dispose()
     {
-        // Only the session registration is undone here; the subclass stays installed.
+        // The session registration and the subclass are both undone here.
         WTSUnRegisterSessionNotification(_hwnd);
+        if (_wndProcDelegate != null)
+        {
+            RemoveWindowSubclass(_hwnd, _wndProcDelegate, _subclassId);
+            _wndProcDelegate = null;
+        }
     }
 
     private IntPtr WndProc(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam, nuint uId, nuint dwRef)
@@ -91,6 +96,12 @@ public sealed class SessionNotificationManager : IDisposable
         SubclassProc pfnSubclass,
         nuint uIdSubclass,
         nuint dwRefData);
+
+    [DllImport("comctl32.dll", ExactSpelling = true)]
+    private static extern bool RemoveWindowSubclass(
+        IntPtr hWnd,
+        SubclassProc pfnSubclass,
+        nuint uIdSubclass);
 
     [DllImport("comctl32.dll", ExactSpelling = true)]
     private static extern IntPtr DefSubclassProc(
