@@ -281,10 +281,10 @@ public partial class DirectoryViewModel : ObservableObject
     {
         if (LoadingHelper.HasFlow())
         {
-            // Navigating back from the root is not guarded here; `node` comes straight from the
-            // current DirectoryId.
+            // `node` comes straight from the current DirectoryId; at the root it is null and the
+            // project roots are shown again.
             var node = Directories.FindNode(DirectoryId);
-            var parentNode = Directories.FindNode(node.ParentRefId);
+            var parentNode = node == null ? null : Directories.FindNode(node.ParentRefId);
             if (parentNode != null)
             {
                 await ClickDirectory(parentNode);
