@@ -12,12 +12,18 @@ public partial class LogsViewModel : ObservableObject
     List<LogEntry>? logs;
 
     /// <summary>
-    /// If GetLogsAsync throws, HideLoading is never reached and the loading indicator stays up.
+    /// HideLoading is always reached, so the loading indicator is removed even if GetLogsAsync throws.
     /// </summary>
     public async Task InitializeAsync()
     {
         await AppControl.ShowLoadingAsync();
-        Logs = await LoggerService.GetLogsAsync();
-        AppControl.HideLoading();
+        try
+        {
+            Logs = await LoggerService.GetLogsAsync();
+        }
+        finally
+        {
+            AppControl.HideLoading();
+        }
     }
 }
