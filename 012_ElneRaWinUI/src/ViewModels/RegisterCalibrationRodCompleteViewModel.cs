@@ -80,6 +80,11 @@ public partial class RegisterCalibrationRodCompleteViewModel : ObservableObject
                         TagId = Calibration!.CalibrationRodTag
                     }
                 });
+            if (existingRod == null)
+            {
+                AppControl.HideLoading();
+                return;
+            }
         }
         else if (existingRod.ArchivedAt != null)
         {
