@@ -225,6 +225,10 @@ namespace ElneRa.WinUI.ViewModels
             }
 
             var settings = await UserSettingsService.GetCurrentSettings();
+            if (settings == null) {
+                return;
+            }
+
             CalibrationReadDto calibration = await DataContext.Instance.TaggedHardwareApi(System.Net.HttpStatusCode.NotFound, System.Net.HttpStatusCode.NoContent)
                     .GetNewestCalibrationOfDeviceAndSensorV2Async(settings.DeviceId, foundSensor.Id, TenantContext.Instance.CurrentOrganization.Id);
             // PeriodTo is read when the entry is created, so changing it later does not update
@@ -244,6 +248,10 @@ namespace ElneRa.WinUI.ViewModels
             }
 
             var settings = await UserSettingsService.GetCurrentSettings();
+            if (settings == null) {
+                return;
+            }
+
             selected.Calibration = await DataContext.Instance.TaggedHardwareApi(System.Net.HttpStatusCode.NotFound, System.Net.HttpStatusCode.NoContent)
                 .GetNewestCalibrationOfDeviceAndSensorV2Async(settings.DeviceId, sensorId, TenantContext.Instance.CurrentOrganization.Id);
             RefreshGoNextAvailability();
