@@ -40,7 +40,7 @@ namespace ElneRa.WinUI.ViewModels
             get
             {
                 // A missing calibration is reported before the deadline is checked.
-                if(Calibration == null || IsExpiredAt(Calibration.MeasuredAt))
+                if(Calibration == null || IsExpiredAt(DateTimeOffset.Now))
                 {
                     return "MeasureExpired";
                 }
