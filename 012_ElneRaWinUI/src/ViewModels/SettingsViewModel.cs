@@ -70,45 +70,51 @@ namespace ElneRa.WinUI.ViewModels
         public async Task InitializeAsync()
         {
             await AppControl.ShowLoadingAsync();
-            CommonSettings = await CommonSettingsService.GetAsync();
-            // The stored theme is normalized before being remembered, so SaveTheme compares like
-            // with like and does not prompt for a restart when only spelling or casing differs.
-            CommonSettings.ColorTheme = ThemeService.NormalizeThemeName(CommonSettings.ColorTheme);
-            _lastSavedColorTheme = CommonSettings.ColorTheme;
-            var startupStatus = await WindowsStartupService.GetStatusAsync();
-            // When startup registration is not supported, the stored preference is kept as is
-            // instead of being overwritten by the system state.
-            if (startupStatus != WindowsStartupStatus.NotSupported)
-                CommonSettings.StartWithWindows = startupStatus == WindowsStartupStatus.Enabled;
-            UserSettings = await  UserSettingsService.GetCurrentSettings();
-            ShowAdminTools = TenantContext.Instance.CurrentUser.IsAdmin;
-            var wallpapers = (await ImageService.GetImagesAsync())
-                    .Select(x => new ListValueItem
-                    {
-                        DisplayName = x.FileName,
-                        Value = x.Url.AbsoluteUri
-                    }).ToList();
-            var noneItem = new ListValueItem
+            try
             {
-                DisplayName = Strings.common_none,
-                Value = string.Empty
-            };
+                CommonSettings = await CommonSettingsService.GetAsync();
+                // The stored theme is normalized before being remembered, so SaveTheme compares like
+                // with like and does not prompt for a restart when only spelling or casing differs.
+                CommonSettings.ColorTheme = ThemeService.NormalizeThemeName(CommonSettings.ColorTheme);
+                _lastSavedColorTheme = CommonSettings.ColorTheme;
+                var startupStatus = await WindowsStartupService.GetStatusAsync();
+                // When startup registration is not supported, the stored preference is kept as is
+                // instead of being overwritten by the system state.
+                if (startupStatus != WindowsStartupStatus.NotSupported)
+                    CommonSettings.StartWithWindows = startupStatus == WindowsStartupStatus.Enabled;
+                UserSettings = await  UserSettingsService.GetCurrentSettings();
+                ShowAdminTools = TenantContext.Instance.CurrentUser.IsAdmin;
+                var wallpapers = (await ImageService.GetImagesAsync())
+                        .Select(x => new ListValueItem
+                        {
+                            DisplayName = x.FileName,
+                            Value = x.Url.AbsoluteUri
+                        }).ToList();
+                var noneItem = new ListValueItem
+                {
+                    DisplayName = Strings.common_none,
+                    Value = string.Empty
+                };
 
-            // 插入到 List 的第一个位置
-            wallpapers.Insert(0, noneItem);
+                // 插入到 List 的第一个位置
+                wallpapers.Insert(0, noneItem);
 
-            Wallpapers = wallpapers;
-            // InitializeAsync can run more than once on the same instance; the flag keeps the
-            // handler from being attached twice, which would raise each update change twice.
-            if (!_isUpdateServiceHooked)
-            {
-                UpdateService!.PropertyChanged += UpdateService_PropertyChanged;
-                _isUpdateServiceHooked = true;
+                Wallpapers = wallpapers;
+                // InitializeAsync can run more than once on the same instance; the flag keeps the
+                // handler from being attached twice, which would raise each update change twice.
+                if (!_isUpdateServiceHooked)
+                {
+                    UpdateService!.PropertyChanged += UpdateService_PropertyChanged;
+                    _isUpdateServiceHooked = true;
+                }
+                // Sets the initial state from the service; later changes arrive through
+                // UpdateService_PropertyChanged.
+                AvailableUpdateVisible = UpdateService!.AvailableUpdateInfo == null ? Visibility.Collapsed : Visibility.Visible;
             }
-            // Sets the initial state from the service; later changes arrive through
-            // UpdateService_PropertyChanged.
-            AvailableUpdateVisible = UpdateService!.AvailableUpdateInfo == null ? Visibility.Collapsed : Visibility.Visible;
-            AppControl.HideLoading();
+            finally
+            {
+                AppControl.HideLoading();
+            }
 
         }
 
