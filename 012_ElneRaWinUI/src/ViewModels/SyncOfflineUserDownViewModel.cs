@@ -366,9 +366,20 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
             Strings.offline_mode_sync_down_progress_getting_sensors,
             SensorSettingsProgressSteps + 1);
 
-        ITaggedHardwareApi taggedHardwareApi = DataContext.Instance.TaggedHardwareApi();
-        SensorReadDtoPageDto allSensors = await taggedHardwareApi.GetAllSensorsV2Async(take: int.MaxValue);
-        IEnumerable<SensorReadDto> sensors = allSensors.Items;
+        IEnumerable<SensorReadDto> sensors = Enumerable.Empty<SensorReadDto>();
+        SyncOperation listOperation = await OperationManager.StartAsync(Strings.offline_mode_sync_down_progress_getting_sensors, async operation =>
+        {
+            ITaggedHardwareApi taggedHardwareApi = DataContext.Instance.TaggedHardwareApi();
+            SensorReadDtoPageDto allSensors = await taggedHardwareApi.GetAllSensorsV2Async(take: int.MaxValue);
+            sensors = allSensors.Items;
+        });
+
+        if (!IsProgressSuccessful(listOperation))
+        {
+            syncProgress.SetDescription(SyncDownProgressGroup.Sensors, listOperation.Description);
+            return;
+        }
+
         int totalSensors = sensors.Count();
         int completedSensors = 0;
 
@@ -468,7 +479,7 @@ public partial class SyncOfflineUserDownViewModel : CommunityToolkit.Mvvm.Compon
                 Strings.offline_mode_sync_down_progress_no_bolt_connections);
         }
 
-        foreach (TreeNodeReadDto hardwareCollection in SelectedHardwareCollections!)
+        foreach (TreeNodeReadDto hardwareCollection in SelectedHardwareCollections ?? Enumerable.Empty<TreeNodeReadDto>())
         {
             SyncOperation operationInfo = await OperationManager.StartAsync($"{string.Format(Strings.offline_mode_sync_down_bolt_connection_information, hardwareCollection.Name)}", async operation =>
             {
