@@ -21,12 +21,17 @@ public class SystemLogsViewModel
         await AppControl.ShowLoadingAsync()
             .ConfigureAwait(true);
 
-        DumpLogs();
-
-        AppControl.HideLoading();
+        try
+        {
+            await DumpLogs().ConfigureAwait(true);
+        }
+        finally
+        {
+            AppControl.HideLoading();
+        }
     }
 
-    private async void DumpLogs()
+    private async Task DumpLogs()
     {
         // Events go to the "system-log-dump" file one at a time, in list order; an empty list
         // writes nothing.
