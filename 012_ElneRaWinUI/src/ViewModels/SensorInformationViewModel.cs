@@ -48,30 +48,36 @@ public partial class SensorInformationViewModel : ObservableObject
 	public async Task InitializeAsync()
 	{
 		await AppControl.ShowLoadingAsync();
-
-		var settings = await DataContext.Instance.TaggedHardwareApi().GetSensorSettingsV2Async(TenantContext.Instance.CurrentOrganization!.Id);
-		Sizes = settings.Sizes.Select(x=>new ListValueItem()
+		try
 		{
-			DisplayName = x.DisplayName,
-			Value = x.Value
-		});
-		Frequencies = settings.Frequencies.Select(x => new ListValueItem()
-		{
-			DisplayName = x.DisplayName,
-			Value = x.Value
-		});
+			var settings = await DataContext.Instance.TaggedHardwareApi().GetSensorSettingsV2Async(TenantContext.Instance.CurrentOrganization!.Id);
+			Sizes = settings.Sizes.Select(x=>new ListValueItem()
+			{
+				DisplayName = x.DisplayName,
+				Value = x.Value
+			});
+			Frequencies = settings.Frequencies.Select(x => new ListValueItem()
+			{
+				DisplayName = x.DisplayName,
+				Value = x.Value
+			});
 
-		// Only the signed-in user can be chosen, and they are preselected so ModelIsValid can pass
-		// without user input.
-		Users =
-		[
-			new ListValueItem{
-				DisplayName = TenantContext.Instance.CurrentUser!.Name!,
-				Value = TenantContext.Instance.CurrentUser.Id!
-			}
-		];
-        UserId = TenantContext.Instance.CurrentUser.Id!;
-		AppControl.HideLoading();
+			// Only the signed-in user can be chosen, and they are preselected so ModelIsValid can pass
+			// without user input.
+			Users =
+			[
+				new ListValueItem{
+					DisplayName = TenantContext.Instance.CurrentUser!.Name!,
+					Value = TenantContext.Instance.CurrentUser.Id!
+				}
+			];
+			UserId = TenantContext.Instance.CurrentUser.Id!;
+		}
+		finally
+		{
+			// Runs even if the settings call throws, so the loading indicator is always hidden.
+			AppControl.HideLoading();
+		}
 	}
 
 	private bool ModelIsValid()
