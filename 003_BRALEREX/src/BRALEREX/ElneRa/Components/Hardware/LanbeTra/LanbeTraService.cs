@@ -212,6 +212,7 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
         public void Dispose()
         {
             try { Stop(); } catch { }
+            try { _scanTask?.Wait(); } catch { }
             try { _reader.Dispose(); } catch { }
         }
 
