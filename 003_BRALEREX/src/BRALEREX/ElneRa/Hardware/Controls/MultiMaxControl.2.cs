@@ -31,7 +31,7 @@ namespace BRALEREX.ElneRa.Hardware.Controls
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2606")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_HardwareVtableClasses.BRALEREX_ElneRa_Hardware_Controls_QualityRulesControl_QualityRulesControl_obj1_BindingsWinRTTypeDetails))]
+        [global::WinRT.WinRTExposedType(typeof(global::WinRT.BRALEREX_ElneRa_HardwareVtableClasses.BRALEREX_ElneRa_Hardware_Controls_MultiMaxControl_MultiMaxControl_obj1_BindingsWinRTTypeDetails))]
         private partial class MultiMaxControl_obj1_Bindings : global::Microsoft.UI.Xaml.Markup.IComponentConnector, IMultiMaxControl_Bindings
         {
 
