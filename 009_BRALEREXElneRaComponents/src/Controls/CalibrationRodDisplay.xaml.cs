@@ -171,34 +171,34 @@ public sealed partial class CalibrationRodDisplay : UserControl
                 // containers themselves or they sit as the template root of a ListViewItem. If
                 // that first container is not realized yet, it is null and no siblings are
                 // collected.
-                var containerType = listView.ContainerFromItem(firstItem);
+                var firstContainer = listView.ContainerFromItem(firstItem);
 
-                var onionControls = new List<CalibrationRodDisplay>();
-                if (containerType is CalibrationRodDisplay)
+                var rodDisplays = new List<CalibrationRodDisplay>();
+                if (firstContainer is CalibrationRodDisplay)
                 {
                     foreach (var listItem in listView.Items)
                     {
-                        if (listView.ContainerFromItem(listItem) is CalibrationRodDisplay dev)
-                            onionControls.Add(dev);
+                        if (listView.ContainerFromItem(listItem) is CalibrationRodDisplay display)
+                            rodDisplays.Add(display);
                     }
                 }
-                else if (containerType is ListViewItem)
+                else if (firstContainer is ListViewItem)
                 {
                     foreach (var listItem in listView.Items)
                     {
                         if (listView.ContainerFromItem(listItem) is ListViewItem c
-                            && c.ContentTemplateRoot is CalibrationRodDisplay dev)
-                            onionControls.Add(dev);
+                            && c.ContentTemplateRoot is CalibrationRodDisplay display)
+                            rodDisplays.Add(display);
                     }
                 }
 
-                if (onionControls.Count != 0)
+                if (rodDisplays.Count != 0)
                 {
-                    foreach (var onion in onionControls)
+                    foreach (var rodDisplay in rodDisplays)
                     {
                         // Check object equality for self-check
-                        if (includeSelf || onion != calibrationRodDisplay)
-                            siblings.Add(onion);
+                        if (includeSelf || rodDisplay != calibrationRodDisplay)
+                            siblings.Add(rodDisplay);
                     }
                 }
             }
@@ -208,19 +208,19 @@ public sealed partial class CalibrationRodDisplay : UserControl
             var childrenCount = VisualTreeHelper.GetChildrenCount(parent);
             if (childrenCount > 0)
             {
-                var firstChildType = VisualTreeHelper.GetChild(parent, 0);
+                var firstChild = VisualTreeHelper.GetChild(parent, 0);
                 // Only the first child is checked. A parent whose first child is some other
                 // element is treated as holding no tiles, even if later children are tiles.
-                if (firstChildType is CalibrationRodDisplay)
+                if (firstChild is CalibrationRodDisplay)
                 {
                     for (var i = 0; i < childrenCount; i++)
                     {
                         var child = VisualTreeHelper.GetChild(parent, i);
-                        if (child is CalibrationRodDisplay onionControl)
+                        if (child is CalibrationRodDisplay rodDisplay)
                         {
                             // Check object equality for self-check
-                            if (includeSelf || onionControl != calibrationRodDisplay)
-                                siblings.Add(onionControl);
+                            if (includeSelf || rodDisplay != calibrationRodDisplay)
+                                siblings.Add(rodDisplay);
                         }
                     }
                 }
