@@ -167,11 +167,10 @@ public sealed partial class CalibrationRodDisplay : UserControl
             if (listView != null)
             {
                 var firstItem = listView.Items.FirstOrDefault();
-                // The first item's container decides the layout: either the tiles are the
-                // containers themselves or they sit as the template root of a ListViewItem. If
-                // that first container is not realized yet, it is null and no siblings are
-                // collected.
-                var firstContainer = listView.ContainerFromItem(firstItem);
+                // The first realized container decides the layout: either the tiles are the
+                // containers themselves or they sit as the template root of a ListViewItem.
+                var firstContainer = listView.ContainerFromItem(firstItem)
+                    ?? listView.Items.Select(i => listView.ContainerFromItem(i)).FirstOrDefault(c => c != null);
 
                 var rodDisplays = new List<CalibrationRodDisplay>();
                 if (firstContainer is CalibrationRodDisplay)
