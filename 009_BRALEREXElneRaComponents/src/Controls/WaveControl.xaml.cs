@@ -192,14 +192,14 @@ namespace BRALEREX.ElneRa.Components.Controls
         /// </summary>
         private SKColor HighlightColor(byte alpha = 255)
         {
-            var wow = MainHighlightColor.Foreground as SolidColorBrush;
-            return new SKColor(wow.Color.R, wow.Color.G, wow.Color.B, alpha);
+            var brush = MainHighlightColor.Foreground as SolidColorBrush;
+            return new SKColor(brush.Color.R, brush.Color.G, brush.Color.B, alpha);
         }
 
         private SKColor MainColor(byte alpha = 255)
         {
-            var wow = MainTextColor.Foreground as SolidColorBrush;
-            return new SKColor(wow.Color.R, wow.Color.G, wow.Color.B, alpha);
+            var brush = MainTextColor.Foreground as SolidColorBrush;
+            return new SKColor(brush.Color.R, brush.Color.G, brush.Color.B, alpha);
         }
 
 
@@ -247,11 +247,11 @@ namespace BRALEREX.ElneRa.Components.Controls
                 float yoffset = height / 2f;
                 float waveheight = 30;
                 float w = 100;
-                var ShapeHeight = Convert.ToSingle(ShapeSize);
-                float shapespacing = ShapeHeight * 1.1f + Convert.ToSingle(ShapeSpacing);
+                var shapeSize = Convert.ToSingle(ShapeSize);
+                float shapespacing = shapeSize * 1.1f + Convert.ToSingle(ShapeSpacing);
                 // Adds 1.1 where the spacing above multiplies by it. Example: ShapeSize 80,
                 // ShapeSpacing 0 gives a step of 81.1 against a vertical gap of 88.
-                float maxmove = ShapeHeight + 1.1f + Convert.ToSingle(ShapeSpacing);
+                float maxmove = shapeSize + 1.1f + Convert.ToSingle(ShapeSpacing);
                 // Shapes are drawn one full width beyond each edge so the rotated canvas still has
                 // shapes in its corners.
                 float deadzone = width;
@@ -296,7 +296,7 @@ namespace BRALEREX.ElneRa.Components.Controls
 
                         // Main circle
                         paint.Color = colors.Main.WithAlpha(mainAlpha);
-                        DrawShape(canvas, paint, cx, waveY, ShapeHeight, ShapeHeight);
+                        DrawShape(canvas, paint, cx, waveY, shapeSize, shapeSize);
 
                         // Calculate pulse offsets for non-main shapes
                         float pulseOffset1 = (float)(Math.Sin(time + cx / 30.0) * pulseDepth);
@@ -304,7 +304,7 @@ namespace BRALEREX.ElneRa.Components.Controls
                         float pulseOffset3 = (float)(Math.Sin(time + cx / 30.0 + Math.PI) * pulseDepth);
                         float pulseOffset4 = (float)(Math.Sin(time + cx / 30.0 + 3.0 * Math.PI / 2) * pulseDepth);
 
-                        float radius2 = ShapeHeight / 2;
+                        float radius2 = shapeSize / 2;
                         // Upper circles with individual pulsing
                         paint.Color = colors.Upper1.WithAlpha(upper1Alpha);
                         // Satellites are half size, and each sways sideways by up to ±5 px a
@@ -331,7 +331,7 @@ namespace BRALEREX.ElneRa.Components.Controls
                 // Edge fade with a gradient rectangle per side
                 if (FadeEdges)
                 {
-                    float fadeDistance = ShapeHeight;
+                    float fadeDistance = shapeSize;
                     // Fade band width is ShapeSize·√2/2; for 80 that is about 56.6 px.
                     float diagonal = (float)(Math.Sqrt(2) * fadeDistance / 2);
 
