@@ -41,25 +41,25 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
             propertyChangedCallback: static (s, _) =>
             {
                 // Status is recomputed here and again whenever Deadline changes.
-                if(s is CalibrationExpirationControl bcc )
+                if(s is CalibrationExpirationControl control )
                 {
                     // The checks run in order: an expiry already past today wins over the deadline
                     // check, so only one status is ever set.
-                    if (bcc.IsExpiredAt(DateTime.Now.Date))
+                    if (control.IsExpiredAt(DateTime.Now.Date))
                     {
-                        bcc.Status = "MeasureExpired";
+                        control.Status = "MeasureExpired";
                         return;
                     }
                             
                     // An unparsable Deadline becomes DateTime.MinValue, which no expiry precedes,
                     // so a bad deadline alone yields Ready.
-                    if (bcc.IsExpiredAt(bcc.DeadlineDate))
+                    if (control.IsExpiredAt(control.DeadlineDate))
                     {
-                        bcc.Status = "DeadlineExpired";
+                        control.Status = "DeadlineExpired";
                         return;
                     }
 
-                    bcc.Status = "Ready";
+                    control.Status = "Ready";
                 }
             }));
     public static readonly global::Microsoft.UI.Xaml.DependencyProperty DeadlineProperty = Microsoft.UI.Xaml.DependencyProperty.Register(
@@ -67,9 +67,9 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
         typeof(BRALEREX.ElneRa.Components.Controls.CalibrationExpirationControl), new Microsoft.UI.Xaml.PropertyMetadata(default,
             propertyChangedCallback: static (s, _) =>
             {
-                if (s is CalibrationExpirationControl bcc)
+                if (s is CalibrationExpirationControl control)
                 {
-                    bcc.UpdateStatusForDeadline();
+                    control.UpdateStatusForDeadline();
                 }
             }));
 

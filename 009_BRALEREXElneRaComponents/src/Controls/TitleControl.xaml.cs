@@ -46,10 +46,10 @@ public sealed partial class TitleControl : UserControl
     /// </summary>
     private static void OnTitleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        var Me = (TitleControl)d;
+        var control = (TitleControl)d;
         // A null Title reaches listeners as an empty string, so handlers never see null.
         var newTitle = e.NewValue as string ?? string.Empty;
-        Me.TitleChanged?.Invoke(Me, newTitle);
+        control.TitleChanged?.Invoke(control, newTitle);
     }
 
     public string Title
