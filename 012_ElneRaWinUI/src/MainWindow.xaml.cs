@@ -961,18 +961,18 @@ public sealed partial class MainWindow : Window, IMainView
         });
     }
 
-    public void ShowDialog(string message, Action? okAction, Action? cancelAction, string okText, string cancelTextbool, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true)
+    public void ShowDialog(string message, Action? okAction, Action? cancelAction, string okText, string cancelText, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true)
     {
-        ShowDialog(string.Empty, message, okAction, cancelAction, okText, cancelTextbool, translationFallbackForOkButton, translationFallbackForCancelButton);
+        ShowDialog(string.Empty, message, okAction, cancelAction, okText, cancelText, translationFallbackForOkButton, translationFallbackForCancelButton);
     }
 
     /// <summary>
     /// A button whose text is not given shows the translated "OK" or "Cancel" when its fallback is
     /// set, and is left out otherwise. okAction runs on OK, cancelAction on Cancel or Escape.
     /// </summary>
-    public void ShowDialog(string title, string message, Action? okAction, Action? cancelAction, string okText, string cancelTextbool, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true)
+    public void ShowDialog(string title, string message, Action? okAction, Action? cancelAction, string okText, string cancelText, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true)
     {
-        RunOnUi(() => _ = ShowDialogAsync(title, message, okAction, cancelAction, okText, cancelTextbool,
+        RunOnUi(() => _ = ShowDialogAsync(title, message, okAction, cancelAction, okText, cancelText,
             translationFallbackForOkButton, translationFallbackForCancelButton));
     }
 

@@ -58,13 +58,9 @@ public interface IMainView
 
 	void ShowNotSupportedOfflineDialog();
 
-	/// <summary>
-	/// The parameter named cancelTextbool holds the cancel button text; it is a string despite the
-	/// name.
-	/// </summary>
-	void ShowDialog(string message, Action? okAction, Action? cancelAction, string okText, string cancelTextbool, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true);
+	void ShowDialog(string message, Action? okAction, Action? cancelAction, string okText, string cancelText, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true);
 
-	void ShowDialog(string title, string message, Action? okAction, Action? cancelAction, string okText, string cancelTextbool, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true);
+	void ShowDialog(string title, string message, Action? okAction, Action? cancelAction, string okText, string cancelText, bool translationFallbackForOkButton = true, bool translationFallbackForCancelButton = true);
 
 	void GoBack(int? pageIndex = null);
 
