@@ -55,12 +55,12 @@ public class TenantContext
 	public virtual async Task<bool> OnLogInSuccessOnlineAsync()
 	{
 		// Always goes over HTTP through the facade, whatever IsOffline is.
-		IUserManagementApi apiFailover = _httpContext.CreateUserManagementApi(cacheResult: false, cachedLifeTime: null);
-		var organizations = await apiFailover.SelfGetAccessibleTenantsV2Async();
+		IUserManagementApi onlineApi = _httpContext.CreateUserManagementApi(cacheResult: false, cachedLifeTime: null);
+		var organizations = await onlineApi.SelfGetAccessibleTenantsV2Async();
 
 		if (organizations is not null)
 		{
-			var user = await apiFailover.SelfGetV2Async();
+			var user = await onlineApi.SelfGetV2Async();
 			// Throws when the user has no tenant identities, or when there are no accessible
 			// tenants.
 			var firstOrganizationAccess = user.TenantIdentities.First();
