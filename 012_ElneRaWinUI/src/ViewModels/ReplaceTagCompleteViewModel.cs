@@ -9,7 +9,6 @@ using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.WinUI.Helpers;
 using ElneRa.WinUI.Views.Shared;
-using T = System.Threading.Tasks;
 
 namespace ElneRa.WinUI.ViewModels
 {
@@ -19,7 +18,7 @@ namespace ElneRa.WinUI.ViewModels
     /// </summary>
     public partial class ReplaceTagCompleteViewModel : ObservableObject
     {
-        public async T.Task InitializeAsync()
+        public async Task InitializeAsync()
         {
             await AppControl.ShowLoadingAsync();
             await Save();
@@ -33,7 +32,7 @@ namespace ElneRa.WinUI.ViewModels
             AppControl.HideLoading();
         }
 
-        private async T.Task Save()
+        private async Task Save()
         {
             // A non-null result means NewTag is already in use, so nothing is sent to the server
             // and the toast names the hardware type holding it.
@@ -81,7 +80,7 @@ namespace ElneRa.WinUI.ViewModels
             SaveFailed = bolt == null;
         }
 
-        private async T.Task ResolveCurrentTagAsync()
+        private async Task ResolveCurrentTagAsync()
         {
             // A tag supplied by the previous screen is used as is, avoiding a lookup.
             if (!string.IsNullOrWhiteSpace(CurrentTag))

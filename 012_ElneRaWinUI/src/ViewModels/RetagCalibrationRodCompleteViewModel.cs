@@ -8,7 +8,6 @@ using BRALEREX.ElneRa.OfflineResolver.Extensions;
 using BRALEREX.ElneRa.OfflineResolver.Services;
 using BRALEREX.ElneRa.Shared.Localization;
 using BRALEREX.ElneRa.WinUI.Helpers;
-using T = System.Threading.Tasks;
 
 namespace ElneRa.WinUI.ViewModels
 {
@@ -18,7 +17,7 @@ namespace ElneRa.WinUI.ViewModels
     /// </summary>
     public partial class RetagCalibrationRodCompleteViewModel : ObservableObject
     {
-        public async T.Task InitializeAsync()
+        public async Task InitializeAsync()
         {
             await AppControl.ShowLoadingAsync();
             await Save();
@@ -34,7 +33,7 @@ namespace ElneRa.WinUI.ViewModels
             }
         }
 
-        private async T.Task Save()
+        private async Task Save()
         {
             var tagContext = await DataContext.Instance.CheckTag(NewTag, showNotFoundToast: false);
             if (tagContext != null)
@@ -80,7 +79,7 @@ namespace ElneRa.WinUI.ViewModels
             AppControl.SetToast(Strings.common_calibration_rod, SaveFailed ? Strings.select_bolt_tag_replacement_fail : Strings.select_bolt_tag_replacement_complete, SaveFailed ? InfoBarSeverity.Error : InfoBarSeverity.Success);
         }
 
-        private async T.Task ResolveCurrentTagAsync()
+        private async Task ResolveCurrentTagAsync()
         {
             // When offline no lookup is made, so an unknown CurrentTag stays empty and Save stops
             // with the failure toast.
