@@ -8,7 +8,6 @@ using BRALEREX.ElneRa.Http.WorkFileImport;
 using System.Net;
 using System.Net.Http.Headers;
 using System.Reflection;
-using _IHttpClientFactory = System.Net.Http.IHttpClientFactory;
 
 namespace BRALEREX.ElneRa.Http.ClientFactory;
 
@@ -21,7 +20,7 @@ public class HttpContext
 	private static HttpContext? _instance;
 	public string BaseUrl { get; private set; } = string.Empty;
 	private string _updateBaseUrl { get; set; }
-	private readonly _IHttpClientFactory _httpClientFactory;
+	private readonly IHttpClientFactory _httpClientFactory;
 	private readonly TokenChecker _tokenChecker;
 	public event Action<(Exception exception, HttpStatusCode statusCode, string URL, string Script)>? OnException;
 	public event Action<(Exception exception, HttpStatusCode statusCode, string URL, string Script)>? OnRetry;
@@ -34,8 +33,7 @@ public class HttpContext
 		_tokenChecker = new TokenChecker(new DefaultDateTimeProvider());
 		ServiceCollection services = new();
 		services.AddHttpClient();
-		_IHttpClientFactory httpClientFactory = services.BuildServiceProvider().GetRequiredService<_IHttpClientFactory>();
-		_httpClientFactory = httpClientFactory;
+		_httpClientFactory = services.BuildServiceProvider().GetRequiredService<IHttpClientFactory>();
 	}
 	/// <summary>
 	/// Created on first access and shared by every caller afterwards.
