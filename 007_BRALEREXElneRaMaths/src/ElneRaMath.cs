@@ -586,7 +586,7 @@ public sealed class ElneRaMath
 		if (waveformBytes.Length == 0) return Array.Empty<Vector2Point>();
 
 		// handle 1 value array
-		if (waveformBytes.Length == 1) return new[] { new Vector2Point(waveformPlotDelayMm, (byte)waveformBytes[0]) };
+		if (waveformBytes.Length == 1) return new[] { new Vector2Point(waveformPlotDelayMm, waveformBytes[0]) };
 
 		// resize the calculation to ceiling normalized to a length of bytes in data
 		var wfmMaxRange = waveCeilingRange / (waveformBytes.Length - 1);
@@ -610,7 +610,7 @@ public sealed class ElneRaMath
 			{
 				break;
 			}
-			points[i] = new Vector2Point(x, (byte)waveformBytes[i]);
+			points[i] = new Vector2Point(x, waveformBytes[i]);
 		}
 		return points;
 	}
@@ -755,7 +755,7 @@ public sealed class ElneRaMath
 		if (waveformBytes.Length == 0) return Array.Empty<Vector2Point>();
 
 		// handle 1 value array
-		if (waveformBytes.Length == 1) return new[] { new Vector2Point(waveformPlotDelayMm, (byte)waveformBytes[0]) };
+		if (waveformBytes.Length == 1) return new[] { new Vector2Point(waveformPlotDelayMm, waveformBytes[0]) };
 
 		// resize the calculation to ceiling normalized to a length of bytes in data
 		var wfmMaxRange = waveCeilingRange / (waveformBytes.Length - 1);
@@ -774,7 +774,7 @@ public sealed class ElneRaMath
 			{
 				break;
 			}
-			points[i] = new Vector2Point(x, (byte)waveformBytes[i]);
+			points[i] = new Vector2Point(x, waveformBytes[i]);
 		}
 		return points;
 	}

@@ -20,7 +20,7 @@ public sealed partial class GenericListControl : UserControl
     /// <summary>Elemento seleccionado en el selector.</summary>
     public object Value
     {
-        get { return (object)GetValue(ValueProperty); }
+        get { return GetValue(ValueProperty); }
         set { SetValue(ValueProperty, value); }
     }
 
