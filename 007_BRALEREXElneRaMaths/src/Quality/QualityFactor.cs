@@ -134,7 +134,7 @@ namespace BRALEREX.ElneRa.Maths.Quality {
 
                 // A point counts as clipped when it sits at 255 for positive polarity or at 0 for
                 // negative polarity.
-                var touchingCeil = polarity ? Math.Abs(point.Y - 255) < 0.01 : Math.Abs(point.Y - 000) < 0.01;
+                var touchingCeil = polarity ? Math.Abs(point.Y - 255) < 0.01 : Math.Abs(point.Y) < 0.01;
 
                 if (touchingCeil) maxedOutPoints++;
             }

@@ -45,7 +45,7 @@ internal static class ReferenceQualityAutoTuner
         // Sample spacing is the range ceiling spread over 250 samples; only samples that fall
         // inside the actual range are analysed, so a range below the ceiling shortens the analysis
         // window.
-        var referenceSampleSpacing = ElneRaMath.GetRangeCeiling(input.RangeMm) / 249;
+        var referenceSampleSpacing = ElneRaMath.GetRangeCeiling(input.RangeMm) / (SampleCount - 1);
         var referenceSampleCount = Math.Min(SampleCount, (int)Math.Floor(input.RangeMm / referenceSampleSpacing) + 1);
         if (referenceSampleCount < 3)
             return Stop(input, ReferenceQualityTuningFailure.InvalidWaveform);
