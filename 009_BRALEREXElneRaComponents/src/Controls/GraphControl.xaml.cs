@@ -42,7 +42,7 @@ namespace BRALEREX.ElneRa.Components.Controls
         /// </summary>
         private static readonly bool DataUpdatesDisabledForDiagnostics =
             Environment.GetEnvironmentVariable("ELNERA_AUTOMATION_DISABLE_GRAPH_RENDERING") == "1";
-        private static readonly double[] FixedYSeparators = BuildAxisSeparators(0, 255, 10);
+        private static readonly double[] FixedYSeparators = BuildAxisSeparators(FixedYMin, FixedYMax, YSeparatorIntervalCount);
 
         private readonly LiveInstanceTracker.LiveInstanceToken _liveToken = LiveInstanceTracker.Track(nameof(GraphControl));
         private Axis? _xAxis;
@@ -442,8 +442,8 @@ namespace BRALEREX.ElneRa.Components.Controls
                 SeparatorsAtCenter = false,
                 ForceStepToMin = false,
                 SubseparatorsCount = 0,
-                MinLimit = 0,
-                MaxLimit = 255,
+                MinLimit = FixedYMin,
+                MaxLimit = FixedYMax,
             };
             _xAxis = new Axis
             {
@@ -653,8 +653,8 @@ namespace BRALEREX.ElneRa.Components.Controls
             // that case DynamicYHeight is ignored.
             if (hasYMinLimit || hasYMaxLimit)
             {
-                var minY = hasYMinLimit ? YAxisMinLimit : 0;
-                var maxY = hasYMaxLimit ? YAxisMaxLimit : 255;
+                var minY = hasYMinLimit ? YAxisMinLimit : FixedYMin;
+                var maxY = hasYMaxLimit ? YAxisMaxLimit : FixedYMax;
 
                 if (maxY <= minY)
                 {
@@ -726,14 +726,14 @@ namespace BRALEREX.ElneRa.Components.Controls
             }
             else
             {
-                if (_yAxis!.MinLimit != 0)
+                if (_yAxis!.MinLimit != FixedYMin)
                 {
-                    _yAxis.MinLimit = 0;
+                    _yAxis.MinLimit = FixedYMin;
                 }
 
-                if (_yAxis.MaxLimit != 255)
+                if (_yAxis.MaxLimit != FixedYMax)
                 {
-                    _yAxis.MaxLimit = 255;
+                    _yAxis.MaxLimit = FixedYMax;
                 }
             }
 
@@ -1515,10 +1515,10 @@ namespace BRALEREX.ElneRa.Components.Controls
                 return;
             }
 
-            var minY = _yAxis!.MinLimit ?? 0;
+            var minY = _yAxis!.MinLimit ?? FixedYMin;
             // An unset Y maximum falls back to one unit above the minimum in dynamic mode, or to
             // 255 otherwise, so the line always has height.
-            var maxY = _yAxis.MaxLimit ?? (DynamicYHeight ? minY + 1 : 255);
+            var maxY = _yAxis.MaxLimit ?? (DynamicYHeight ? minY + 1 : FixedYMax);
 
             if (maxY <= minY)
             {
