@@ -51,4 +51,46 @@ public class TokenCheckerTests
         Assert.Equal(0, refreshes);
         Assert.Equal(fresh, token);
     }
+
+    [Fact]
+    public async Task ARefreshThatFailsIsTriedAgainOnTheNextPoll()
+    {
+        var refreshed = Token(Now.AddHours(1));
+        var attempts = 0;
+        var checker = new TokenChecker(new FixedClock(Now))
+        {
+            CheckOffsetMs = 10,
+            RefreshAccessTokenHandler = () => Interlocked.Increment(ref attempts) == 1
+                ? throw new HttpRequestException("offline")
+                : Task.FromResult(refreshed),
+        };
+
+        checker.StartProcess(Token(Now.AddMinutes(2)));
+        await Task.Delay(200);
+        var token = checker.AccessToken;
+        checker.StopProcess();
+
+        Assert.Equal(2, attempts);
+        Assert.Equal(refreshed, token);
+    }
+
+    [Fact]
+    public async Task ARefreshThatEndsAfterTheStopDoesNotBringTheTokenBack()
+    {
+        var asked = new TaskCompletionSource();
+        var answer = new TaskCompletionSource<string>();
+        var checker = new TokenChecker(new FixedClock(Now))
+        {
+            CheckOffsetMs = 10,
+            RefreshAccessTokenHandler = () => { asked.TrySetResult(); return answer.Task; },
+        };
+        checker.StartProcess(Token(Now.AddMinutes(2)));
+        await asked.Task.WaitAsync(TimeSpan.FromSeconds(5));
+
+        checker.StopProcess();
+        answer.SetResult(Token(Now.AddHours(1)));
+        await Task.Delay(50);
+
+        Assert.Equal("", checker.AccessToken);
+    }
 }
