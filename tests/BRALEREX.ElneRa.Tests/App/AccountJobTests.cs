@@ -65,6 +65,14 @@ public class AccountJobTests : IDisposable
     }
 
     [Fact]
+    public async Task ASignInWhoseOwnTenantIsNotAccessibleOpensTheFirstAccessibleOrganization()
+    {
+        await SignInAsync("t9");
+
+        Assert.Equal(("t1", true), (TenantContext.Instance.CurrentOrganization.Id, TenantContext.Instance.IsUserLoaded));
+    }
+
+    [Fact]
     public async Task ADeviceTheOrganizationRefusesGivesAnEmptyDeviceId()
     {
         TenantContext.Instance.CurrentOrganization = new TenantReadDto { Id = "t1" };
