@@ -84,6 +84,32 @@ public class OfflineFlowTests : IDisposable
     }
 
     [Fact]
+    public async Task APermanentOfflineUserDownloadWhoseSensorListIsRefusedFailsAndStaysOnline()
+    {
+        LocalDatabaseFolder.Reset();
+        using var server = new LoopbackServer();
+        server.Respond(200, """{"id":"e1"}""");
+        server.Respond(200, "{}");
+        server.Respond(404, "");
+        LoopbackServer.PointHttpContextAt(server.BaseUrl);
+        DataContext.Instance.IsOffline = false;
+        await UserSettingsService.SaveAsync(new UserSettings { UserId = "u0" }, alsoSetAsCurrentSettings: true);
+        var download = new SyncOfflineUserDownViewModel
+        {
+            SelectedOrganization = new TenantReadDto { Id = "t1", Name = "Org" },
+            SelectedUser = new GlobalUserReadDto { Id = "u1", Name = "Field user" },
+            OfflineUserPinCode = "2468",
+        };
+
+        await download.InitializeAsync();
+
+        Assert.True(download.OperationManager.HasFailed);
+        Assert.False(DataContext.Instance.IsOffline);
+        Assert.StartsWith("/tagged-hardware/v2/sensor?", server.Requests.Last().PathAndQuery);
+        LocalDatabaseFolder.Reset();
+    }
+
+    [Fact]
     public void APermanentOfflineUserIsDownloadedWithTheChosenOrganizationUserAndPin()
     {
         Flows.StartFlow(new SetOfflineUserFlow(new OfflineUserFlowModel()));
