@@ -59,6 +59,23 @@ public class OfflineFlowTests : IDisposable
     }
 
     [Fact]
+    public void ASensorWhoseCalibrationIsOlderThan28DaysIsExpiredAndCannotBeTakenOffline()
+    {
+        var sensors = new SelectSensorsViewModel();
+        var old = new SensorAndCalibration(new Tagged.SensorReadDto { Id = "s1" }, new Tagged.CalibrationReadDto { Id = "cal1", MeasuredAt = DateTimeOffset.Now.AddDays(-30) }, sensors.PeriodTo);
+        sensors.SelectedSensors.Add(old);
+
+        Assert.Equal("MeasureExpired", old.Status);
+        Assert.False(sensors.GoNextCommand.CanExecute(null));
+
+        var fresh = new SensorAndCalibration(new Tagged.SensorReadDto { Id = "s1" }, new Tagged.CalibrationReadDto { Id = "cal2", MeasuredAt = DateTimeOffset.Now.AddDays(-2) }, sensors.PeriodTo);
+        sensors.SelectedSensors[0] = fresh;
+
+        Assert.Equal("Ready", fresh.Status);
+        Assert.True(sensors.GoNextCommand.CanExecute(null));
+    }
+
+    [Fact]
     public async Task ADownloadCancelledWhileItWaitsOnTheServerEndsOnlineWithoutASyncKey()
     {
         LocalDatabaseFolder.Reset();
