@@ -209,6 +209,24 @@ public class SensorAndRodJobTests : IDisposable
     }
 
     [Fact]
+    public async Task ARodRegistrationTheServerRefusesEndsTheSaveWithoutAReferenceMeasurement()
+    {
+        using var server = Online();
+        server.Respond(404, "");
+        server.Respond(400, "");
+        var complete = new RegisterCalibrationRodCompleteViewModel
+        {
+            SerialNumber = "ROD-7", SteelGrade = Material.Gr12_9, Measurement = Capture(),
+            Calibration = new CalibrationViewModel { SensorId = "s1", CalibrationId = "cal-1", CalibrationRodTag = "R7" },
+        };
+
+        await complete.SaveCommand.ExecuteAsync(null);
+
+        Assert.Equal(["GET", "POST"], server.Requests.Select(x => x.Method));
+        Assert.EndsWith("/tagged-hardware/v2/calibration-rod", server.Requests.Last().PathAndQuery);
+    }
+
+    [Fact]
     public async Task ASensorRetagSendsTheScannedFreeTagInPlaceOfTheCurrentOne()
     {
         using var server = Online();
