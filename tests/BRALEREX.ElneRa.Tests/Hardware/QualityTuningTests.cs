@@ -58,6 +58,19 @@ public class QualityTuningTests
     }
 
     [Fact]
+    public void Echoes_on_a_quiet_line_exactly_at_the_baseline_are_found_as_separate_waves()
+    {
+        var wave = Wave(90).Select(sample => sample == 120 ? (byte)128 : sample).ToArray();
+
+        var adjustment = ReferenceQualityAutoTuner.Plan(Input(wave, placementScore: 0));
+
+        // The trigger wave is found on its own, peak at sample 155, as on a line below the baseline.
+        var expected = Math.Round(100 + (155 - 74.7) * RangeMm / 249, 1, MidpointRounding.AwayFromZero);
+        Assert.Equal(ReferenceQualityTuningFailure.None, adjustment.Failure);
+        Assert.Equal(expected, adjustment.DelayMm);
+    }
+
+    [Fact]
     public void Clipped_wave_lowers_the_gain_two_decibels_and_scales_the_threshold_with_it()
     {
         var adjustment = ReferenceQualityAutoTuner.Plan(Input(Wave(127), placementScore: 1));
