@@ -66,6 +66,36 @@ public class MultiMaxSerialHostServiceTests
     }
 
     [Fact]
+    public async Task A_command_cancelled_while_the_gauge_answers_holds_the_queue_until_the_gauge_has_answered()
+    {
+        var (host, gauge) = await StartAsync();
+        var answer = new TaskCompletionSource();
+        try
+        {
+            gauge.Hold = (MultiMaxCommand.Gain, answer.Task);
+            using var cancel = new CancellationTokenSource();
+            var first = host.SetAsync(cancel.Token, MultiMaxCommand.Gain, 20);
+            await WaitUntilAsync(() => gauge.Sent.Contains("GAIN 20"));
+            cancel.Cancel();
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => first);
+
+            var second = host.SetAsync(MultiMaxCommand.Delay, 40);
+            await Task.Delay(200);
+            Assert.DoesNotContain("DELAY 40", gauge.Sent);
+
+            answer.SetResult();
+            await second;
+            Assert.Equal(["GAIN 20", "DELAY 40"], gauge.Sent.Where(c => c != "TEMP ?").TakeLast(2));
+            Assert.Equal(1, gauge.MostAtOnce);
+        }
+        finally
+        {
+            answer.TrySetResult();
+            await host.StopAsync();
+        }
+    }
+
+    [Fact]
     public async Task Two_failed_commands_in_a_row_drop_the_link_and_the_next_command_reconnects()
     {
         var (host, gauge) = await StartAsync();
@@ -164,7 +194,8 @@ public class MultiMaxSerialHostServiceTests
     }
 
     /// <summary>
-    /// Answers every command, the one set in Failing with an error; records what it was sent.
+    /// Answers every command, the one set in Failing with an error and the one set in Hold once
+    /// its task ends; records what it was sent.
     /// </summary>
     private sealed class TestGauge : IMultiMaxDeviceTransport
     {
@@ -173,6 +204,8 @@ public class MultiMaxSerialHostServiceTests
 
         public Func<string> Temperature { get; set; } = () => "21.5";
         public MultiMaxCommand? Failing { get; set; }
+        /// <summary>The command whose answer waits for the task.</summary>
+        public (MultiMaxCommand Command, Task Until)? Hold { get; set; }
         public byte[] Wave { get; set; } = [1, 2, 3];
         public int Connects { get; private set; }
         public int Disconnects { get; private set; }
@@ -233,6 +266,8 @@ public class MultiMaxSerialHostServiceTests
             {
                 lock (_sent) _sent.Add(command.GetCommandString(attributes).TrimEnd('\r', '\n').TrimEnd());
                 await Task.Yield();
+                if (command == Hold?.Command)
+                    await Hold.Value.Until;
                 if (command == Failing)
                     throw new IOException("no reply");
                 return command == MultiMaxCommand.Temp ? Temperature() : "5";
