@@ -1,4 +1,5 @@
 using BRALEREX.ElneRa.Communication.Services;
+using BRALEREX.ElneRa.Components.Controls;
 using BRALEREX.ElneRa.Database;
 using BRALEREX.ElneRa.Http.ClientFactory;
 using BRALEREX.ElneRa.Http.Structure;
@@ -128,5 +129,19 @@ public class DashboardAndBrowseJobTests : IDisposable
         Assert.Single(_view.DialogOkActions);
         Assert.Equal(typeof(AssignBoltPage), FlowManager.Instance.CurrentStep!.PageType);
         Assert.Empty(await OfflineDatabaseCollection<OfflineRequestQueueItem>.GetAllAsync());
+    }
+
+    [Fact]
+    public async Task ABoltWithoutAJointShownAfterOneWithAJointShowsNoJoint()
+    {
+        await OfflineDatabaseCollection<BoltConnectionReadDto>.SetAsync(new BoltConnectionReadDto { Id = "bc1", Name = "Flange A" });
+        var display = new BoltDisplayViewModel { Bolt = new BoltReadDto { Id = "b1", Assignment = new AssignmentDto { BoltConnection = "bc1", Index = 0 } } };
+        await display.GetBoltDetails();
+        Assert.Equal("bc1", display.BoltHardwareCollection?.Id);
+
+        display.Bolt = new BoltReadDto { Id = "b2" };
+        await display.GetBoltDetails();
+
+        Assert.Null(display.BoltHardwareCollection);
     }
 }
