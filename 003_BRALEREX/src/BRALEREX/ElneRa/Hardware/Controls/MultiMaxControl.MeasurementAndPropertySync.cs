@@ -88,7 +88,7 @@ public sealed partial class MultiMaxControl : UserControl
             // temperature is still applied.
             if (!hasValidMeasuredTime || measuredTimeNs <= 0)
             {
-                ApplyTemperatureReadingAsync(temp, ct);
+                EnqueueTemperatureReading(temp, ct);
                 MarkMeasurementInvalid(ct);
                 return false;
             }
@@ -97,14 +97,14 @@ public sealed partial class MultiMaxControl : UserControl
             // derived. The temperature is still shown even when the measurement is rejected.
             if (viewModel.Velocity <= 0 || viewModel.Stress <= 0 || viewModel.TempCoef == 0)
             {
-                ApplyTemperatureReadingAsync(temp, ct);
+                EnqueueTemperatureReading(temp, ct);
                 MarkMeasurementInvalid(ct);
                 return false;
             }
 
             if (!HasValidMeasurementWindow(viewModel.Delay, viewModel.Range))
             {
-                ApplyTemperatureReadingAsync(temp, ct);
+                EnqueueTemperatureReading(temp, ct);
                 MarkMeasurementInvalid(ct);
                 return false;
             }
@@ -290,7 +290,7 @@ public sealed partial class MultiMaxControl : UserControl
         });
     }
 
-    private void ApplyTemperatureReadingAsync(double temp, CancellationToken ct)
+    private void EnqueueTemperatureReading(double temp, CancellationToken ct)
     {
         DispatcherQueue.TryEnqueue(() =>
         {
