@@ -221,21 +221,21 @@ public sealed class PdPenHIDService : ILanbeTraService
 
         if (old == IntPtr.Zero)
         {
-            var zr = Native.DefWindowProc(hWnd, msg, wParam, lParam);
+            var result = Native.DefWindowProc(hWnd, msg, wParam, lParam);
             // Teardown runs only after the message has been passed on, so the previous procedure
             // still sees WM_NCDESTROY first. The same order holds in every branch below.
             if (msg == Native.WM_NCDESTROY && hWnd == _hwnd)
                 OnWindowDestroyed();
-            return zr;
+            return result;
         }
 
         // Defensive: if our newWndProc is the installed WndProc (shouldn't happen), avoid recursion
         if (old == _newWndProcPtr)
         {
-            var rr = Native.DefWindowProc(hWnd, msg, wParam, lParam);
+            var result = Native.DefWindowProc(hWnd, msg, wParam, lParam);
             if (msg == Native.WM_NCDESTROY && hWnd == _hwnd)
                 OnWindowDestroyed();
-            return rr;
+            return result;
         }
 
         try
