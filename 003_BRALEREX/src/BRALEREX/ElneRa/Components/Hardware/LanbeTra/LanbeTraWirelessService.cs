@@ -174,25 +174,9 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
                                 // 锁定“这一次扫描已经生效”，防止同一张卡停留时连续多轮重复触发
                                 _hasMovedAwaySinceLastScan = false;
 
-                                if (_uiContext != null)
-                                {
-                                    try
-                                    {
-                                        // The tag is captured per iteration, so the posted
-                                        // callback sees the value read in that pass.
-                                        _uiContext.Post(_ =>
-                                        {
-                                            try { TagScanned?.Invoke(tag!); } catch { }
-                                        }, null);
-                                    }
-                                    catch
-                                    {
-                                    }
-                                }
-                                else
-                                {
-                                    try { TagScanned?.Invoke(tag!); } catch { }
-                                }
+                                // The tag is captured per iteration, so the posted
+                                // callback sees the value read in that pass.
+                                RaiseOnUiContext(() => TagScanned?.Invoke(tag!));
 
                                 // 成功读到一次后，强制等待一小段时间再扫下一轮，给“你把表挪走”留出空间
                                 try
@@ -244,6 +228,13 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
         }
 
         private void RaiseConnectionStatusChanged(bool connected)
+            => RaiseOnUiContext(() => ConnectionStatusChanged?.Invoke(connected));
+
+        /// <summary>
+        /// Raises an event on the UI context the service was created on, or directly when there is
+        /// none; a handler that throws is ignored.
+        /// </summary>
+        private void RaiseOnUiContext(Action raise)
         {
             if (_uiContext != null)
             {
@@ -251,7 +242,7 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
                 {
                     _uiContext.Post(_ =>
                     {
-                        try { ConnectionStatusChanged?.Invoke(connected); } catch { }
+                        try { raise(); } catch { }
                     }, null);
                 }
                 catch
@@ -260,7 +251,7 @@ namespace BRALEREX.ElneRa.Components.Hardware.LanbeTra
             }
             else
             {
-                try { ConnectionStatusChanged?.Invoke(connected); } catch { }
+                try { raise(); } catch { }
             }
         }
 
