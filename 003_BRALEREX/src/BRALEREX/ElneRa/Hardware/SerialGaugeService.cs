@@ -207,7 +207,7 @@ namespace BRALEREX.ElneRa.Hardware
             _device.IsDataTerminalReadyEnabled = true;
             _device.IsRequestToSendEnabled = true;
             // This short device timeout only limits single loads. Whole replies are limited
-            // separately by the 5 s timer in LoadWithTimeoutAsync.
+            // separately by the 5 s deadline in LoadBeforeDeadlineAsync.
             _device.ReadTimeout = TimeSpan.FromMilliseconds(100);
             _device.WriteTimeout = TimeSpan.FromMilliseconds(6000);
 
@@ -335,6 +335,28 @@ namespace BRALEREX.ElneRa.Hardware
                     $"Serial read timed out after {timeout.TotalSeconds:N0} s");
 
             return await loadTask;
+        }
+
+        /// <summary>
+        /// Loads the next chunk of a reply. A load that brings no bytes within the device's short
+        /// read timeout is tried again until the reply's deadline has passed.
+        /// </summary>
+        /// <exception cref="TimeoutException"></exception>
+        async Task<uint> LoadBeforeDeadlineAsync(DateTime deadline, CancellationToken ct)
+        {
+            while (true)
+            {
+                uint loaded = await LoadWithTimeoutAsync(
+                    bufferSize: 1024,
+                    timeout: TimeSpan.FromSeconds(5),
+                    ct);
+
+                if (loaded > 0)
+                    return loaded;
+
+                if (DateTime.UtcNow >= deadline)
+                    throw new TimeoutException("No data received.");
+            }
         }
 
         // --------------------
@@ -646,17 +668,7 @@ namespace BRALEREX.ElneRa.Hardware
             {
                 while (true)
                 {
-                    uint loaded = await LoadWithTimeoutAsync(
-                        bufferSize: 1024,
-                        timeout: TimeSpan.FromSeconds(5),
-                        ct);
-
-                    if (loaded == 0)
-                    {
-                        if (DateTime.UtcNow >= deadline)
-                            throw new TimeoutException("No data received.");
-                        continue;
-                    }
+                    uint loaded = await LoadBeforeDeadlineAsync(deadline, ct);
 
                     if (loaded > 0)
                     {
@@ -728,17 +740,7 @@ namespace BRALEREX.ElneRa.Hardware
 
             while (true)
             {
-                uint loaded = await LoadWithTimeoutAsync(
-                    bufferSize: 1024,
-                    timeout: TimeSpan.FromSeconds(5),
-                    ct);
-
-                if (loaded == 0)
-                {
-                    if (DateTime.UtcNow >= deadline)
-                        throw new TimeoutException("No data received.");
-                    continue;
-                }
+                uint loaded = await LoadBeforeDeadlineAsync(deadline, ct);
 
                 var bytes = new byte[loaded];
                 _reader!.ReadBytes(bytes);
@@ -770,17 +772,7 @@ namespace BRALEREX.ElneRa.Hardware
             {
                 while (true)
                 {
-                    uint loaded = await LoadWithTimeoutAsync(
-                        bufferSize: 1024,
-                        timeout: TimeSpan.FromSeconds(5),
-                        ct);
-
-                    if (loaded == 0)
-                    {
-                        if (DateTime.UtcNow >= deadline)
-                            throw new TimeoutException("No data received.");
-                        continue;
-                    }
+                    uint loaded = await LoadBeforeDeadlineAsync(deadline, ct);
 
                     if (loaded > 0)
                     {
