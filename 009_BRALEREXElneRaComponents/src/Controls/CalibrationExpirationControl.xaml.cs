@@ -41,25 +41,9 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
             propertyChangedCallback: static (s, _) =>
             {
                 // Status is recomputed here and again whenever Deadline changes.
-                if(s is CalibrationExpirationControl control )
+                if (s is CalibrationExpirationControl control)
                 {
-                    // The checks run in order: an expiry already past today wins over the deadline
-                    // check, so only one status is ever set.
-                    if (control.IsExpiredAt(DateTime.Now.Date))
-                    {
-                        control.Status = "MeasureExpired";
-                        return;
-                    }
-                            
-                    // An unparsable Deadline becomes DateTime.MinValue, which no expiry precedes,
-                    // so a bad deadline alone yields Ready.
-                    if (control.IsExpiredAt(control.DeadlineDate))
-                    {
-                        control.Status = "DeadlineExpired";
-                        return;
-                    }
-
-                    control.Status = "Ready";
+                    control.UpdateStatus();
                 }
             }));
     public static readonly global::Microsoft.UI.Xaml.DependencyProperty DeadlineProperty = Microsoft.UI.Xaml.DependencyProperty.Register(
@@ -69,18 +53,22 @@ public sealed partial class CalibrationExpirationControl : Microsoft.UI.Xaml.Con
             {
                 if (s is CalibrationExpirationControl control)
                 {
-                    control.UpdateStatusForDeadline();
+                    control.UpdateStatus();
                 }
             }));
 
-    private void UpdateStatusForDeadline()
+    private void UpdateStatus()
     {
+        // The checks run in order: an expiry already past today wins over the deadline
+        // check, so only one status is ever set.
         if (IsExpiredAt(DateTime.Now.Date))
         {
             Status = "MeasureExpired";
             return;
         }
 
+        // An unparsable Deadline becomes DateTime.MinValue, which no expiry precedes,
+        // so a bad deadline alone yields Ready.
         if (IsExpiredAt(DeadlineDate))
         {
             Status = "DeadlineExpired";
