@@ -466,9 +466,7 @@ public sealed partial class BoltDisplay : UserControl
             var container = ItemsControl.ItemsControlFromItemContainer(listViewItem);
             if (container != null)
             {
-                var firstItem = container.Items.FirstOrDefault();
-                var firstItemUi = container.ContainerFromItem(firstItem)
-                    ?? container.Items.Select(i => container.ContainerFromItem(i)).FirstOrDefault(c => c != null);
+                var firstItemUi = container.Items.Select(container.ContainerFromItem).FirstOrDefault(c => c != null);
                 var siblingBoltItems = new List<BoltDisplay?>();
                 // Only the first realized container is checked to decide which form the items take:
                 // either the containers are BoltDisplay controls themselves, or they are

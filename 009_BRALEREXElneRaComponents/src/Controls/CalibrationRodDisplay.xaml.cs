@@ -166,11 +166,9 @@ public sealed partial class CalibrationRodDisplay : UserControl
             var listView = ItemsControl.ItemsControlFromItemContainer(item);
             if (listView != null)
             {
-                var firstItem = listView.Items.FirstOrDefault();
                 // The first realized container decides the layout: either the tiles are the
                 // containers themselves or they sit as the template root of a ListViewItem.
-                var firstContainer = listView.ContainerFromItem(firstItem)
-                    ?? listView.Items.Select(i => listView.ContainerFromItem(i)).FirstOrDefault(c => c != null);
+                var firstContainer = listView.Items.Select(listView.ContainerFromItem).FirstOrDefault(c => c != null);
 
                 var rodDisplays = new List<CalibrationRodDisplay>();
                 if (firstContainer is CalibrationRodDisplay)
