@@ -71,10 +71,9 @@ public static class CommonDatabaseCollection<T>
 
     private static readonly string _databaseFile = Path.Combine( Installation.ElneRaAppDataPath, "CommonDatabase.db" ) ;
     /// <summary>
-    /// Static fields exist once per closed generic type, so every T takes the semaphore of the
-    /// object instance. Calls are serialised across all T, since every T opens the same file.
+    /// One lock shared by every T, since every T opens the same file.
     /// </summary>
-    private static readonly SemaphoreSlim _ioLock = typeof( T ) == typeof( object ) ? new( 1, 1 ) : CommonDatabaseCollection <object>._ioLock ;
+    private static readonly SemaphoreSlim _ioLock = DatabaseFileLocks.Common ;
 
     /// <summary>
     ///     Создаёт файл резервный копии таблицы данных 

@@ -26,7 +26,7 @@ public static class OfflineDatabaseCollection<T>
     {
         // Every T uses this one file; T only selects the default collection name.
         _databaseFile = Path.Combine(Installation.ElneRaAppDataPath, "OfflineDatabase.db");
-        _ioLock = OfflineDatabaseIoLock.Instance;
+        _ioLock = DatabaseFileLocks.Offline;
 
         // Runs once per T before its first use, so the folder exists before LiteDatabase opens the
         // file.
@@ -397,12 +397,4 @@ public static class OfflineDatabaseCollection<T>
             })
             .Where(name => name != null));
     }
-}
-
-/// <summary>
-/// Non-generic holder so a single lock guards the shared database file for every T.
-/// </summary>
-file static class OfflineDatabaseIoLock
-{
-    internal static readonly SemaphoreSlim Instance = new SemaphoreSlim(1, 1);
 }
