@@ -78,8 +78,7 @@ namespace BRALEREX.ElneRa.Components.Controls {
 
 
         var index = 0;
-        var offset = 0;
-        var firstKey = neededWords.Count > 0 ? neededWords.Keys.Min() : this.Title.Length;
+        var firstKey = neededWords.Count > 0 ? neededWords.Keys.First() : this.Title.Length;
         runs.Add(new Run { Text = this.Title[..firstKey] });
         // Entries are read sorted by position in the title.
         while (index < neededWords.Count) {
@@ -90,16 +89,14 @@ namespace BRALEREX.ElneRa.Components.Controls {
           // taken.
           var rangeMatchKeyValue = index + 1 < neededWords.Count ? neededWords.ElementAt(index + 1) : matchKeyValue;
           var rangeMatchKey = rangeMatchKeyValue.Key;
-          var rangeMatchValue = rangeMatchKeyValue.Value;
 
           runs.Add(new Run { Foreground = GetBrush(matchValue.Color, colorAlternatorValue ?? 0), Text = matchValue.Word });
           int end;
           if (rangeMatchKey > matchKey) {
-            // Example: a 3-letter match at 0 and a match at 6 give end 6 and offset 6, so
-            // Title[3..6] is added after the word.
-            offset = (end = rangeMatchKey) - matchKey;
+            // Example: a 3-letter match at 0 and a match at 6 give end 6, so Title[3..6] is added
+            // after the word.
+            end = rangeMatchKey;
           } else {
-            offset = 0;
             // When the next match lies earlier or is the same entry, the slice runs to the end of
             // the title.
             end = this.Title.Length;
@@ -108,11 +105,7 @@ namespace BRALEREX.ElneRa.Components.Controls {
           // This slice begins after the match, so it holds only the plain text that follows the word.
           var range = this.Title[Math.Min(matchKey + matchValue.Word.Length, end)..end];
 
-          if (offset > 0) {
-            runs.Add(new Run { Text = range });
-          } else {
-            runs.Add(new Run { Text = range });
-          }
+          runs.Add(new Run { Text = range });
           index++;
         }
       } else {
