@@ -98,8 +98,9 @@ public partial class AssignBoltViewModel : ObservableObject, IFlowStateReset
         _activeFlowSession = flowSession;
         // The merge before this skips the flow model's nulls, so the bolt is taken from it here:
         // a new session starts with the bolt its caller gives, never one left from an earlier one.
-        BoltId = (flowSession as AssignBoltFlowModel)?.BoltId;
-        BoltTag = (flowSession as AssignBoltFlowModel)?.BoltTag;
+        var flowModel = flowSession as AssignBoltFlowModel;
+        BoltId = flowModel?.BoltId;
+        BoltTag = flowModel?.BoltTag;
         GroupConstraints = null;
         BoltsInGroup = new List<BoltReadDto>();
         BoltsInGroupCount = 0;
