@@ -413,9 +413,9 @@ public sealed class ElneRaMath
 		}
 		var n = connectionTensionsKnMeters.Length;
 
-		// Three or fewer tensions return 0 instead of a statistic, so a return of 0 here means too
+		// Fewer than three tensions return 0 instead of a statistic, so a return of 0 here means too
 		// few bolts, not zero pretension.
-		if (n <= 3)
+		if (n < 3)
 		{
 			return 0;
 		}
@@ -515,10 +515,9 @@ public sealed class ElneRaMath
 		{
 			return measuredTof;
 		}
-		// The scale is applied as 1 / (factor * deltaT) * 1e-6 + 1, so it grows as the temperature
-		// difference shrinks. Equal temperatures are caught above, which keeps this division away
-		// from zero.
-		return ((1d / temperatureScale * 0.000001d) + 1d) * measuredTof;
+		// The factor is in parts per million per degree, so the measured value is divided by
+		// 1 + factor * deltaT * 1e-6.
+		return (1d / ((temperatureScale * 0.000001d) + 1d)) * measuredTof;
 	}
 	/// <summary>
 	/// Resolves length in <paramref name="measuredTemperature"/> down to <paramref name="targetTemperature"/>
