@@ -19,7 +19,7 @@ public sealed partial class MultiMaxControl : UserControl
             nameof(Settings),
             typeof(MultiMaxSettingsViewModel),
             typeof(MultiMaxControl),
-            new PropertyMetadata(new MultiMaxSettingsViewModel())
+            new PropertyMetadata(null)
         );
 
     public static readonly DependencyProperty CompareModeProperty =
@@ -125,7 +125,7 @@ public sealed partial class MultiMaxControl : UserControl
             nameof(Reference),
             typeof(MultiMaxReferenceViewModel),
             typeof(MultiMaxControl),
-            new PropertyMetadata(new MultiMaxReferenceViewModel())
+            new PropertyMetadata(null)
         );
 
     public static readonly DependencyProperty ModeProperty =

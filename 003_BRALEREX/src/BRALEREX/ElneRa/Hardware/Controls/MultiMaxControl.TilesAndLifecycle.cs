@@ -387,6 +387,10 @@ public sealed partial class MultiMaxControl : global::Microsoft.UI.Xaml.Controls
     public MultiMaxControl()
     {
         InitializeComponent();
+        // Each control gets its own defaults; a default in the property metadata would be one
+        // object shared by every control.
+        Settings = new MultiMaxSettingsViewModel();
+        Reference = new MultiMaxReferenceViewModel();
         viewModel = DataContext as MultiMaxHardwareViewModel;
         UpdateGraphColorMode();
         Loaded += MultiMaxControl_Loaded;
