@@ -36,15 +36,14 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateDeviceAsync), "Does not support offline use"));
         // This returns a completed Task with a null result, so a caller that awaits it gets null
-        // after OnException has fired; GetDeviceAsync and DeleteDeviceAsync also return completed
-        // Tasks, while the other unsupported single-item and delete methods return a null Task.
+        // after OnException has fired; the other unsupported methods also return completed Tasks.
         return Task.FromResult<DeviceReadDto>(null!);
     }
 
     public Task<SensorReadDto> CreateSensorAsync(string tenantId, SensorPostDto body, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateSensorAsync), "Does not support offline use"));
-        return null;
+        return Task.FromResult<SensorReadDto>(null!);
     }
 
     public Task DeleteDeviceAsync(string deviceId, string tenantId, CancellationToken cancellationToken = default)
@@ -56,7 +55,7 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task DeleteSensorAsync(string sensorId, string tenantId, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(DeleteSensorAsync), "Does not support offline use"));
-        return null;
+        return Task.CompletedTask;
     }
 
     public Task<ICollection<DeviceReadDto>> GetAllDevicesAsync(string tenantId, CancellationToken cancellationToken = default)
@@ -95,7 +94,7 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task<SensorReadDto> GetSensorAsync(string sensorId, string tenantId, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetSensorAsync), "Does not support offline use"));
-        return null;
+        return Task.FromResult<SensorReadDto>(null!);
     }
 
     public async Task<SensorReadDto?> GetSensorByTagAsync(string tagId, string tenantId, CancellationToken cancellationToken = default)
@@ -128,13 +127,13 @@ public class OfflineDeviceManagementApi : IDeviceManagementApi
     public Task<DeviceReadDto> UpdateDeviceAsync(string deviceId, string tenantId, DevicePutDto body, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(UpdateDeviceAsync), "Does not support offline use"));
-        return null;
+        return Task.FromResult<DeviceReadDto>(null!);
     }
 
     public Task<SensorReadDto> UpdateSensorAsync(string sensorId, string tenantId, SensorPutDto body, CancellationToken cancellationToken = default)
     {
         OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(UpdateSensorAsync), "Does not support offline use"));
-        return null;
+        return Task.FromResult<SensorReadDto>(null!);
     }
 
     public Task<ICollection<SensorReadDto>> GetAllSensorsAsync(string tenantId, IEnumerable<string> sensorIds, CancellationToken cancellationToken = default)

@@ -60,18 +60,16 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
 
         public Task<BoltReadDto> ChangeBoltTagAsync(string boltId, string tenantId, HardwareTagDto body, CancellationToken cancellationToken = default)
         {
-            // Returns a null Task, not a Task holding null. Awaiting this result throws a
-            // NullReferenceException, so callers must check for null or rely on the OnException
-            // event before awaiting. The same holds for every other unsupported method that
-            // returns null!.
+            // Returns a completed Task holding null, so awaiting it gives null after OnException
+            // has fired. The same holds for every other unsupported method.
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(ChangeBoltTagAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<BoltReadDto>(null!);
         }
 
         public Task<CalibrationRodReadDto> ChangeCalibrationRodTagAsync(string calibrationRodId, string tenantId, HardwareTagDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(ChangeCalibrationRodTagAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<CalibrationRodReadDto>(null!);
         }
 
         public async Task<BoltReadDto> CreateBoltAsync(string tenantId, BoltPostDto body, CancellationToken cancellationToken = default)
@@ -122,19 +120,19 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task<IElongationMeasurementReadDto> CreateCalibrationAsync(string calibrationRodId, string tenantId, CalibrationMeasurementPostDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateCalibrationAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<IElongationMeasurementReadDto>(null!);
         }
 
         public Task<CalibrationRodReadDto> CreateCalibrationRodAsync(string tenantId, CalibrationRodPostDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateCalibrationRodAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<CalibrationRodReadDto>(null!);
         }
 
         public Task<IElongationMeasurementReadDto> CreateReferenceMeasurementAsync(string calibrationRodId, string tenantId, ReferenceMeasurementPostDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(CreateReferenceMeasurementAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<IElongationMeasurementReadDto>(null!);
         }
 
         /// <summary>
@@ -156,7 +154,7 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task DeleteHardwareConstraintsAsync(string collectionId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(DeleteHardwareConstraintsAsync), "Does not support offline use"));
-            return null!;
+            return Task.CompletedTask;
         }
 
         public Task<ICollection<DomainEventRecord>> FetchEventsAsync(string domain, string domainReferenceId, string tenantId, string eventAction, DateTimeOffset? startDate = null, DateTimeOffset? endDate = null, string sortBy = "", int? pageIndex = null, int? pageSize = null, bool? ascending = null, CancellationToken cancellationToken = default)
@@ -263,7 +261,7 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task<CalibrationRodReadDto> GetCalibrationRodAsync(string calibrationRodId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetCalibrationRodAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<CalibrationRodReadDto>(null!);
         }
 
         public async Task<CalibrationRodReadDto> GetCalibrationRodByTagAsync(string tagId, string tenantId, CancellationToken cancellationToken = default)
@@ -332,7 +330,7 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task<IElongationMeasurementReadDto> GetLatestCalibrationRodReferenceMeasurementAsync(string tenantId, IEnumerable<string> ids, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetLatestCalibrationRodReferenceMeasurementAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<IElongationMeasurementReadDto>(null!);
         }
 
         public Task<ICollection<IElongationMeasurementReadDto>> GetLatestCalibrationRodReferenceMeasurementMultipleAsync(string tenantId, IEnumerable<string> ids, CancellationToken cancellationToken = default)
@@ -357,7 +355,7 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task<MeasurementAudit> GetMeasurementAuditAsync(string measurementId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetMeasurementAuditAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<MeasurementAudit>(null!);
         }
 
         public async Task<ICollection<MaterialSettingDto>> MaterialSettingsAsync(CancellationToken cancellationToken = default)
@@ -376,31 +374,31 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients
         public Task<HardwareCollectionConstraintsReadDto> SetHardwareConstraintsAsync(string collectionId, string tenantId, HardwareCollectionConstraintsWriteDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(SetHardwareConstraintsAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<HardwareCollectionConstraintsReadDto>(null!);
         }
 
         public Task<BoltReadDto> UnassignBoltAsync(string boltId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(UnassignBoltAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<BoltReadDto>(null!);
         }
 
         public Task<BoltReadDto> UpdateBoltAsync(string boltId, string tenantId, BoltPutDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(UpdateBoltAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<BoltReadDto>(null!);
         }
 
         public Task<CalibrationRodReadDto> UpdateCalibrationRodAsync(string calibrationRodId, string tenantId, CalibrationRodPutDto body, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(UpdateCalibrationRodAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<CalibrationRodReadDto>(null!);
         }
 
         public Task<BoltReadDto> GetBoltByDuplicateTagAsync(string tagId, string tenantId, CancellationToken cancellationToken = default)
         {
             OnException?.Invoke((new Exception("No offline support"), HttpStatusCode.BadRequest, nameof(GetBoltByDuplicateTagAsync), "Does not support offline use"));
-            return null!;
+            return Task.FromResult<BoltReadDto>(null!);
         }
 
         public Task<ICollection<IElongationMeasurementReadDto>> GetCalibrationsByDeviceAsync(string deviceId, string tenantId, CancellationToken cancellationToken = default)

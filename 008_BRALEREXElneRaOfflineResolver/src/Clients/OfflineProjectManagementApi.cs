@@ -9,7 +9,7 @@ namespace BRALEREX.ElneRa.OfflineResolver.Clients;
 /// <summary>
 /// Serves the project-management API from the local database while offline. Only the directory
 /// listing and single hardware-collection reads touch stored data. Every other member raises
-/// OnException and returns either a null task or an empty list.
+/// OnException and returns either a completed task holding null or an empty list.
 /// </summary>
 public class OfflineProjectManagementApi(
     OfflineActionQueuer offlineActionQueuer,
@@ -51,10 +51,9 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        // The returned Task itself is null, not a completed task holding null. A caller that
-        // awaits it without checking gets a NullReferenceException, so check the result or listen
-        // to OnException first.
-        return null!;
+        // The returned Task is completed and holds null, so a caller that awaits it gets null;
+        // check the result or listen to OnException first.
+        return Task.FromResult<HardwareCollectionReadDtoTreeChangeDto>(null!);
     }
 
     public Task<ProjectReadDtoTreeChangeDto> CreateProjectAsync(
@@ -71,7 +70,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<ProjectReadDtoTreeChangeDto>(null!);
     }
 
     public Task<DirectoryEntryRootReadDto> DeleteHardwareCollectionAsync(
@@ -88,7 +87,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<DirectoryEntryRootReadDto>(null!);
     }
 
     public Task<DirectoryEntryRootReadDto> DeleteProjectAsync(
@@ -105,7 +104,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<DirectoryEntryRootReadDto>(null!);
     }
 
     public Task<DirectoryEntryRootReadDto> DuplicateHardwareCollectionAsync(
@@ -123,7 +122,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<DirectoryEntryRootReadDto>(null!);
     }
 
     public Task<DirectoryEntryRootReadDto> DuplicateProjectAsync(
@@ -141,7 +140,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<DirectoryEntryRootReadDto>(null!);
     }
 
     public Task<ICollection<DomainEventRecord>> FetchEventsAsync(
@@ -196,7 +195,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<DirectoryEntryRootReadDto>(null!);
     }
 
     /// <summary>
@@ -234,12 +233,12 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<FileResponse>(null!);
     }
 
     /// <summary>
     /// Despite the name, this returns a single HardwareCollectionReadDto rather than a collection,
-    /// as the interface declares. Offline it yields a null task.
+    /// as the interface declares. Offline it yields null.
     /// </summary>
     public Task<HardwareCollectionReadDto> GetHardwareCollectionsInOrganizationAsync(
         string tenantId,
@@ -254,7 +253,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<HardwareCollectionReadDto>(null!);
     }
 
     public Task<ProjectReadDto> GetProjectAsync(
@@ -271,7 +270,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<ProjectReadDto>(null!);
     }
 
     public Task<FileResponse> GetProjectQrCodeImageAsync(
@@ -288,7 +287,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<FileResponse>(null!);
     }
 
     public Task<ICollection<ProjectReadDto>> GetProjectsInOrganizationAsync(
@@ -304,7 +303,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        // Like FetchEventsAsync, this returns an empty completed list instead of a null task, so
+        // Like FetchEventsAsync, this returns an empty completed list instead of null, so
         // callers can enumerate it directly.
         return Task.FromResult<ICollection<ProjectReadDto>>([]);
     }
@@ -324,7 +323,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<HardwareCollectionReadDtoTreeMoveDto>(null!);
     }
 
     public Task<ProjectReadDtoTreeMoveDto> MoveProjectAsync(
@@ -342,7 +341,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<ProjectReadDtoTreeMoveDto>(null!);
     }
 
     public Task<ICollection<DomainEventRecord>> PurgeAsync(
@@ -378,7 +377,7 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<HardwareCollectionReadDtoTreeChangeDto>(null!);
     }
 
     public Task<ProjectReadDtoTreeChangeDto> UpdateProjectAsync(
@@ -396,6 +395,6 @@ public class OfflineProjectManagementApi(
                 "Does not support offline use"
             )
         );
-        return null!;
+        return Task.FromResult<ProjectReadDtoTreeChangeDto>(null!);
     }
 }
