@@ -517,7 +517,7 @@ public sealed class ElneRaMath
 		}
 		// The factor is in parts per million per degree, so the measured value is divided by
 		// 1 + factor * deltaT * 1e-6.
-		return (1d / ((temperatureScale * 0.000001d) + 1d)) * measuredTof;
+		return measuredTof / ((temperatureScale * 0.000001d) + 1d);
 	}
 	/// <summary>
 	/// Resolves length in <paramref name="measuredTemperature"/> down to <paramref name="targetTemperature"/>
